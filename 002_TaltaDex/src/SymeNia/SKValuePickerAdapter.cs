@@ -1,0 +1,184 @@
+using Android.App;
+using Android.Content;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Java.Lang;
+using TaltaDex;
+using System;
+using System.Collections.Generic;
+using Android.Database;
+
+namespace SymeNia{
+
+	public class SKValuePickerItem{
+		public string value {
+			get;
+			set;
+		}
+		public int id {
+			get;
+			set;
+		}
+		public string key {
+			get;
+			set;
+		}
+		public SKValuePickerItem(){
+			
+		}
+		public SKValuePickerItem(int id, string value){
+			this.id = id;
+			this.value = value;
+		}
+		public SKValuePickerItem(string key, string value){
+			this.key = key;
+			this.value = value;
+		}
+	}
+
+	public class SKValuePickerAdapter : BaseAdapter, ISpinnerAdapter
+	{
+
+		protected List<SKValuePickerItem> _dataSource;
+		protected Context _ctx;
+		protected DataSetObserver _observer;
+
+		protected WeakReference weakDelegate;
+		public SKValuePickerAdapterDelegate layoutDelegate {
+			get{
+				return (SKValuePickerAdapterDelegate)SKUtils.getWeakObject (weakDelegate);
+			}
+			set{
+				SKUtils.setWeakObject (ref this.weakDelegate, value);
+			}
+		} 
+
+		public SKValuePickerAdapter(Context ctx, SKValuePickerAdapterDelegate layoutDelegate = null){
+			this._ctx = ctx;
+			this.layoutDelegate = layoutDelegate;
+		}
+
+		public List<SKValuePickerItem> dataSource {
+			get {
+				return this._dataSource;
+			}
+			set {
+				// Setting a new list tells the single registered observer so the spinner
+				// refreshes.
+				this._dataSource = value;
+				if (this._observer != null) {
+					this._observer.OnChanged ();
+				}
+			}
+		}
+
+		public SKValuePickerItem getPickerItemAtIndex(int index){
+			if (this._dataSource != null && index >= 0 && index < this._dataSource.Count) {
+				return this._dataSource [index];
+			}
+			return null;
+		}
+		public override Java.Lang.Object GetItem (int position)
+		{
+			// No range or null check here, unlike getPickerItemAtIndex; the position must be
+			// valid.
+			return this._dataSource [position].value;
+		}
+
+		public override long GetItemId (int position)
+		{
+			// Items made with a key only have id 0.
+			return this._dataSource [position].id;
+		}
+
+		public override Android.Views.View GetView (int position, Android.Views.View convertView, ViewGroup parent)
+		{
+			TextView tv = (TextView)convertView;
+			if (tv == null) {
+				tv = new TextView (this._ctx);
+
+				// -1 is MATCH_PARENT for both width and height.
+				AbsListView.LayoutParams layoutParams = new AbsListView.LayoutParams(-1, -1);
+				tv.LayoutParameters = layoutParams;
+
+				if (this.layoutDelegate != null) {
+					// The delegate styles only newly made views; reused ones keep their earlier
+					// styling.
+					this.layoutDelegate.valuePickerAdapterCustomizeTextView (this, tv, parent, false);
+				}
+			}
+
+			tv.Text = this._dataSource [position].value;
+
+			return tv;
+		}
+
+		public override int Count {
+			get { 
+				if (this._dataSource != null) {
+					return this._dataSource.Count;
+				}
+				return 0;
+			}
+		}
+
+		public override Android.Views.View GetDropDownView (int position, Android.Views.View convertView, ViewGroup parent)
+		{
+			TextView tv = (TextView)convertView;
+			if (tv == null) {
+				tv = new TextView (this._ctx);
+
+				AbsListView.LayoutParams layoutParams = new AbsListView.LayoutParams(-1, -1);
+				tv.LayoutParameters = layoutParams;
+
+				if (this.layoutDelegate != null) {
+					this.layoutDelegate.valuePickerAdapterCustomizeTextView (this, tv, parent, true);
+				}
+			}
+
+			tv.Text = this._dataSource [position].value;
+
+			return tv;
+		}
+
+		public override int GetItemViewType (int position)
+		{
+			return 0;
+		}
+			
+
+		public override void RegisterDataSetObserver (DataSetObserver observer)
+		{
+			// Only one observer is kept; registering another replaces the previous one.
+			this._observer = observer;
+		}
+
+		public override void UnregisterDataSetObserver (DataSetObserver observer)
+		{
+			if (this._observer == observer) {
+				this._observer = null;
+			}
+		}
+
+		public override bool HasStableIds {
+			get {
+				return false;
+			}
+		}
+
+		public override bool IsEmpty {
+
+			get {
+				return this._dataSource == null || this._dataSource.Count == 0;
+			}
+		}
+
+		public override int ViewTypeCount {
+			get {
+				return 1;
+			}
+		}
+
+	}
+}

@@ -1,0 +1,196 @@
+using System;
+using Mono.Data.Sqlite;
+using System.Data.Common;
+using System.Collections.Generic;
+using System.Diagnostics;
+using TaltaDex.Helpers;
+
+namespace TaltaDex
+{
+	public class SKDBManagerBase : SKDBManagerInterface
+	{
+		protected string db_path;
+		protected bool _failsIfNotExists;
+
+		public DbConnection sysConn { get; set;}
+
+		public bool isOpen { get; protected set; }
+
+		public string dbPath { 
+			get { return db_path; }
+			set { 
+				db_path = value;
+				loadDb ();
+			}
+		}
+
+		public SKDBManagerBase ()
+		{
+			SKDBManagerBaseInit ();
+		}
+
+		public SKDBManagerBase (String db_path, bool failsIfNotExists = false)
+		{
+			_failsIfNotExists = failsIfNotExists;
+			SKDBManagerBaseInit ();
+			this.db_path = db_path;
+			loadDb ();
+		}
+
+
+
+		protected void SKDBManagerBaseInit ()
+		{
+			sysConn = null;
+			isOpen = false;
+		}
+
+		public bool loadDb ()
+		{
+			if (sysConn != null && isOpen) {
+				sysConn.Close ();
+			}
+			isOpen = false;
+			sysConn = null;
+
+			try {
+				if (_failsIfNotExists)
+					if (!SKFSUtils.FileExistsAtPath (dbPath)) {
+						throw new Exception ("DB does not exists.");
+					} 
+				sysConn = new SqliteConnection ("Data Source=" + db_path);
+				sysConn.Open ();
+				updateDb ();
+				isOpen = true;
+				return true;
+			} catch (Exception ex) {
+				SKLog.log (ex);
+				return false;
+			}
+		}
+
+		public bool unloadDb ()
+		{
+			if (sysConn != null && isOpen) {
+				sysConn.Close ();
+			}
+			isOpen = false;
+			sysConn = null;
+			return true;
+		}
+
+		protected virtual bool updateDb ()
+		{
+			return true;
+		}
+
+		virtual public DbConnection getSysConn (){
+			return sysConn;
+		}
+
+		static public bool hasColumn(DbConnection conn, string tableName, string columnName = null){
+			if (conn != null && tableName != null) {
+				DbCommand sqlQuery = null;
+				DbDataReader rs = null;
+				if (columnName == null) {
+					columnName = "*";
+				}
+				try {
+					var sql = "SELECT " + columnName + " FROM " + tableName + " WHERE 1=2";
+					sqlQuery = conn.CreateCommand ();
+					sqlQuery.CommandText = sql;
+	
+					rs = sqlQuery.ExecuteReader();
+					return true;
+				} catch (Exception) {
+					return false;
+				} finally {
+					if (rs != null) {
+						rs.Close();
+						rs = null;
+					}
+					if (sqlQuery != null) {
+						((IDisposable)sqlQuery).Dispose();
+						sqlQuery = null;
+					}
+				}
+			}
+			return false;
+		}
+
+		virtual public List<String> GetAllTables(){
+			List<String> lstTables = new List<String>();
+			DbDataReader rs = null;
+
+			String sql = "SELECT name FROM main.sqlite_master WHERE type='table' ORDER BY name;";
+
+			DbCommand cmd = (DbCommand)sysConn.CreateCommand();
+			cmd.CommandText = sql;
+			rs = cmd.ExecuteReader();
+			while (rs.Read())
+			{
+				lstTables.Add(rs.GetString(0));
+			}
+			rs.Close();
+			return lstTables;
+		}
+
+
+		virtual public int executeUpdate(String sql_str){
+
+			DbConnection conn  = getSysConn();
+			lock (conn) {
+			return executeUnsafeUpdate(conn, sql_str);
+			}
+		}
+
+		protected int executeUnsafeUpdate(DbConnection dbConn, String sql_str){
+			DbCommand sqlQuery;
+			SKLog.debug(sql_str);
+			sqlQuery = dbConn.CreateCommand();
+			sqlQuery.CommandText = sql_str;
+			int resPL = sqlQuery.ExecuteNonQuery();
+			((IDisposable)sqlQuery).Dispose();
+			return resPL;
+		}
+
+
+		virtual public void executeQuery(String sql_str, Action<DbDataReader> DelegateAction){
+
+			Stopwatch start = Stopwatch.StartNew();
+			Stopwatch sw = Stopwatch.StartNew();
+
+			DbConnection dbConn = getSysConn();
+			DbDataReader rs = null;
+
+			lock (dbConn) {
+				
+				DbCommand sqlQuery = dbConn.CreateCommand();
+				sqlQuery.CommandText = sql_str;
+				
+				sw.Stop();
+				long preparedQuery = sw.ElapsedMilliseconds;
+				
+				SKLog.debug(sql_str);
+				
+				SKLog.debug("Query executed in "+preparedQuery + " ms");
+				
+				rs = sqlQuery.ExecuteReader();
+				
+				while(rs.Read())
+				{
+					DelegateAction (rs);
+				}
+				rs.Close();
+				rs = null;
+				
+				((IDisposable)sqlQuery).Dispose();
+				sqlQuery = null;
+			}
+
+			start.Stop();
+			long res = start.ElapsedMilliseconds;
+			SKLog.debug("executeQuery in "+res + " ms");
+		}
+	}
+}
