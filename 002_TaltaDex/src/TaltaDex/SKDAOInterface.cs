@@ -1,0 +1,9 @@
+namespace TaltaDex
+{
+	/// <summary>
+	/// Marks the static data access classes.
+	/// </summary>
+	public interface SKDAOInterface
+	{
+	}
+}

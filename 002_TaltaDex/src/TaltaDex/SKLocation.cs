@@ -1,0 +1,11 @@
+namespace TaltaDex
+{
+	// Named by SKLocationManagerListener.
+	public class SKLocationManager
+	{
+	}
+
+	public class SKLocation
+	{
+	}
+}

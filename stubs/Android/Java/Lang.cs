@@ -1,0 +1,97 @@
+// Stand-in for Xamarin's Java.Lang binding (Mono.Android): plain C# objects, no Java VM.
+using System;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+	public class Object : IJavaObject, IDisposable
+	{
+		public Object () { }
+		public Object (IntPtr handle, JniHandleOwnership transfer) { }
+
+		public IntPtr Handle { get { return JNIEnv.HandleOf (this); } }
+		public bool IsDisposed { get; private set; }
+		public Class Class { get { return new Class (GetType ()); } }
+
+		public void Dispose ()
+		{
+			Dispose (true);
+			IsDisposed = true;
+		}
+
+		protected virtual void Dispose (bool disposing) { }
+
+		public virtual int GetHashCode2 () { return base.GetHashCode (); }
+		public override string ToString () { return base.ToString (); }
+
+		public static implicit operator Object (string value) { return value == null ? null : new JavaString (value); }
+		public static implicit operator Object (int value) { return new Integer (value); }
+		public static explicit operator string (Object value) { return value == null ? null : value.ToString (); }
+	}
+
+	public class JavaString : Object
+	{
+		readonly string value;
+		public JavaString (string value) { this.value = value; }
+		public override string ToString () { return value; }
+		public override bool Equals (object obj) { return obj is JavaString && ((JavaString)obj).value == value; }
+		public override int GetHashCode () { return value.GetHashCode (); }
+	}
+
+	public class Integer : Object
+	{
+		readonly int value;
+		public Integer (int value) { this.value = value; }
+		public int IntValue () { return value; }
+		public override string ToString () { return value.ToString (); }
+	}
+
+	public class Class : Object
+	{
+		readonly Type type;
+		public Class (Type type) { this.type = type; }
+		public string Name { get { return type.FullName; } }
+		public string SimpleName { get { return type.Name; } }
+	}
+
+	public class Throwable : System.Exception, IJavaObject
+	{
+		public Throwable () { }
+		public Throwable (string message) : base (message) { }
+		public Throwable (string message, System.Exception inner) : base (message, inner) { }
+		public IntPtr Handle { get { return JNIEnv.HandleOf (this); } }
+		public Throwable Cause { get; set; }
+	}
+
+	public class Exception : Throwable
+	{
+		public Exception () { }
+		public Exception (string message) : base (message) { }
+	}
+
+	public class RuntimeException : Exception
+	{
+		public RuntimeException () { }
+		public RuntimeException (string message) : base (message) { }
+	}
+
+	public interface IRunnable : IJavaObject
+	{
+		void Run ();
+	}
+
+	public class Runnable : Object, IRunnable
+	{
+		readonly Action action;
+		public Runnable (Action action) { this.action = action; }
+		public void Run () { action (); }
+	}
+}
+
+namespace Java.Lang.Reflect
+{
+	public class InvocationTargetException : Java.Lang.Exception
+	{
+		public InvocationTargetException (Throwable cause) : base (cause == null ? null : cause.Message) { Cause = cause; }
+	}
+}
