@@ -10,7 +10,7 @@ namespace TaltaDex
 		public String cmdRequestName { get; set; }
 		public String cmdRequestContentBase64
 		{
-			get { return ""; }
+			get { return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(contentObject))); }
 		}
 
 		/// <summary>

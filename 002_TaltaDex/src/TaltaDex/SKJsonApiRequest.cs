@@ -17,11 +17,11 @@ namespace TaltaDex
 		}
 
 		/// <summary>
-		/// Yields an empty string unless a subclass overrides it.
+		/// The request's public properties as JSON, e.g. company, username and password for a login.
 		/// </summary>
 		public virtual String GetRequestJsonString()
 		{
-			return "";
+			return Newtonsoft.Json.JsonConvert.SerializeObject(this);
 		}
 
 		public abstract SKApiResponseInterface GetResponseInterface();

@@ -145,7 +145,7 @@ namespace TaltaDex
 
 		public virtual void parseJsonResponse(string jsonString)
 		{
-
+			Newtonsoft.Json.JsonConvert.PopulateObject(jsonString, this);
 		}
 	}
 }
