@@ -7,6 +7,7 @@ namespace TaltaDexExample
 	{
 		public static int Main (string [] args)
 		{
+			AlmemexExample.Run ();
 			return 0;
 		}
 	}
