@@ -6,6 +6,9 @@ using Android.Content.PM;
 using Android.Host;
 using Android.OS;
 using Android.Views;
+using Android.App;
+using Android.Runtime;
+using System.Linq;
 
 namespace Android.App
 {
@@ -37,63 +40,224 @@ namespace Android.App
 		}
 	}
 
-	public class Activity : ContextWrapper
+	/// <summary>An activity with a real lifecycle; the host keeps them in a stack (Android.Host.Activities).</summary>
+	public class Activity : ContextThemeWrapper
 	{
+		public Activity () : base (null, 0) { Window = new Window (this); }
+		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : this () { }
+
 		public Intent Intent { get; set; } = new Intent ();
-
+		public Window Window { get; }
 		public virtual IWindowManager WindowManager { get; } = new WindowManagerImpl ();
+		public LayoutInflater LayoutInflater { get { return LayoutInflater.From (this); } }
+		public bool IsFinishing { get; private set; }
+		public bool IsDestroyed { get; private set; }
+		public virtual string Title { get; set; }
+		internal Bundle SavedState;
 
-		public virtual void RunOnUiThread (Action action)
+		/// <summary>0 new, 1 created, 2 started, 3 resumed, -1 destroyed.</summary>
+		internal int State;
+
+		ViewGroup Content { get { return (ViewGroup)Window.DecorView; } }
+
+		public virtual void SetContentView (int layoutResID)
 		{
-			action ();
+			Content.RemoveAllViews ();
+			LayoutInflater.Inflate (layoutResID, Content, true);
 		}
+
+		public virtual void SetContentView (View view)
+		{
+			Content.RemoveAllViews ();
+			Content.AddView (view, new ViewGroup.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
+		}
+
+		public View FindViewById (int id) { return Window.DecorView.FindViewById (id); }
+		public T FindViewById<T> (int id) where T : View { return FindViewById (id) as T; }
+
+		/// <summary>Runs at once on the UI thread, else queues the work for it.</summary>
+		public void RunOnUiThread (Action action)
+		{
+			if (UiThread.IsCurrent) action (); else UiThread.Post (action);
+		}
+
+		public override void StartActivity (Intent intent) { Activities.Start (intent); }
+		public void StartActivity (Type type) { StartActivity (new Intent (this, type)); }
+		public void StartActivityForResult (Intent intent, int requestCode) { StartActivity (intent); }
 
 		public virtual void OnBackPressed ()
 		{
 			Finish ();
 		}
 
-		public bool IsFinishing { get; protected set; }
-
 		public virtual void Finish ()
 		{
+			if (IsFinishing) return;
 			IsFinishing = true;
+			UiThread.Post (() => Activities.Finished (this));
 		}
+
+		public virtual void Recreate () { UiThread.Post (() => Activities.Recreate (this)); }
+
+		public override Java.Lang.Object GetSystemService (string name)
+		{
+			if (name == WindowService) return (Java.Lang.Object)WindowManager;
+			return base.GetSystemService (name);
+		}
+
+		public void SetRequestedOrientation (ScreenOrientation orientation) { }
+		public ScreenOrientation RequestedOrientation { get; set; }
+		public bool RequestWindowFeature (WindowFeatures featureId) { return true; }
 
 		protected virtual void OnCreate (Bundle savedInstanceState) { }
 		protected virtual void OnNewIntent (Intent intent) { }
 		protected virtual void OnStart () { }
+		protected virtual void OnRestart () { }
 		protected virtual void OnResume () { }
+		protected virtual void OnPostResume () { }
 		protected virtual void OnPause () { }
 		protected virtual void OnStop () { }
 		protected virtual void OnDestroy () { }
 		protected virtual void OnUserLeaveHint () { }
 		protected virtual void OnSaveInstanceState (Bundle outState) { }
+		protected virtual void OnRestoreInstanceState (Bundle savedInstanceState) { }
 		public virtual void OnConfigurationChanged (Android.Content.Res.Configuration newConfig) { }
+		public virtual void OnWindowFocusChanged (bool hasFocus) { }
+		public virtual void OnLowMemory () { }
+
+		/// <summary>Host steps of the lifecycle; fragment activities move their fragments along.</summary>
+		internal virtual void MoveFragments (int state) { }
+		internal virtual void ConfigureFragments (Android.Content.Res.Configuration config) { }
+
+		internal void PerformCreate (Bundle saved)
+		{
+			State = 1;
+			MoveFragments (1);
+			OnCreate (saved);
+			if (saved != null) OnRestoreInstanceState (saved);
+		}
+
+		internal void PerformStart (bool restart)
+		{
+			if (restart) OnRestart ();
+			MoveFragments (2);
+			OnStart ();
+			MoveFragments (3);
+			State = 2;
+		}
+
+		internal void PerformResume ()
+		{
+			OnResume ();
+			OnPostResume ();
+			MoveFragments (4);
+			State = 3;
+			OnWindowFocusChanged (true);
+		}
+
+		internal void PerformPause ()
+		{
+			OnWindowFocusChanged (false);
+			MoveFragments (3);
+			OnPause ();
+			State = 2;
+		}
+
+		internal void PerformStop ()
+		{
+			MoveFragments (2);
+			OnStop ();
+			State = 1;
+		}
+
+		internal void PerformDestroy ()
+		{
+			MoveFragments (0);
+			OnDestroy ();
+			State = -1;
+			IsDestroyed = true;
+			foreach (var d in Dialog.Showing.Where (d => d.Context == this).ToList ()) d.Dismiss ();
+		}
+
+		internal Bundle PerformSave ()
+		{
+			var b = new Bundle ();
+			OnSaveInstanceState (b);
+			return b;
+		}
+
+		internal void PerformConfigurationChanged (Android.Content.Res.Configuration config)
+		{
+			OnConfigurationChanged (config);
+			ConfigureFragments (config);
+		}
 	}
 
-	public class Dialog : Java.Lang.Object
+	public class Dialog : Java.Lang.Object, IDialogInterface
 	{
 		/// <summary>The dialogs on screen, oldest first.</summary>
 		public static readonly List<Dialog> Showing = new List<Dialog> ();
 
-		public Dialog (Context context) { Context = context; }
+		bool created;
+
+		public Dialog (Context context) { Context = context; Window = new Window (context); }
+		public Dialog (Context context, int themeResId) : this (context) { }
 		public Context Context { get; }
+		public Window Window { get; }
 		public bool IsShowing { get; private set; }
+		public bool Cancelable { get; private set; } = true;
+		public event EventHandler DismissEvent;
+		public event EventHandler CancelEvent;
+
+		protected virtual void OnCreate (Bundle savedInstanceState) { }
+		protected virtual void OnStart () { }
+		protected virtual void OnStop () { }
+
+		public void SetContentView (int layoutResID)
+		{
+			((ViewGroup)Window.DecorView).RemoveAllViews ();
+			LayoutInflater.From (Context).Inflate (layoutResID, (ViewGroup)Window.DecorView, true);
+		}
+
+		public void SetContentView (View view)
+		{
+			((ViewGroup)Window.DecorView).RemoveAllViews ();
+			((ViewGroup)Window.DecorView).AddView (view);
+		}
+
+		public View FindViewById (int id) { return Window.DecorView.FindViewById (id); }
+		public T FindViewById<T> (int id) where T : View { return FindViewById (id) as T; }
+		public bool RequestWindowFeature (int featureId) { return true; }
+		public void SetCancelable (bool flag) { Cancelable = flag; }
+		public void SetCanceledOnTouchOutside (bool cancel) { }
+		public void SetTitle (string title) { }
 
 		public virtual void Show ()
 		{
-			if (!IsShowing) {
-				IsShowing = true;
-				Showing.Add (this);
-			}
+			if (IsShowing) return;
+			if (!created) { created = true; OnCreate (null); }
+			OnStart ();
+			IsShowing = true;
+			Showing.Add (this);
 		}
 
 		public virtual void Dismiss ()
 		{
+			if (!IsShowing) return;
 			IsShowing = false;
 			Showing.Remove (this);
+			OnStop ();
+			if (DismissEvent != null) DismissEvent (this, EventArgs.Empty);
 		}
+
+		/// <summary>Back on a cancelable dialog.</summary>
+		public virtual void Cancel ()
+		{
+			if (CancelEvent != null) CancelEvent (this, EventArgs.Empty);
+			Dismiss ();
+		}
+
+		public virtual void OnBackPressed () { if (Cancelable) Cancel (); }
 	}
 
 	public class AlertDialog : Dialog
@@ -154,6 +318,12 @@ namespace Android.App
 
 namespace Android.Content
 {
+	public interface IDialogInterface : Android.Runtime.IJavaObject
+	{
+		void Cancel ();
+		void Dismiss ();
+	}
+
 	public enum DialogButtonType
 	{
 		Negative = -2,
@@ -170,7 +340,9 @@ namespace Android.Content
 
 namespace Android.OS
 {
-	public class Bundle : Java.Lang.Object
+	public interface IParcelable : Android.Runtime.IJavaObject { }
+
+	public class Bundle : Java.Lang.Object, IParcelable
 	{
 		readonly Dictionary<string, object> values = new Dictionary<string, object> ();
 
@@ -204,5 +376,86 @@ namespace Android.OS
 
 		/// <summary>Ends the app's process: the host exits.</summary>
 		public static void KillProcess (int pid) { Environment.Exit (0); }
+	}
+}
+
+namespace Android.Host
+{
+	/// <summary>The host's activity stack: starts, finishes and recreates activities.</summary>
+	public static class Activities
+	{
+		public static readonly List<Activity> Stack = new List<Activity> ();
+
+		/// <summary>Intents meant for other apps (as in a link opened in the browser), the last one last.</summary>
+		public static readonly List<Intent> External = new List<Intent> ();
+
+		public static Activity Top { get { return Stack.Count == 0 ? null : Stack [Stack.Count - 1]; } }
+
+		/// <summary>Creates, starts and resumes an activity on top; the one below pauses and stops.</summary>
+		public static Activity Launch (Type type, Intent intent)
+		{
+			if (UiThread.Thread == null) UiThread.Thread = System.Threading.Thread.CurrentThread;
+			var below = Top;
+			if (below != null && below.State == 3) below.PerformPause ();
+			var a = (Activity)Activator.CreateInstance (type);
+			a.Intent = intent ?? new Intent ();
+			Stack.Add (a);
+			a.PerformCreate (null);
+			a.PerformStart (false);
+			a.PerformResume ();
+			if (below != null && below.State == 2) below.PerformStop ();
+			return a;
+		}
+
+		internal static void Start (Intent intent)
+		{
+			if (intent.Component == null) { External.Add (intent); return; }
+			UiThread.Post (() => Launch (intent.Component, intent));
+		}
+
+		internal static void Finished (Activity a)
+		{
+			if (!Stack.Contains (a)) return;
+			bool top = a == Top;
+			if (a.State == 3) a.PerformPause ();
+			Stack.Remove (a);
+			if (top && Top != null) {
+				if (Top.State == 1) Top.PerformStart (true);
+				Top.PerformResume ();
+			}
+			if (a.State == 2) a.PerformStop ();
+			a.PerformDestroy ();
+		}
+
+		/// <summary>Saves the state, destroys the activity and makes a new one of its class with that state.</summary>
+		public static Activity Recreate (Activity a)
+		{
+			int at = Stack.IndexOf (a);
+			if (at < 0) return null;
+			bool resumed = a.State == 3;
+			if (resumed) a.PerformPause ();
+			var saved = a.PerformSave ();
+			if (a.State == 2) a.PerformStop ();
+			a.PerformDestroy ();
+			var b = (Activity)Activator.CreateInstance (a.GetType ());
+			b.Intent = a.Intent;
+			Stack [at] = b;
+			b.PerformCreate (saved);
+			if (resumed) { b.PerformStart (false); b.PerformResume (); }
+			return b;
+		}
+
+		/// <summary>Turns the device: activities that declare orientation changes are told, the others recreated.</summary>
+		public static void Rotate ()
+		{
+			HostEnvironment.IsLandscape = !HostEnvironment.IsLandscape;
+			foreach (var a in Stack.ToList ()) {
+				var attr = (ActivityAttribute)Attribute.GetCustomAttribute (a.GetType (), typeof (ActivityAttribute));
+				if (attr != null && (attr.ConfigurationChanges & ConfigChanges.Orientation) != 0)
+					a.PerformConfigurationChanged (a.Resources.Configuration);
+				else
+					Recreate (a);
+			}
+		}
 	}
 }

@@ -28,6 +28,7 @@ namespace Android.Content
 		public virtual Context ApplicationContext { get { return Android.App.Application.Context; } }
 
 		public string GetString (int resId) { return Resources.GetString (resId); }
+		public virtual void StartActivity (Intent intent) { Android.Host.Activities.Start (intent); }
 	}
 
 	/// <summary>A context over the host: the app's assets, resources and private folders.</summary>
@@ -47,6 +48,8 @@ namespace Android.Content
 		public override Java.Lang.Object GetSystemService (string name)
 		{
 			if (name == WindowService) return new WindowManagerImpl ();
+			if (name == ConnectivityService) return new Android.Net.ConnectivityManager ();
+			if (name == LayoutInflaterService) return LayoutInflater.From (this);
 			return null;
 		}
 
@@ -60,8 +63,15 @@ namespace Android.Content
 
 	public class Intent : Java.Lang.Object
 	{
+		public const string ActionView = "android.intent.action.VIEW";
 		public Intent () { Extras = new Android.OS.Bundle (); }
 		public Intent (Context context, Type type) : this () { Component = type; }
+		public Intent (string action, Android.Net.Uri uri) : this () { Action = action; Data = uri; }
+		public string Action { get; set; }
+		public Android.Net.Uri Data { get; set; }
+		public ActivityFlags Flags { get; set; }
+		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
+		public Intent SetFlags (ActivityFlags flags) { Flags = flags; return this; }
 		public Type Component { get; }
 		public Android.OS.Bundle Extras { get; }
 		public Intent PutExtra (string name, string value) { Extras.PutString (name, value); return this; }
@@ -71,6 +81,12 @@ namespace Android.Content
 		public int GetIntExtra (string name, int defaultValue) { return Extras.GetInt (name, defaultValue); }
 		public bool GetBooleanExtra (string name, bool defaultValue) { return Extras.GetBoolean (name, defaultValue); }
 	}
+}
+
+namespace Android.Content
+{
+	[Flags]
+	public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, SingleTop = 536870912, NoHistory = 1073741824 }
 }
 
 namespace Android.Content.PM
@@ -215,6 +231,10 @@ namespace Android.Content.Res
 			return ValueOf (n.Key, n.Value).Replace ("\\'", "'").Replace ("\\n", "\n");
 		}
 
+		public Android.Graphics.Drawables.Drawable GetDrawable (int id) { var n = NameOf (id); return Android.Host.Inflater.DrawableOf (n.Key, n.Value); }
+		public Android.Graphics.Color GetColor (int id) { return Android.Host.Inflater.ColorOf ("@color/" + NameOf (id).Value); }
+		public float GetDimension (int id) { return Android.Host.Inflater.Dimension ("@dimen/" + NameOf (id).Value) ?? 0; }
+		public int GetDimensionPixelSize (int id) { return (int)GetDimension (id); }
 		public bool GetBoolean (int id) { return ValueOf ("bool", NameOf (id).Value).Trim () == "true"; }
 		public int GetInteger (int id) { return int.Parse (ValueOf ("integer", NameOf (id).Value).Trim ()); }
 	}

@@ -3,6 +3,8 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Collections.Generic;
+using System.Threading;
 
 namespace Android.Host
 {
@@ -47,6 +49,63 @@ namespace Android.Host
 				if (q.StartsWith ("sw") && q.EndsWith ("dp") && SmallestWidthDp < int.Parse (q.Substring (2, q.Length - 4))) return false;
 			}
 			return true;
+		}
+	}
+}
+
+namespace Android.Host
+{
+	/// <summary>The one UI thread: work posted from anywhere runs when the host pumps it.</summary>
+	public static class UiThread
+	{
+		static readonly object sync = new object ();
+		static readonly List<KeyValuePair<DateTime, Action>> queue = new List<KeyValuePair<DateTime, Action>> ();
+
+		/// <summary>The thread the host pumps from (the first to start an activity).</summary>
+		public static Thread Thread { get; set; }
+
+		public static bool IsCurrent { get { return Thread == null || Thread == Thread.CurrentThread; } }
+
+		/// <summary>Called after each batch of work: the layout pass.</summary>
+		public static event Action Idle;
+
+		public static void Post (Action action, long delayMillis = 0)
+		{
+			lock (sync) queue.Add (new KeyValuePair<DateTime, Action> (DateTime.UtcNow.AddMilliseconds (delayMillis), action));
+		}
+
+		public static void Remove (Action action)
+		{
+			lock (sync) queue.RemoveAll (p => p.Value == action);
+		}
+
+		/// <summary>Runs the work that is due, then lays the screen out; returns how many items ran.</summary>
+		public static int RunDue ()
+		{
+			int n = 0;
+			for (int round = 0; round < 1000; round++) {
+				Action next = null;
+				lock (sync) {
+					int i = queue.FindIndex (p => p.Key <= DateTime.UtcNow);
+					if (i >= 0) { next = queue [i].Value; queue.RemoveAt (i); }
+				}
+				if (next == null) break;
+				next ();
+				n++;
+			}
+			if (Idle != null) Idle ();
+			return n;
+		}
+
+		/// <summary>Pumps for the given time, letting timers and delayed work run.</summary>
+		public static void Wait (int millis)
+		{
+			var end = DateTime.UtcNow.AddMilliseconds (millis);
+			do {
+				RunDue ();
+				Thread.Sleep (10);
+			} while (DateTime.UtcNow < end);
+			RunDue ();
 		}
 	}
 }

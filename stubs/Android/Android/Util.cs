@@ -31,3 +31,15 @@ namespace Android.Util
 		}
 	}
 }
+
+namespace Android.Util
+{
+	/// <summary>The attributes of a view's element in a layout.</summary>
+	public interface IAttributeSet : Android.Runtime.IJavaObject
+	{
+		int AttributeCount { get; }
+		string GetAttributeName (int index);
+		string GetAttributeValue (int index);
+		string GetAttributeValue (string namespaceUri, string name);
+	}
+}

@@ -1,31 +1,276 @@
-// Stand-in for Xamarin's Android.Views (Mono.Android): views are objects with their state.
+// Stand-in for Xamarin's Android.Views (Mono.Android): views are objects with their state, laid
+// out by a simple pass over the device screen; nothing is drawn.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
 using Android.Host;
+using Android.Runtime;
+using Android.Util;
 
 namespace Android.Views
 {
 	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
+	public enum TextAlignment { Inherit = 0, Gravity = 1, TextStart = 2, TextEnd = 3, Center = 4, ViewStart = 5, ViewEnd = 6 }
+	public enum OverScrollMode { Always = 0, IfContentScrolls = 1, Never = 2 }
+	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, Mask = 255 }
+	public enum MetaKeyStates { None = 0 }
+
+	[Flags]
+	public enum GravityFlags
+	{
+		NoGravity = 0, CenterHorizontal = 1, Left = 3, Right = 5, CenterVertical = 16, Center = 17, Top = 48, Bottom = 80,
+		FillVertical = 112, FillHorizontal = 7, Fill = 119, Start = 8388611, End = 8388613
+	}
 
 	public class View : Java.Lang.Object
 	{
-		public View (Context context) { Context = context; }
+		public interface IOnClickListener : IJavaObject { void OnClick (View v); }
+		public interface IOnTouchListener : IJavaObject { bool OnTouch (View v, MotionEvent e); }
+		public interface IOnLongClickListener : IJavaObject { bool OnLongClick (View v); }
 
-		public Context Context { get; }
+		public class TouchEventArgs : EventArgs
+		{
+			public TouchEventArgs (bool handled, MotionEvent e) { Handled = handled; Event = e; }
+			public bool Handled { get; set; }
+			public MotionEvent Event { get; }
+		}
+
+		ViewGroup.LayoutParams layoutParams;
+		ViewStates visibility = ViewStates.Visible;
+		IOnClickListener clickListener;
+		IOnTouchListener touchListener;
+		EventHandler click;
+		EventHandler<TouchEventArgs> touch;
+
+		public View (Context context) { Context = context; }
+		public View (Context context, IAttributeSet attrs) : this (context) { }
+		public View (Context context, IAttributeSet attrs, int defStyleAttr) : this (context) { }
+		protected View (IntPtr javaReference, JniHandleOwnership transfer) { }
+
+		public Context Context { get; private set; }
 		public int Id { get; set; } = -1;
 		public Java.Lang.Object Tag { get; set; }
-		public ViewStates Visibility { get; set; } = ViewStates.Visible;
-		public ViewGroup.LayoutParams LayoutParameters { get; set; }
+		public bool Enabled { get; set; } = true;
+		public bool Clickable { get; set; }
+		public bool Focusable { get; set; }
+		public float Alpha { get; set; } = 1f;
+		public float ScaleX { get; set; } = 1f;
+		public float ScaleY { get; set; } = 1f;
+		public float TranslationX { get; set; }
+		public float TranslationY { get; set; }
+		public float PivotX { get; set; }
+		public float PivotY { get; set; }
+		public float Rotation { get; set; }
+		public OverScrollMode OverScrollMode { get; set; }
+		public TextAlignment TextAlignment { get; set; }
+		public int ScrollX { get; set; }
+		public int ScrollY { get; set; }
+		public bool VerticalFadingEdgeEnabled { get; set; }
+		public bool HorizontalFadingEdgeEnabled { get; set; }
+		public bool ScrollbarFadingEnabled { get; set; }
+		public int ScrollBarFadeDuration { get; set; }
+		public void SetFadingEdgeLength (int length) { }
 		public IViewParent Parent { get; internal set; }
-		public int Width { get; set; }
-		public int Height { get; set; }
-		public int MeasuredWidth { get { return Width; } }
-		public int MeasuredHeight { get { return Height; } }
+		public Drawable Background { get; set; }
+		public int PaddingLeft { get; private set; }
+		public int PaddingTop { get; private set; }
+		public int PaddingRight { get; private set; }
+		public int PaddingBottom { get; private set; }
+
+		public ViewStates Visibility {
+			get { return visibility; }
+			set { if (visibility != value) { visibility = value; RequestLayout (); } }
+		}
+
+		public ViewGroup.LayoutParams LayoutParameters {
+			get { return layoutParams; }
+			set { layoutParams = value; RequestLayout (); }
+		}
+
+		public int Left { get; private set; }
+		public int Top { get; private set; }
+		public int Right { get { return Left + Width; } }
+		public int Bottom { get { return Top + Height; } }
+		public int Width { get; private set; }
+		public int Height { get; private set; }
+		public int MeasuredWidth { get; private set; }
+		public int MeasuredHeight { get; private set; }
+
+		public View RootView { get { View v = this; while (v.Parent is View) v = (View)v.Parent; return v; } }
+
+		public Android.Content.Res.Resources Resources { get { return Context.Resources; } }
+
+		public void SetBackgroundColor (Color color) { Background = new ColorDrawable (color); }
+		public void SetBackgroundResource (int resid) { Background = resid == 0 ? null : Context.Resources.GetDrawable (resid); }
+		public void SetBackgroundDrawable (Drawable d) { Background = d; }
+		public void SetPadding (int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; RequestLayout (); }
+
+		public virtual void SetTag (int key, Java.Lang.Object tag) { tags [key] = tag; }
+		public virtual Java.Lang.Object GetTag (int key) { Java.Lang.Object t; return tags.TryGetValue (key, out t) ? t : null; }
+		readonly Dictionary<int, Java.Lang.Object> tags = new Dictionary<int, Java.Lang.Object> ();
+
+		public event EventHandler Click {
+			add { click += value; Clickable = true; }
+			remove { click -= value; }
+		}
+
+		public event EventHandler<TouchEventArgs> Touch {
+			add { touch += value; }
+			remove { touch -= value; }
+		}
+
+		public void SetOnClickListener (IOnClickListener l) { clickListener = l; Clickable = l != null || click != null; }
+		public void SetOnTouchListener (IOnTouchListener l) { touchListener = l; }
+
+		/// <summary>Whether a tap on this view does something.</summary>
+		public bool HasOnClickListeners { get { return click != null || clickListener != null; } }
+
+		public virtual bool PerformClick ()
+		{
+			if (clickListener != null) clickListener.OnClick (this);
+			if (click != null) click (this, EventArgs.Empty);
+			return HasOnClickListeners;
+		}
+
+		public bool CallOnClick () { return PerformClick (); }
+
+		/// <summary>The touch listeners first, then OnTouchEvent.</summary>
+		public virtual bool DispatchTouchEvent (MotionEvent e)
+		{
+			if (Enabled && touchListener != null && touchListener.OnTouch (this, e)) return true;
+			if (Enabled && touch != null) {
+				var args = new TouchEventArgs (true, e);
+				touch (this, args);
+				if (args.Handled) return true;
+			}
+			return OnTouchEvent (e);
+		}
+
+		/// <summary>A clickable view takes the gesture and clicks on the lift.</summary>
+		public virtual bool OnTouchEvent (MotionEvent e)
+		{
+			if (!Clickable) return false;
+			if (Enabled && e.ActionMasked == MotionEventActions.Up) PerformClick ();
+			return true;
+		}
+
+		public virtual View FindViewById (int id)
+		{
+			return id == Id && id != -1 ? this : null;
+		}
+
+		public T FindViewById<T> (int id) where T : View { return FindViewById (id) as T; }
+		public View FindViewWithTag (Java.Lang.Object tag) { return Walk ().FirstOrDefault (v => v.Tag != null && v.Tag.Equals (tag)); }
+
+		/// <summary>This view and every view under it.</summary>
+		public IEnumerable<View> Walk ()
+		{
+			yield return this;
+			var g = this as ViewGroup;
+			if (g != null)
+				for (int i = 0; i < g.ChildCount; i++)
+					foreach (var v in g.GetChildAt (i).Walk ()) yield return v;
+		}
+
+		/// <summary>Whether this view and all its parents are visible.</summary>
+		public bool IsShown {
+			get {
+				for (View v = this; v != null; v = v.Parent as View)
+					if (v.Visibility != ViewStates.Visible) return false;
+				return true;
+			}
+		}
+
+		public void GetLocationOnScreen (int [] location)
+		{
+			int x = 0, y = 0;
+			for (View v = this; v != null; v = v.Parent as View) { x += v.Left; y += v.Top; }
+			location [0] = x;
+			location [1] = y;
+		}
+
+		public void GetLocationInWindow (int [] location) { GetLocationOnScreen (location); }
+
+		public void GetHitRect (Rect outRect) { outRect.Left = Left; outRect.Top = Top; outRect.Right = Right; outRect.Bottom = Bottom; }
+
+		public virtual void RequestLayout () { LayoutRequested = true; }
+		public bool IsLayoutRequested { get { return LayoutRequested; } }
+		internal bool LayoutRequested;
+		public void Invalidate () { }
+		public void PostInvalidate () { }
+		public void ForceLayout () { RequestLayout (); }
+
+		public bool Post (Action action) { UiThread.Post (action); return true; }
+		public bool PostDelayed (Action action, long delayMillis) { UiThread.Post (action, delayMillis); return true; }
+		public bool RemoveCallbacks (Action action) { UiThread.Remove (action); return true; }
+
+		protected virtual void OnLayout (bool changed, int left, int top, int right, int bottom) { }
+		protected virtual void OnDraw (Canvas canvas) { }
+		protected virtual void OnSizeChanged (int w, int h, int oldw, int oldh) { }
+		protected virtual void OnMeasure (int widthMeasureSpec, int heightMeasureSpec) { SetMeasuredDimension (MeasureSpec.GetSize (widthMeasureSpec), MeasureSpec.GetSize (heightMeasureSpec)); }
+		protected void SetMeasuredDimension (int measuredWidth, int measuredHeight) { MeasuredWidth = measuredWidth; MeasuredHeight = measuredHeight; }
+		public virtual void Draw (Canvas canvas) { OnDraw (canvas); }
+
+		public void Measure (int widthMeasureSpec, int heightMeasureSpec) { OnMeasure (widthMeasureSpec, heightMeasureSpec); }
+
+		/// <summary>Host layout pass: the view's size along one axis for the room it is given.</summary>
+		internal int SizeIn (bool horizontal, int room)
+		{
+			var p = LayoutParameters ?? new ViewGroup.LayoutParams (ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
+			var m = p as ViewGroup.MarginLayoutParams;
+			int margins = m == null ? 0 : horizontal ? m.LeftMargin + m.RightMargin : m.TopMargin + m.BottomMargin;
+			int spec = horizontal ? p.Width : p.Height;
+			int avail = Math.Max (0, room - margins);
+			if (spec >= 0) return spec;
+			if (spec == ViewGroup.LayoutParams.MatchParent) return avail;
+			return Math.Min (avail, ContentSize (horizontal, avail));
+		}
+
+		/// <summary>Host layout pass: the natural (wrap_content) size of the content.</summary>
+		internal virtual int ContentSize (bool horizontal, int room)
+		{
+			return horizontal ? PaddingLeft + PaddingRight : PaddingTop + PaddingBottom;
+		}
+
+		/// <summary>Host layout pass: places the view, then its children.</summary>
+		public void LayoutAt (int left, int top, int width, int height)
+		{
+			bool changed = left != Left || top != Top || width != Width || height != Height;
+			int ow = Width, oh = Height;
+			Left = left; Top = top; Width = MeasuredWidth = width; Height = MeasuredHeight = height;
+			LayoutRequested = false;
+			if (changed && (ow != width || oh != height)) OnSizeChanged (width, height, ow, oh);
+			LayoutChildren ();
+			OnLayout (changed, left, top, left + width, top + height);
+		}
+
+		internal virtual void LayoutChildren () { }
+
+		/// <summary>Host draw pass: OnDraw on every shown view.</summary>
+		public void DrawTree (Canvas canvas)
+		{
+			if (Visibility != ViewStates.Visible) return;
+			OnDraw (canvas);
+			var g = this as ViewGroup;
+			if (g != null) foreach (var c in g.Children) c.DrawTree (canvas);
+		}
+
+		public static class MeasureSpec
+		{
+			public static int GetSize (int measureSpec) { return measureSpec & 0x3FFFFFFF; }
+			public static MeasureSpecMode GetMode (int measureSpec) { return (MeasureSpecMode)(measureSpec & unchecked((int)0xC0000000)); }
+			public static int MakeMeasureSpec (int size, MeasureSpecMode mode) { return (size & 0x3FFFFFFF) | (int)mode; }
+		}
 	}
 
-	public interface IViewParent : Android.Runtime.IJavaObject
+	public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
+
+	public interface IViewParent : IJavaObject
 	{
+		void RequestDisallowInterceptTouchEvent (bool disallowIntercept);
 	}
 
 	public class ViewGroup : View, IViewParent
@@ -33,27 +278,102 @@ namespace Android.Views
 		readonly List<View> children = new List<View> ();
 
 		public ViewGroup (Context context) : base (context) { }
+		public ViewGroup (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		public int ChildCount { get { return children.Count; } }
 		public View GetChildAt (int index) { return index >= 0 && index < children.Count ? children [index] : null; }
+		public int IndexOfChild (View child) { return children.IndexOf (child); }
+		internal List<View> Children { get { return children; } }
+		public bool DisallowIntercept { get; private set; }
 
-		public virtual void AddView (View child)
+		public virtual void AddView (View child) { AddView (child, -1); }
+		public virtual void AddView (View child, int index) { AddView (child, index, child.LayoutParameters); }
+		public virtual void AddView (View child, ViewGroup.LayoutParams @params) { AddView (child, -1, @params); }
+		public virtual void AddView (View child, int width, int height) { AddView (child, -1, GenerateLayoutParams (new LayoutParams (width, height))); }
+
+		public virtual void AddView (View child, int index, ViewGroup.LayoutParams @params)
 		{
-			if (child.Parent != null) throw new Java.Lang.Exception ("The specified child already has a parent.");
-			children.Add (child);
+			if (child.Parent != null) throw new Java.Lang.IllegalStateException ("The specified child already has a parent. You must call removeView() on the child's parent first.");
+			if (@params == null) @params = GenerateDefaultLayoutParams ();
+			else if (!CheckLayoutParams (@params)) @params = GenerateLayoutParams (@params);
+			child.LayoutParameters = @params;
+			if (index < 0 || index > children.Count) children.Add (child); else children.Insert (index, child);
 			child.Parent = this;
+			RequestLayout ();
 		}
 
 		public virtual void RemoveView (View child)
 		{
-			if (children.Remove (child)) child.Parent = null;
+			if (children.Remove (child)) { child.Parent = null; RequestLayout (); }
 		}
+
+		public virtual void RemoveViewAt (int index) { RemoveView (GetChildAt (index)); }
 
 		public virtual void RemoveAllViews ()
 		{
 			foreach (var c in children) c.Parent = null;
 			children.Clear ();
+			RequestLayout ();
 		}
+
+		public override View FindViewById (int id)
+		{
+			if (id == Id && id != -1) return this;
+			foreach (var c in children) {
+				var v = c.FindViewById (id);
+				if (v != null) return v;
+			}
+			return null;
+		}
+
+		public virtual bool OnInterceptTouchEvent (MotionEvent ev) { return false; }
+		public virtual void RequestDisallowInterceptTouchEvent (bool disallowIntercept) { DisallowIntercept = disallowIntercept; if (Parent != null) Parent.RequestDisallowInterceptTouchEvent (disallowIntercept); }
+		public void SetClipChildren (bool clipChildren) { }
+		public void SetClipToPadding (bool clipToPadding) { }
+
+		protected virtual LayoutParams GenerateDefaultLayoutParams () { return new LayoutParams (LayoutParams.WrapContent, LayoutParams.WrapContent); }
+		protected virtual bool CheckLayoutParams (LayoutParams p) { return p != null; }
+		protected virtual LayoutParams GenerateLayoutParams (LayoutParams p) { return new LayoutParams (p.Width, p.Height); }
+		internal LayoutParams MakeLayoutParams (LayoutParams p) { return CheckLayoutParams (p) ? p : GenerateLayoutParams (p); }
+
+		internal override int ContentSize (bool horizontal, int room)
+		{
+			int pad = horizontal ? PaddingLeft + PaddingRight : PaddingTop + PaddingBottom, max = 0;
+			foreach (var c in children)
+				if (c.Visibility != ViewStates.Gone) max = Math.Max (max, Natural (c, horizontal, room - pad));
+			return max + pad;
+		}
+
+		/// <summary>A child's size where match_parent counts as its content (in a wrap_content parent).</summary>
+		internal static int Natural (View c, bool horizontal, int room)
+		{
+			var p = c.LayoutParameters;
+			var m = p as MarginLayoutParams;
+			int margins = m == null ? 0 : horizontal ? m.LeftMargin + m.RightMargin : m.TopMargin + m.BottomMargin;
+			int spec = p == null ? LayoutParams.WrapContent : horizontal ? p.Width : p.Height;
+			return margins + (spec >= 0 ? spec : Math.Min (Math.Max (0, room - margins), c.ContentSize (horizontal, Math.Max (0, room - margins))));
+		}
+
+		/// <summary>Stacks the children at the top left, inside padding and margins (a frame).</summary>
+		internal override void LayoutChildren ()
+		{
+			int w = Width - PaddingLeft - PaddingRight, h = Height - PaddingTop - PaddingBottom;
+			foreach (var c in children) {
+				if (c.Visibility == ViewStates.Gone) continue;
+				var m = c.LayoutParameters as MarginLayoutParams;
+				int cw = c.SizeIn (true, w), ch = c.SizeIn (false, h);
+				int x = PaddingLeft + (m == null ? 0 : m.LeftMargin), y = PaddingTop + (m == null ? 0 : m.TopMargin);
+				var g = GravityOf (c.LayoutParameters);
+				if ((g & GravityFlags.Right) == GravityFlags.Right || (g & GravityFlags.End) == GravityFlags.End) x = Width - PaddingRight - cw - (m == null ? 0 : m.RightMargin);
+				else if ((g & GravityFlags.CenterHorizontal) != 0 && (g & GravityFlags.Left) != GravityFlags.Left) x = PaddingLeft + (w - cw) / 2;
+				if ((g & GravityFlags.Bottom) == GravityFlags.Bottom) y = Height - PaddingBottom - ch - (m == null ? 0 : m.BottomMargin);
+				else if ((g & GravityFlags.CenterVertical) != 0 && (g & GravityFlags.Top) != GravityFlags.Top) y = PaddingTop + (h - ch) / 2;
+				c.LayoutAt (x, y, cw, ch);
+			}
+		}
+
+		internal virtual GravityFlags GravityOf (LayoutParams p) { return GravityFlags.NoGravity; }
 
 		public class LayoutParams : Java.Lang.Object
 		{
@@ -62,11 +382,145 @@ namespace Android.Views
 			public const int WrapContent = -2;
 
 			public LayoutParams (int width, int height) { Width = width; Height = height; }
+			public LayoutParams (LayoutParams source) : this (source.Width, source.Height) { }
 			public int Width { get; set; }
 			public int Height { get; set; }
 		}
+
+		public class MarginLayoutParams : LayoutParams
+		{
+			public MarginLayoutParams (int width, int height) : base (width, height) { }
+			public MarginLayoutParams (LayoutParams source) : base (source)
+			{
+				var m = source as MarginLayoutParams;
+				if (m != null) SetMargins (m.LeftMargin, m.TopMargin, m.RightMargin, m.BottomMargin);
+			}
+			public int LeftMargin { get; set; }
+			public int TopMargin { get; set; }
+			public int RightMargin { get; set; }
+			public int BottomMargin { get; set; }
+			public int MarginStart { get { return LeftMargin; } set { LeftMargin = value; } }
+			public int MarginEnd { get { return RightMargin; } set { RightMargin = value; } }
+			public void SetMargins (int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
+		}
 	}
 
+	public class MotionEvent : Java.Lang.Object
+	{
+		MotionEvent (long downTime, long eventTime, MotionEventActions action, float x, float y)
+		{
+			DownTime = downTime; EventTime = eventTime; Action = action; x0 = x; y0 = y;
+		}
+
+		float x0, y0;
+
+		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState)
+		{
+			return new MotionEvent (downTime, eventTime, action, x, y);
+		}
+
+		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
+		{
+			return new MotionEvent (downTime, eventTime, action, x, y);
+		}
+
+		public static MotionEvent Obtain (MotionEvent other)
+		{
+			var e = new MotionEvent (other.DownTime, other.EventTime, other.Action, other.x0, other.y0);
+			e.RawX = other.RawX; e.RawY = other.RawY;
+			return e;
+		}
+
+		public long DownTime { get; }
+		public long EventTime { get; }
+		public MotionEventActions Action { get; set; }
+		public MotionEventActions ActionMasked { get { return Action & MotionEventActions.Mask; } }
+		public int ActionIndex { get { return 0; } }
+		public int PointerCount { get { return 1; } }
+		public float RawX { get; set; }
+		public float RawY { get; set; }
+		public float GetX () { return x0; }
+		public float GetY () { return y0; }
+		public float GetX (int pointerIndex) { return x0; }
+		public float GetY (int pointerIndex) { return y0; }
+		public int GetPointerId (int pointerIndex) { return 0; }
+		public int FindPointerIndex (int pointerId) { return pointerId == 0 ? 0 : -1; }
+		public void SetLocation (float x, float y) { x0 = x; y0 = y; }
+		public void OffsetLocation (float deltaX, float deltaY) { x0 += deltaX; y0 += deltaY; }
+		public void Recycle () { }
+	}
+
+	/// <summary>Builds views from the app's Resources/layout/*.axml.</summary>
+	public class LayoutInflater : Java.Lang.Object
+	{
+		protected LayoutInflater (Context context) { Context = context; }
+		public Context Context { get; }
+
+		public static LayoutInflater From (Context context) { return new LayoutInflater (context); }
+
+		public View Inflate (int resource, ViewGroup root) { return Inflate (resource, root, root != null); }
+
+		public virtual View Inflate (int resource, ViewGroup root, bool attachToRoot)
+		{
+			return Android.Host.Inflater.Inflate (Context, resource, root, attachToRoot);
+		}
+	}
+
+	public class ContextThemeWrapper : ContextWrapper
+	{
+		public ContextThemeWrapper (Context context, int themeResId) { }
+	}
+
+	[Flags]
+	public enum WindowManagerFlags { Fullscreen = 1024, KeepScreenOn = 128, DimBehind = 2, NotTouchModal = 32 }
+	public enum WindowFeatures { NoTitle = 1, ActionBar = 8 }
+	[Flags]
+	public enum SoftInput { AdjustResize = 16, AdjustPan = 32, StateHidden = 2 }
+
+	/// <summary>The window of an activity or a dialog: its decor view holds the content.</summary>
+	public class Window : Java.Lang.Object
+	{
+		public Window (Context context) { DecorView = new Android.Widget.FrameLayout (context); }
+		public View DecorView { get; }
+		public WindowManagerFlags Flags { get; private set; }
+		public int LayoutWidth { get; private set; } = -1;
+		public int LayoutHeight { get; private set; } = -1;
+		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams ();
+		public void AddFlags (WindowManagerFlags flags) { Flags |= flags; }
+		public void ClearFlags (WindowManagerFlags flags) { Flags &= ~flags; }
+		public void SetFlags (WindowManagerFlags flags, WindowManagerFlags mask) { Flags = (Flags & ~mask) | (flags & mask); }
+		public bool RequestFeature (WindowFeatures featureId) { return true; }
+		public void SetBackgroundDrawable (Drawable drawable) { }
+		public void SetBackgroundDrawableResource (int resId) { }
+		public void SetLayout (int width, int height) { LayoutWidth = width; LayoutHeight = height; }
+		public void SetSoftInputMode (SoftInput mode) { }
+		public void SetGravity (GravityFlags gravity) { }
+	}
+
+	public class WindowManagerLayoutParams : ViewGroup.LayoutParams
+	{
+		public WindowManagerLayoutParams () : base (MatchParent, MatchParent) { }
+		public GravityFlags Gravity { get; set; }
+		public float DimAmount { get; set; }
+		public WindowManagerFlags Flags { get; set; }
+	}
+}
+
+namespace Android.Views.Animations
+{
+	public interface IInterpolator : IJavaObject { float GetInterpolation (float input); }
+	public class DecelerateInterpolator : Java.Lang.Object, IInterpolator
+	{
+		public DecelerateInterpolator () { }
+		public DecelerateInterpolator (float factor) { }
+		public float GetInterpolation (float input) { return 1f - (1f - input) * (1f - input); }
+	}
+	public class LinearInterpolator : Java.Lang.Object, IInterpolator { public float GetInterpolation (float input) { return input; } }
+	public class AccelerateInterpolator : Java.Lang.Object, IInterpolator { public float GetInterpolation (float input) { return input * input; } }
+}
+
+namespace Android.Views
+{
 	public class Display : Java.Lang.Object
 	{
 		public void GetSize (Android.Graphics.Point outSize)

@@ -27,9 +27,10 @@ namespace Java.Lang
 		public static implicit operator Object (string value) { return value == null ? null : new JavaString (value); }
 		public static implicit operator Object (int value) { return new Integer (value); }
 		public static explicit operator string (Object value) { return value == null ? null : value.ToString (); }
+		public static explicit operator int (Object value) { return ((Integer)value).IntValue (); }
 	}
 
-	public class JavaString : Object
+	public class JavaString : Object, ICharSequence
 	{
 		readonly string value;
 		public JavaString (string value) { this.value = value; }
@@ -75,6 +76,33 @@ namespace Java.Lang
 		public RuntimeException (string message) : base (message) { }
 	}
 
+	public class ClassNotFoundException : Exception { public ClassNotFoundException (string message) : base (message) { } }
+	public class IllegalStateException : RuntimeException { public IllegalStateException (string message) : base (message) { } }
+	public class IllegalArgumentException : RuntimeException { public IllegalArgumentException (string message) : base (message) { } }
+	public class UnsupportedOperationException : RuntimeException { public UnsupportedOperationException (string message) : base (message) { } }
+	public class IndexOutOfBoundsException : RuntimeException { public IndexOutOfBoundsException (string message) : base (message) { } }
+	public class Error : Throwable { public Error (string message) : base (message) { } }
+	public class NoSuchFieldError : Error { public NoSuchFieldError (string message) : base (message) { } }
+	public class NoSuchMethodError : Error { public NoSuchMethodError (string message) : base (message) { } }
+
+	/// <summary>java.lang.String as an object (Xamarin's Java.Lang.String).</summary>
+	public sealed class String : JavaString
+	{
+		public String (string value) : base (value) { }
+	}
+
+	public class ClassLoader : Object
+	{
+	}
+
+	public class Float : Object
+	{
+		readonly float value;
+		public Float (float value) { this.value = value; }
+		public float FloatValue () { return value; }
+		public override string ToString () { return value.ToString (System.Globalization.CultureInfo.InvariantCulture); }
+	}
+
 	public interface IRunnable : IJavaObject
 	{
 		void Run ();
@@ -86,6 +114,11 @@ namespace Java.Lang
 		public Runnable (Action action) { this.action = action; }
 		public void Run () { action (); }
 	}
+}
+
+namespace Java.Lang
+{
+	public interface ICharSequence : IJavaObject { }
 }
 
 namespace Java.Lang.Reflect

@@ -1,0 +1,222 @@
+// Replacement for Square.Picasso (Xamarin binding of Square's Picasso image loader), which is not
+// available here: loads drawables and HTTP URLs (HttpWebRequest, honouring the standard proxy),
+// keeps an on-disk cache under the app's cache folder and puts the image into the ImageView on the
+// UI thread, with callbacks, tags and cancelling.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading.Tasks;
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Host;
+using Android.Runtime;
+using Android.Widget;
+
+namespace Square.Picasso
+{
+	public interface ICallback : IJavaObject
+	{
+		void OnSuccess ();
+		void OnError ();
+	}
+
+	public interface IDownloader : IJavaObject { }
+	public interface ICache : IJavaObject { void Clear (); }
+
+	[Flags]
+	public enum MemoryPolicy { NoCache = 1, NoStore = 2 }
+	[Flags]
+	public enum NetworkPolicy { NoCache = 1, NoStore = 2, Offline = 4 }
+
+	public class LruCache : Java.Lang.Object, ICache
+	{
+		public LruCache (Context context) { }
+		public LruCache (int maxSize) { MaxSize = maxSize; }
+		public int MaxSize { get; }
+		public void Clear () { }
+	}
+
+	/// <summary>Fetches URLs into an on-disk cache: one file per URL, named by the MD5 of the URL (as OkHttp's cache keys).</summary>
+	public class OkHttpDownloader : Java.Lang.Object, IDownloader
+	{
+		public OkHttpDownloader (Context context) : this (context, 50L * 1024 * 1024) { }
+		public OkHttpDownloader (Context context, long maxSize) : this (new Java.IO.File (context.CacheDir, "picasso-cache"), maxSize) { }
+		public OkHttpDownloader (Java.IO.File cacheDir) : this (cacheDir, 50L * 1024 * 1024) { }
+		public OkHttpDownloader (Java.IO.File cacheDir, long maxSize) { CacheDirectory = cacheDir; cacheDir.Mkdirs (); }
+
+		public Java.IO.File CacheDirectory { get; }
+
+		public static string KeyFor (string url)
+		{
+			using (var md5 = MD5.Create ())
+				return string.Concat (md5.ComputeHash (Encoding.UTF8.GetBytes (url)).Select (b => b.ToString ("x2")));
+		}
+
+		/// <summary>The cached body of a URL (its file may not exist).</summary>
+		public string CacheFileFor (string url) { return System.IO.Path.Combine (CacheDirectory.AbsolutePath, KeyFor (url) + ".1"); }
+
+		/// <summary>The body of the URL: from the cache, else from the network (and then cached).</summary>
+		public byte [] Load (string url, bool useCache)
+		{
+			string file = CacheFileFor (url);
+			if (useCache && File.Exists (file)) return File.ReadAllBytes (file);
+			if (!HostEnvironment.NetworkConnected) throw new Java.IO.IOException ("No network: " + url);
+			var request = (HttpWebRequest)WebRequest.Create (url);
+			request.Timeout = 15000;
+			byte [] body;
+			using (var response = (HttpWebResponse)request.GetResponse ())
+			using (var s = response.GetResponseStream ())
+			using (var m = new MemoryStream ()) {
+				s.CopyTo (m);
+				body = m.ToArray ();
+			}
+			Directory.CreateDirectory (CacheDirectory.AbsolutePath);
+			File.WriteAllText (System.IO.Path.Combine (CacheDirectory.AbsolutePath, KeyFor (url) + ".0"), url + "\n");
+			File.WriteAllBytes (file, body);
+			return body;
+		}
+
+		public void Shutdown () { }
+	}
+
+	public class Picasso : Java.Lang.Object
+	{
+		static Picasso singleton;
+		internal readonly OkHttpDownloader Downloader;
+		internal readonly List<RequestCreator> Running = new List<RequestCreator> ();
+
+		Picasso (Context context, OkHttpDownloader downloader) { Context = context; Downloader = downloader ?? new OkHttpDownloader (context); }
+
+		public Context Context { get; }
+
+		public static Picasso With (Context context)
+		{
+			return singleton ?? (singleton = new Builder (context).Build ());
+		}
+
+		public static void SetSingletonInstance (Picasso picasso)
+		{
+			if (singleton != null) throw new Java.Lang.IllegalStateException ("Singleton instance already exists.");
+			singleton = picasso;
+		}
+
+		public RequestCreator Load (int resourceId) { return new RequestCreator (this, null, resourceId); }
+		public RequestCreator Load (string path) { return new RequestCreator (this, path, 0); }
+		public RequestCreator Load (Java.IO.File file) { return new RequestCreator (this, file == null ? null : "file://" + file.AbsolutePath, 0); }
+		public RequestCreator Load (Android.Net.Uri uri) { return new RequestCreator (this, uri == null ? null : uri.ToString (), 0); }
+
+		public void CancelRequest (ImageView view) { Cancel (r => r.Target == view); }
+		public void CancelTag (Java.Lang.Object tag) { Cancel (r => r.TagValue != null && r.TagValue.Equals (tag)); }
+		public void Invalidate (string path) { }
+
+		internal void Cancel (Func<RequestCreator, bool> which)
+		{
+			lock (Running) foreach (var r in Running.Where (which).ToList ()) { r.Cancelled = true; Running.Remove (r); }
+		}
+
+		public class Builder : Java.Lang.Object
+		{
+			readonly Context context;
+			OkHttpDownloader downloader;
+			public Builder (Context context) { this.context = context.ApplicationContext ?? context; }
+			public Builder Downloader (IDownloader downloader) { this.downloader = downloader as OkHttpDownloader; return this; }
+			public Builder MemoryCache (ICache memoryCache) { return this; }
+			public Builder IndicatorsEnabled (bool enabled) { return this; }
+			public Builder LoggingEnabled (bool enabled) { return this; }
+			public Picasso Build () { return new Picasso (context, downloader); }
+		}
+	}
+
+	/// <summary>One image request; Into and Fetch run it (off the UI thread for URLs) and deliver on the UI thread.</summary>
+	public class RequestCreator : Java.Lang.Object
+	{
+		readonly Picasso picasso;
+		readonly string url;
+		readonly int resourceId;
+		NetworkPolicy networkPolicy;
+		internal ImageView Target;
+		internal Java.Lang.Object TagValue;
+		internal volatile bool Cancelled;
+		int placeholder, error;
+
+		internal RequestCreator (Picasso picasso, string url, int resourceId) { this.picasso = picasso; this.url = url; this.resourceId = resourceId; }
+
+		public RequestCreator NoFade () { return this; }
+		public RequestCreator Fit () { return this; }
+		public RequestCreator CenterCrop () { return this; }
+		public RequestCreator CenterInside () { return this; }
+		public RequestCreator Resize (int targetWidth, int targetHeight) { return this; }
+		public RequestCreator Placeholder (int placeholderResId) { placeholder = placeholderResId; return this; }
+		public RequestCreator Error (int errorResId) { error = errorResId; return this; }
+		public RequestCreator Tag (Java.Lang.Object tag) { TagValue = tag; return this; }
+		public RequestCreator MemoryPolicy (MemoryPolicy policy, params MemoryPolicy [] additional) { return this; }
+		public RequestCreator NetworkPolicy (NetworkPolicy policy, params NetworkPolicy [] additional) { networkPolicy = policy; foreach (var p in additional) networkPolicy |= p; return this; }
+
+		public void Into (ImageView target) { Into (target, null); }
+
+		public void Into (ImageView target, ICallback callback)
+		{
+			if (target == null) throw new Java.Lang.IllegalArgumentException ("Target must not be null.");
+			picasso.CancelRequest (target);
+			if (url == null && resourceId == 0) { target.SetImageDrawable (placeholder == 0 ? null : target.Context.Resources.GetDrawable (placeholder)); return; }
+			if (placeholder != 0) target.SetImageResource (placeholder);
+			Target = target;
+			Run (callback);
+		}
+
+		public void Fetch () { Fetch (null); }
+		public void Fetch (ICallback callback) { Run (callback); }
+
+		void Run (ICallback callback)
+		{
+			lock (picasso.Running) picasso.Running.Add (this);
+			if (resourceId != 0) {
+				UiThread.Post (() => Deliver (() => picasso.Context.Resources.GetDrawable (resourceId), callback));
+				return;
+			}
+			Task.Run (() => {
+				Drawable d = null;
+				System.Exception failure = null;
+				try {
+					byte [] body = Body ();
+					var bitmap = BitmapFactory.DecodeStream (new MemoryStream (body));
+					if (bitmap == null) throw new Java.IO.IOException ("Not an image: " + url);
+					d = new BitmapDrawable (bitmap) { Source = url };
+				} catch (System.Exception e) {
+					failure = e;
+				}
+				UiThread.Post (() => Deliver (() => { if (failure != null) throw failure; return d; }, callback));
+			});
+		}
+
+		byte [] Body ()
+		{
+			if (url.StartsWith ("file://")) return File.ReadAllBytes (url.Substring (7));
+			if (url.StartsWith ("/")) return File.ReadAllBytes (url);
+			return picasso.Downloader.Load (url, (networkPolicy & Square.Picasso.NetworkPolicy.NoCache) == 0);
+		}
+
+		void Deliver (Func<Drawable> image, ICallback callback)
+		{
+			lock (picasso.Running) {
+				if (Cancelled) return;
+				picasso.Running.Remove (this);
+			}
+			Drawable d;
+			try {
+				d = image ();
+			} catch (System.Exception) {
+				if (Target != null && error != 0) Target.SetImageResource (error);
+				if (callback != null) callback.OnError ();
+				return;
+			}
+			if (Target != null) Target.SetImageDrawable (d);
+			if (callback != null) callback.OnSuccess ();
+		}
+	}
+}
