@@ -91,6 +91,11 @@ namespace Java.Lang
 		public String (string value) : base (value) { }
 	}
 
+	public static class JavaSystem
+	{
+		public static long CurrentTimeMillis () { return DateTimeOffset.UtcNow.ToUnixTimeMilliseconds (); }
+	}
+
 	public class ClassLoader : Object
 	{
 	}
