@@ -46,6 +46,7 @@ namespace TaltaDex
 			SKDBManagerBase conn = newDbManager (SKFSUtils.AppendPathComponent (settings.dbBasePath, settings.cmsDbName), settings.dbFailsIfNotExists);
 			DBManagerSingleton.Instance.setDbManager (settings.cmsDbName, conn);
 			setUser (settings.defaultUser);
+			if (user != null) user.conn = conn;
 			geb = new SKGenericEJBFacade (settings);
 		}
 

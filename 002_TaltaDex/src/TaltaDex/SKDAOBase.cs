@@ -82,6 +82,45 @@ namespace TaltaDex
 			return result;
 		}
 
+		/// <summary>
+		/// Builds a command whose values are bound as parameters @p0, @p1... in the given order.
+		/// </summary>
+		static public DbCommand getCommand (DbConnection dbConn, String sql_str, params object[] values){
+			DbCommand sqlQuery = dbConn.CreateCommand();
+			sqlQuery.CommandText = sql_str;
+			for (int i = 0; i < values.Length; i++) {
+				DbParameter param = sqlQuery.CreateParameter();
+				param.ParameterName = "@p" + i;
+				param.Value = values[i] ?? DBNull.Value;
+				sqlQuery.Parameters.Add(param);
+			}
+			SKLog.debug(sql_str);
+			return sqlQuery;
+		}
+		static public List<SKBeanInterface> getGenericList (SKDBManagerInterface conn, SKBeanInterface obj, String sql_str, params object[] values){
+			List<SKBeanInterface> result = new List<SKBeanInterface>();
+			DbConnection dbConn = (DbConnection)conn.getSysConn();
+			lock (dbConn) {
+				using (DbCommand sqlQuery = getCommand(dbConn, sql_str, values))
+				using (DbDataReader rs = sqlQuery.ExecuteReader()) {
+					while (rs.Read()) {
+						SKBeanInterface obj_i = (SKBeanInterface)System.Activator.CreateInstance(obj.GetType());
+						obj_i.setFields(rs);
+						result.Add(obj_i);
+					}
+				}
+			}
+			return result;
+		}
+		static public int executeUpdate (SKDBManagerInterface conn, String sql_str, params object[] values){
+			DbConnection dbConn = (DbConnection)conn.getSysConn();
+			lock (dbConn) {
+				using (DbCommand sqlQuery = getCommand(dbConn, sql_str, values)) {
+					return sqlQuery.ExecuteNonQuery();
+				}
+			}
+		}
+
 		static public int delete(SKDBManagerInterface conn, SKPkeyInterface pkey){
 			string sql = "\ndelete from " + pkey.getTableName() + "\nwhere 1=1" + pkey.getPkeyFilter();
 			return conn.executeUpdate(sql);

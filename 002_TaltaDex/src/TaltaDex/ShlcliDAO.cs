@@ -16,10 +16,10 @@ namespace TaltaDex
 			if ( tableName==null ) tableName = "shlcli";
 			return @"
  create table " + tableName + @" (
-cliente integer primary key not null
+cliente integer not null
 , rag_soc character varying
-, geocor_x numeric primary key not null
-, geocor_y numeric primary key not null
+, geocor_x numeric not null
+, geocor_y numeric not null
 , indirizzo character varying
 , localita character varying
 , provincia character varying
@@ -30,6 +30,7 @@ cliente integer primary key not null
 , ddtfat character varying
 , zona character varying
 , ultimo_agg date
+, primary key (cliente, geocor_x, geocor_y)
 )";
 		}
 

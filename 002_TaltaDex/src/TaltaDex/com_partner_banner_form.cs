@@ -7,11 +7,17 @@ namespace TaltaDex {
 	*  Implementation of SKFormInterface
 	*/
 	public class Com_partner_banner_form : SKFormBase, SKFormInterface {
+		protected Com_partner_banner com_partner_banner = new Com_partner_banner();
 		
-		/// <summary>
-		/// An empty form that only takes on the base form behaviour.
-		/// </summary>
 		public Com_partner_banner_form() {
+		}
+		
+		public override SKBeanInterface getItem() {
+			return com_partner_banner;
+		}
+		
+		public override void setItem(SKBeanInterface item) {
+			com_partner_banner = (Com_partner_banner)item;
 		}
 	}
 }

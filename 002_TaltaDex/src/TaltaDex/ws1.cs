@@ -671,6 +671,7 @@ namespace TaltaDex{
 				//COMPANY CUSTOM RESULTSET FIELDS 
 				try{
 					if(rs["cp_id"]!=null && !(rs["cp_id"] is DBNull)){
+									base.setFields(rs);
 									com_partner = new Com_partner(_values, "cp_");
 									this.geocor_x =  SKUtils.getDBDouble(rs, "map_geocor_x", this.geocor_x);
 									this.geocor_y =  SKUtils.getDBDouble(rs, "map_geocor_y", this.geocor_y);

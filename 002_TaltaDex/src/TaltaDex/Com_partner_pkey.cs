@@ -1,0 +1,11 @@
+namespace TaltaDex
+{
+	public class Com_partner_pkey : SKPKeyBase, SKPkeyInterface {
+		public int id { get; set; }
+		public Com_partner_pkey (){
+		}
+		public Com_partner_pkey (int id){
+			this.id = id;
+		}
+	} // end class
+}// end namespace
