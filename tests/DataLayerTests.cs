@@ -109,4 +109,256 @@ public class DataLayerTests : DataLayerTestBase
 		list.setSqlOptions (Options ("and [tb:shlcli]cliente = 7"));
 		Assert.Equal (new [] { "Bar Sport 2" }, Send<Shlcli_Response> (app, list, SKRequestBase.getList).getItemList ().Select (c => c.rag_soc));
 	}
+
+	static Cms_page Page (string title, int menu, string searchKey, int sortby = 0, bool sticky = false, int daysToEnd = 30, int partner = 0)
+	{
+		return new Cms_page { title = title, id_cms_menu = menu, active = true, sticky = sticky, sortby = sortby, search_key = searchKey,
+			date_start = DateTime.Today.AddDays (-1), date_end = DateTime.Today.AddDays (daysToEnd), id_com_partner = partner };
+	}
+
+	[Fact]
+	public void Cms_pages_crud_and_translated_menu_and_search_reads ()
+	{
+		var app = NewApp (Cms_pageDAO.getTableCreateString (), "alter table cms_page add column lang_id character varying",
+			Com_partnerDAO.getTableCreateString (), ShlcliDAO.getTableCreateString ());
+		var conn = app.getUser ().conn;
+		Com_partnerDAO.insert (conn, new Com_partner { id = 3, name = "Bar Sport", city = "Milano", customer = true });
+		ShlcliDAO.insert (conn, new Shlcli { cliente = 3, geocor_x = 45.5, geocor_y = 9.25 });
+
+		var pages = new [] { Page ("Derby", 5, "news sport derby", 2, partner: 3), Page ("Old", 5, "news", daysToEnd: -3),
+			Page ("First", 5, "news sport", 9, sticky: true), Page ("Match", 5, "sport"), Page ("Other menu", 6, "sport") };
+		foreach (var page in pages) {
+			var ins = new Cms_page_Request ();
+			ins.setItemTable (page);
+			Send<Cms_page_Response> (app, ins, SKRequestBase.insert);
+		}
+		conn.executeUpdate ("update cms_page set lang_id = case id when 3 then '' when 4 then 'en' else 'it' end");
+		Assert.Equal (new [] { 1, 2, 3, 4, 5 }, pages.Select (p => p.id));
+
+		var get = new Cms_page_Request ();
+		get.setPkey (new Cms_page_pkey (1));
+		var derby = Send<Cms_page_Response> (app, get, SKRequestBase.getItem).getItemTable ();
+		Assert.Equal ("Derby", derby.title);
+		Assert.Equal ("Bar Sport", derby.com_partner.name);
+		Assert.Equal ("Milano", derby.com_partner.city);
+		Assert.True (derby.com_partner.customer);
+		Assert.True (derby.hasValidPosition);
+		Assert.Equal (9.25, derby.geocor_y);
+		Assert.Null (Send<Cms_page_Response> (app, Cms_page_Request.initForGetTranslatedItem (null, new Cms_page_pkey (4), "it"), Cms_page_Request.getTranslatedItem).getItemTable ().title);
+		Assert.Equal ("Match", Send<Cms_page_Response> (app, Cms_page_Request.initForGetTranslatedItem (null, new Cms_page_pkey (4), "en"), Cms_page_Request.getTranslatedItem).getItemTable ().title);
+
+		var translated = Send<Cms_page_Response> (app, Cms_page_Request.initForGetTranslatedList (null, "en"), Cms_page_Request.getTranslatedList).getItemList ();
+		Assert.Equal (new [] { "First", "Match" }, translated.Select (p => p.title));
+		var menu = Send<Cms_page_Response> (app, Cms_page_Request.initForPagesForMenuItem (null, new Cms_menu { id = 5 }, true, false, "it"), Cms_page_Request.getPagesForMenuItem).getItemList ();
+		Assert.Equal (new [] { "First", "Derby" }, menu.Select (p => p.title));
+		var search = Send<Cms_page_Response> (app, Cms_page_Request.initForgetPagesForSearch (null, new List<string> { "SPORT", " ", "news" }, "news", "it"), Cms_page_Request.getPagesForSearch).getItemList ();
+		Assert.Equal (new [] { "Derby", "First" }, search.Select (p => p.title));
+
+		derby.title = "Derby d'Italia";
+		var upd = new Cms_page_Request ();
+		upd.setItemTable (derby);
+		Assert.Equal (1, Send<Cms_page_Response> (app, upd, SKRequestBase.update).getSqlResult ());
+		Assert.Equal ("Derby d'Italia", Send<Cms_page_Response> (app, get, SKRequestBase.getItem).getItemTable ().title);
+		Assert.Equal (1, Send<Cms_page_Response> (app, upd, SKRequestBase.delete).getSqlResult ());
+
+		var reload = new Cms_page_Request ();
+		reload.setItemList (new List<Cms_page> { Page ("A", 1, "") });
+		Send<Cms_page_Response> (app, reload, SKRequestBase.fastInsert);
+		var append = new Cms_page_Request ();
+		append.setItemList (new List<Cms_page> { Page ("B", 1, ""), Page ("C", 1, "") });
+		Send<Cms_page_Response> (app, append, SKRequestBase.fastAppend);
+		var all = new Cms_page_Request ();
+		all.setSqlOptions (Options ("and [tb:cms_page]id_cms_menu = 1", "[tb:cms_page]title desc"));
+		Assert.Equal (new [] { "C:3", "B:2", "A:1" }, Send<Cms_page_Response> (app, all, SKRequestBase.getList).getItemList ().Select (p => p.title + ":" + p.id));
+	}
+
+	[Fact]
+	public void Cms_menus_tree_translations_and_applications ()
+	{
+		var app = NewApp (Cms_menuDAO.getTableCreateString (), Cms_menu_translationDAO.getTableCreateString (), Cms_menu_applicationDAO.getTableCreateString ());
+		var conn = app.getUser ().conn;
+		Cms_menu_applicationDAO.insertAll (conn, new List<Cms_menu_application> { new Cms_menu_application { title = "Shop", code = "SHOP", enabled = true } });
+		Cms_menuDAO.insertAll (conn, new List<Cms_menu> {
+			new Cms_menu ("Drinks", "") { level_up = 3, level_order = 2, application_id = 1, lang_id = "it" },
+			new Cms_menu ("Beer", "") { level_up = 1, lang_id = "it" },
+			new Cms_menu ("Home", "") { level_up = 0, level_order = 1, lang_id = "it" },
+			new Cms_menu ("Orphan", "") { level_up = 99, lang_id = "it" } });
+
+		var menus = Cms_menuDAO.getList (conn, Options ());
+		Assert.Equal ("Shop", menus [0].application_title);
+		var tree = Cms_menu.CreateTreeFromList (menus);
+		Assert.Equal (4, menus.Count);
+		Assert.Equal (new [] { "Home", "Orphan" }, tree.Children.Select (n => n.Value.title));
+		Assert.Equal ("Beer", tree [0] [0] [0].Value.title);
+		Assert.Equal (3, tree [0] [0] [0].Level);
+
+		var ins = new Cms_menu_translation_Request ();
+		ins.setItemTable (new Cms_menu_translation { cms_menu_id = 1, lang_id = "en", title = "Drinks (en)" });
+		Assert.Equal (1, Send<Cms_menu_translation_Response> (app, ins, SKRequestBase.insert).getItemTable ().id);
+		var append = new Cms_menu_translation_Request ();
+		append.setItemList (new List<Cms_menu_translation> { new Cms_menu_translation { cms_menu_id = 2, lang_id = "en", title = "Beer" } });
+		Send<Cms_menu_translation_Response> (app, append, SKRequestBase.fastAppend);
+		var get = new Cms_menu_translation_Request ();
+		get.setPkey (new Cms_menu_translation_pkey (2));
+		var beer = Send<Cms_menu_translation_Response> (app, get, SKRequestBase.getItem).getItemTable ();
+		beer.title = "Beers";
+		var upd = new Cms_menu_translation_Request ();
+		upd.setItemTable (beer);
+		Assert.Equal (1, Send<Cms_menu_translation_Response> (app, upd, SKRequestBase.update).getSqlResult ());
+		Assert.Equal (new [] { "Drinks (en)", "Beers", "Home", "Orphan" }, Cms_menuDAO.getTranslatedList (conn, Options (), "en").Select (m => m.title));
+
+		Assert.Equal (1, Send<Cms_menu_translation_Response> (app, ins, SKRequestBase.delete).getSqlResult ());
+		var list = new Cms_menu_translation_Request ();
+		list.setSqlOptions (Options ("and [tb:cms_menu_translation]lang_id = 'en'"));
+		Assert.Equal (new [] { "Beers" }, Send<Cms_menu_translation_Response> (app, list, SKRequestBase.getList).getItemList ().Select (t => t.title));
+		var reload = new Cms_menu_translation_Request ();
+		reload.setItemList (new List<Cms_menu_translation> ());
+		Send<Cms_menu_translation_Response> (app, reload, SKRequestBase.fastInsert);
+		Assert.Empty (Send<Cms_menu_translation_Response> (app, new Cms_menu_translation_Request (), SKRequestBase.getList).getItemList ());
+
+		var application = Cms_menu_applicationDAO.getItem (conn, new Cms_menu_application_pkey (1));
+		Assert.Equal ("SHOP", application.code);
+		Assert.True (application.enabled);
+		Assert.Single (Cms_menu_applicationDAO.getList (conn, Options ("and [tb:cms_menu_application]code = 'SHOP'")));
+	}
+
+	[Fact]
+	public void Page_templates_and_their_translations ()
+	{
+		var app = NewApp (Cms_page_templateDAO.getTableCreateString (), Cms_page_template_translationDAO.getTableCreateString ());
+		foreach (var title in new [] { "Article", "Gallery" }) {
+			var ins = new Cms_page_template_Request ();
+			ins.setItemTable (new Cms_page_template { title = title, code = title.ToUpper (), html_template = "<p>" + title + "</p>", lang_id = "it", event_enable = true });
+			Send<Cms_page_template_Response> (app, ins, SKRequestBase.insert);
+		}
+		var tr = new Cms_page_template_translation_Request ();
+		tr.setItemTable (new Cms_page_template_translation { cms_page_template_id = 2, lang_id = "en", title = "Photos", html_template = "<p>Photos</p>" });
+		Assert.Equal (1, Send<Cms_page_template_translation_Response> (app, tr, SKRequestBase.insert).getItemTable ().id);
+
+		var get = new Cms_page_template_Request { lang_id = "en" };
+		get.setPkey (new Cms_page_template_pkey (2));
+		var gallery = Send<Cms_page_template_Response> (app, get, Cms_page_template_Request.getTranslatedItem).getItemTable ();
+		Assert.Equal (new [] { "Photos", "<p>Photos</p>", "en", "GALLERY" }, new [] { gallery.title, gallery.html_template, gallery.lang_id, gallery.code });
+		get.setPkey (new Cms_page_template_pkey (1));
+		Assert.Equal ("Article", Send<Cms_page_template_Response> (app, get, Cms_page_template_Request.getTranslatedItem).getItemTable ().title);
+		var plain = Send<Cms_page_template_Response> (app, get, SKRequestBase.getItem).getItemTable ();
+		Assert.True (plain.event_enable);
+
+		plain.title = "News";
+		var upd = new Cms_page_template_Request ();
+		upd.setItemTable (plain);
+		Assert.Equal (1, Send<Cms_page_template_Response> (app, upd, SKRequestBase.update).getSqlResult ());
+		Assert.Equal (1, Send<Cms_page_template_Response> (app, upd, SKRequestBase.delete).getSqlResult ());
+		var append = new Cms_page_template_Request ();
+		append.setItemList (new List<Cms_page_template> { new Cms_page_template { title = "Map" } });
+		Send<Cms_page_template_Response> (app, append, SKRequestBase.fastAppend);
+		var list = new Cms_page_template_Request ();
+		list.setSqlOptions (Options ("", "[tb:cms_page_template]title"));
+		Assert.Equal (new [] { "Gallery:2", "Map:3" }, Send<Cms_page_template_Response> (app, list, SKRequestBase.getList).getItemList ().Select (t => t.title + ":" + t.id));
+
+		var translation = Send<Cms_page_template_translation_Response> (app, tr, SKRequestBase.getList).getItemList ().Single ();
+		translation.title = "Pictures";
+		var trUpd = new Cms_page_template_translation_Request ();
+		trUpd.setItemTable (translation);
+		Assert.Equal (1, Send<Cms_page_template_translation_Response> (app, trUpd, SKRequestBase.update).getSqlResult ());
+		var trGet = new Cms_page_template_translation_Request ();
+		trGet.setPkey (new Cms_page_template_translation_pkey (1));
+		Assert.Equal ("Pictures", Send<Cms_page_template_translation_Response> (app, trGet, SKRequestBase.getItem).getItemTable ().title);
+		var trReload = new Cms_page_template_translation_Request ();
+		trReload.setItemList (new List<Cms_page_template_translation> { new Cms_page_template_translation { cms_page_template_id = 3, lang_id = "de", title = "Karte" } });
+		Send<Cms_page_template_translation_Response> (app, trReload, SKRequestBase.fastInsert);
+		var karte = Send<Cms_page_template_translation_Response> (app, trGet, SKRequestBase.getItem).getItemTable ();
+		Assert.Equal ("Karte", karte.title);
+		trGet.setItemTable (karte);
+		Assert.Equal (1, Send<Cms_page_template_translation_Response> (app, trGet, SKRequestBase.delete).getSqlResult ());
+	}
+
+	[Fact]
+	public void Cms_config_crud_through_the_facade ()
+	{
+		var app = NewApp (Cms_configDAO.getTableCreateString ());
+		foreach (var company in new [] { "public", "o'hara" }) {
+			var ins = new Cms_config_Request ();
+			ins.setItemTable (new Cms_config { company_id = company, default_lang = "it", contact_email_template_id = 4, res_path = "/res/" + company });
+			Send<Cms_config_Response> (app, ins, SKRequestBase.insert);
+		}
+		var get = new Cms_config_Request ();
+		get.setPkey (new Cms_config_pkey ("o'hara"));
+		var config = Send<Cms_config_Response> (app, get, SKRequestBase.getItem).getItemTable ();
+		Assert.Equal ("/res/o'hara", config.res_path);
+		Assert.Equal (4, config.contact_email_template_id);
+
+		config.default_lang = "en";
+		var upd = new Cms_config_Request ();
+		upd.setItemTable (config);
+		Assert.Equal (1, Send<Cms_config_Response> (app, upd, SKRequestBase.update).getSqlResult ());
+		var list = new Cms_config_Request ();
+		list.setSqlOptions (Options ("and [tb:cms_config]default_lang = 'en'"));
+		Assert.Equal (new [] { "o'hara" }, Send<Cms_config_Response> (app, list, SKRequestBase.getList).getItemList ().Select (c => c.company_id));
+		Assert.Equal (1, Send<Cms_config_Response> (app, upd, SKRequestBase.delete).getSqlResult ());
+		Assert.Equal (new [] { "public" }, Send<Cms_config_Response> (app, new Cms_config_Request (), SKRequestBase.getList).getItemList ().Select (c => c.company_id));
+		var check = new Cms_config_Request ();
+		Assert.Same (check.getForm (), Send<Cms_config_Response> (app, check, SKRequestBase.check).getForm ());
+	}
+
+	static Com_partner_event_mobile Event (string title, string group, int startDay, bool sticky = false, string image = null, double latitude = 0)
+	{
+		return new Com_partner_event_mobile { title = title, subtitle = title + " live", cate01 = group, sticky = sticky, image_1 = image, latitude = latitude,
+			date_start = DateTime.Today.AddDays (startDay), date_end = DateTime.Today.AddDays (startDay + 2) };
+	}
+
+	[Fact]
+	public void Partner_events_queries_and_event_category_names ()
+	{
+		var app = NewApp (Com_partner_event_mobileDAO.getTableCreateString (), Com_partner_event_category_nameDAO.getTableCreateString ());
+		var conn = app.getUser ().conn;
+		var ins = new Com_partner_event_mobile_Request ();
+		ins.setItemTable (Event ("Jazz night", "music", 5, sticky: true, image: "jazz.png", latitude: 45.1));
+		Assert.Equal (1, Send<Com_partner_event_mobile_Response> (app, ins, SKRequestBase.insert).getItemTable ().id);
+		var append = new Com_partner_event_mobile_Request ();
+		append.setItemList (new List<Com_partner_event_mobile> { Event ("Rock fest", "music", 1, latitude: 44.0), Event ("Old fair", "fairs", -10, sticky: true),
+			Event ("Wine fair", "fairs", 3, sticky: true, latitude: 43.2) });
+		Send<Com_partner_event_mobile_Response> (app, append, SKRequestBase.fastAppend);
+
+		var get = new Com_partner_event_mobile_Request ();
+		get.setPkey (new Com_partner_event_mobile_pkey (1));
+		var jazz = Send<Com_partner_event_mobile_Response> (app, get, SKRequestBase.getItem).getItemTable ();
+		Assert.True (jazz.sticky);
+		Assert.Equal (DateTime.Today.AddDays (5), jazz.date_start);
+		jazz.subtitle = "Blue note";
+		var upd = new Com_partner_event_mobile_Request ();
+		upd.setItemTable (jazz);
+		Assert.Equal (1, Send<Com_partner_event_mobile_Response> (app, upd, SKRequestBase.update).getSqlResult ());
+
+		Assert.Equal (new [] { "Rock fest", "Jazz night" }, Com_partner_event_mobileDAO.getList_id_gruppo (conn, "music").Select (e => e.title));
+		Assert.Equal (new [] { "Wine fair", "Old fair" }, Com_partner_event_mobileDAO.getList_titolo (conn, "FAIR", null, true).Select (e => e.title));
+		Assert.Equal (new [] { "Jazz night" }, Com_partner_event_mobileDAO.getList_titolo (conn, "n", "blue").Select (e => e.title));
+		Assert.Equal ("Jazz night", Com_partner_event_mobileDAO.getItemInRilievo (conn).title);
+		Assert.Equal (new [] { "Jazz night", "Rock fest", "Wine fair" }, Com_partner_event_mobileDAO.getList_formap (conn).Select (e => e.title));
+		Assert.Equal (new [] { "Wine fair" }, Com_partner_event_mobileDAO.getList_formap (conn, "fairs").Select (e => e.title));
+
+		Assert.Equal (1, Send<Com_partner_event_mobile_Response> (app, upd, SKRequestBase.delete).getSqlResult ());
+		var list = new Com_partner_event_mobile_Request ();
+		list.setSqlOptions (Options ("and [tb:com_partner_event_mobile]cate01 = 'fairs'", "[tb:com_partner_event_mobile]title"));
+		Assert.Equal (new [] { "Old fair", "Wine fair" }, Send<Com_partner_event_mobile_Response> (app, list, SKRequestBase.getList).getItemList ().Select (e => e.title));
+
+		var categories = new Com_partner_event_category_name_Request ();
+		categories.setItemList (new List<Com_partner_event_category_name> { new Com_partner_event_category_name { title = "Music", sortby = 2 }, new Com_partner_event_category_name { title = "Fairs", sortby = 1, keyed = true } });
+		Send<Com_partner_event_category_name_Response> (app, categories, SKRequestBase.fastInsert);
+		var cat = new Com_partner_event_category_name_Request ();
+		cat.setItemTable (new Com_partner_event_category_name { title = "Theatre", sortby = 3 });
+		Assert.Equal (3, Send<Com_partner_event_category_name_Response> (app, cat, SKRequestBase.insert).getItemTable ().id);
+		var catGet = new Com_partner_event_category_name_Request ();
+		catGet.setPkey (new Com_partner_event_category_name_pkey (2));
+		var fairs = Send<Com_partner_event_category_name_Response> (app, catGet, SKRequestBase.getItem).getItemTable ();
+		Assert.True (fairs.keyed);
+		fairs.title = "Fairs & markets";
+		catGet.setItemTable (fairs);
+		Assert.Equal (1, Send<Com_partner_event_category_name_Response> (app, catGet, SKRequestBase.update).getSqlResult ());
+		Assert.Equal (1, Send<Com_partner_event_category_name_Response> (app, cat, SKRequestBase.delete).getSqlResult ());
+		var catList = new Com_partner_event_category_name_Request ();
+		catList.setSqlOptions (Options ("", "[tb:com_partner_event_category_name]sortby"));
+		Assert.Equal (new [] { "Fairs & markets", "Music" }, Send<Com_partner_event_category_name_Response> (app, catList, SKRequestBase.getList).getItemList ().Select (c => c.title));
+		Assert.Equal ("Music", Com_partner_event_category_nameDAO.getList_id (conn, 1).Single ().title);
+	}
 }

@@ -538,7 +538,7 @@ id
                         insertedRows += conn.executeUpdate(tmpCommand);
                         sqlCommand.Clear();
                     }
-                    sqlCommand.AppendFormat("INSERT INTO {0} \n select ", tableName);
+                    sqlCommand.AppendFormat("INSERT INTO {0} (id, id_template, id_com_partner, id_cms_menu, sortby, cate01, cate02, active, sticky, search_key, title, subtitle, info, times, ready_for_publication, date_start_publication, time_start_publication, date_end_publication, time_end_publication, keyed, owner_tag, insert_date, last_edit_user, last_edit_date, id_shop, c_status, agent_id, cod_ateco, cod_rea, date_start, date_end, time_start, time_end, image_1, image_2, image_3, image_4, pdf_sheet, ext_code_str, ext_code_int, direct_link, direct_link_type, json_params) \n select ", tableName);
                     sqlCommand.AppendFormat("{0} as id, ", table.id);
                     sqlCommand.AppendFormat("{0} as id_template, ", table.id_template);
                     sqlCommand.AppendFormat("{0} as id_com_partner, ", table.id_com_partner);

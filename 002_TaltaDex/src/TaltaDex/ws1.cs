@@ -162,7 +162,7 @@ namespace TaltaDex{
 			
             List<Cms_menu> remainsList = new List<Cms_menu>();
 
-            remainsList = items;
+            remainsList = new List<Cms_menu>(items);
 
 			//rendo piu veloce cercare l'oggetto per lookup dizionario
 			Dictionary<int, Cms_menu> lookup = new Dictionary<int, Cms_menu>();
