@@ -84,7 +84,18 @@ public class DataLayerTests : DataLayerTestBase
 	}
 
 	[Fact]
-	public void Shlcli_crud_through_the_facade ()
+	public void Shlcli_crud_through_the_facade_on_an_italian_device ()
+	{
+		var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+		System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo ("it-IT");
+		try {
+			ShlcliCrud ();
+		} finally {
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+		}
+	}
+
+	void ShlcliCrud ()
 	{
 		var app = NewApp (ShlcliDAO.getTableCreateString ());
 		var req = new Shlcli_Request ();
@@ -360,5 +371,101 @@ public class DataLayerTests : DataLayerTestBase
 		catList.setSqlOptions (Options ("", "[tb:com_partner_event_category_name]sortby"));
 		Assert.Equal (new [] { "Fairs & markets", "Music" }, Send<Com_partner_event_category_name_Response> (app, catList, SKRequestBase.getList).getItemList ().Select (c => c.title));
 		Assert.Equal ("Music", Com_partner_event_category_nameDAO.getList_id (conn, 1).Single ().title);
+	}
+
+	const string ShopTable = "create table com_partner_shop_mobile (id integer primary key not null, id_gruppo integer, id_subgruppo character varying, rag_soc character varying" +
+		", indirizzo character varying, citta character varying, provincia character varying, nazione character varying, piva character varying, telefono character varying" +
+		", fax character varying, email character varying, cell character varying, latitude numeric, longitude numeric, img1 character varying, img2 character varying" +
+		", img3 character varying, sarch_key character varying, info character varying, orari character varying, ateco character varying, web character varying" +
+		", facebook character varying, twitter character varying, direct_link character varying, direct_link_type character varying)";
+
+	[Fact]
+	public void Partners_partner_shops_and_banners ()
+	{
+		var app = NewApp (Com_partnerDAO.getTableCreateString (), ShopTable, "create table com_partner_banner (id integer primary key not null)");
+		var conn = app.getUser ().conn;
+		Com_partnerDAO.insertAll (conn, new List<Com_partner> { new Com_partner { name = "Bar Sport", credit_line = 1500.5, birthday = new DateTime (1980, 5, 17) },
+			new Com_partner { name = "O'Hara", employee = true } });
+		var partner = Com_partnerDAO.getItem (conn, new Com_partner_pkey (1));
+		Assert.Equal (new object [] { "Bar Sport", 1500.5, new DateTime (1980, 5, 17), false }, new object [] { partner.name, partner.credit_line, partner.birthday, partner.employee });
+		partner.city = "Roma";
+		Assert.Equal (1, Com_partnerDAO.update (conn, partner));
+		Assert.Equal (1, Com_partnerDAO.delete (conn, Com_partnerDAO.getList (conn, Options ("and [tb:com_partner]employee = 1")).Single ()));
+		Assert.Equal (new [] { "Roma" }, Com_partnerDAO.getList (conn, Options ()).Select (p => p.city));
+
+		conn.executeUpdate ("insert into com_partner_shop_mobile (id, id_gruppo, id_subgruppo, rag_soc, sarch_key, latitude, longitude, img1) values " +
+			"(1, 7, 'bar', ' Zeta bar', 'coffee', 45.1, 9.1, ''), (2, 7, 'bar', 'Alfa bar', 'wine', 45.2, 9.2, 'alfa.png'), " +
+			"(3, 7, 'shop', 'Barber', 'hair', 0, 0, ''), (4, 8, 'bar', 'Beta bar', 'coffee', 44.0, 8.0, '')");
+		Assert.Equal ("Alfa bar", Com_partner_shop_mobileDAO.getItem (conn, new Com_partner_shop_mobile_pkey (2)).rag_soc);
+		Assert.Equal (new [] { 2, 3, 4, 1 }, Com_partner_shop_mobileDAO.getList (conn).Select (p => p.id));
+		var shops = Com_partner_shop_mobileDAO.getList_id_gruppo (conn, "7");
+		Assert.Equal (new [] { "Alfa bar:1000:7", "Barber:0:7", " Zeta bar:0:7" }, shops.Select (p => p.rag_soc + ":" + p.priority + ":" + p.id_gruppo));
+		Assert.Equal (new [] { 2, 1 }, Com_partner_shop_mobileDAO.getList_id_gruppo_subgruppo (conn, "7", "bar").Select (p => p.id));
+		Assert.Equal (new [] { 3 }, Com_partner_shop_mobileDAO.getList_id_gruppo_nome (conn, "", "BER").Select (p => p.id));
+		Assert.Equal (new [] { 1 }, Com_partner_shop_mobileDAO.getList_id_gruppo_nome_chiave (conn, "7", "Coffee").Select (p => p.id));
+		Assert.Equal (new [] { 1 }, Com_partner_shop_mobileDAO.getList_id_gruppo_subgruppo_limit_offset (conn, "7", "bar", 1, 1).Select (p => p.id));
+		Assert.Equal (new [] { 2, 1 }, Com_partner_shop_mobileDAO.getList_id_gruppo_subgruppo_limit_offset (conn, "7", "bar", 5, 0).Select (p => p.id));
+		Assert.Equal (new [] { 2, 1 }, Com_partner_shop_mobileDAO.getList_formap (conn, "7").Select (p => p.id));
+
+		var banner = new Com_partner_banner_request ();
+		banner.setItemTable (new Com_partner_banner { id = 12 });
+		Assert.Equal (12, Send<Com_partner_banner_response> (app, banner, SKRequestBase.insert).getItemTable ().id);
+		Assert.Equal (1, Send<Com_partner_banner_response> (app, banner, SKRequestBase.update).getSqlResult ());
+		var get = new Com_partner_banner_request ();
+		get.setPkey (new Com_partner_banner_pkey (12));
+		Assert.Equal (12, Send<Com_partner_banner_response> (app, get, SKRequestBase.getItem).getItemTable ().id);
+		var list = new Com_partner_banner_request ();
+		list.setSqlOptions (Options ("and [tb:com_partner_banner]id > 10"));
+		Assert.Single (Send<Com_partner_banner_response> (app, list, SKRequestBase.getList).getItemList ());
+		Assert.Equal (1, Send<Com_partner_banner_response> (app, banner, SKRequestBase.delete).getSqlResult ());
+		Assert.Equal (0, Send<Com_partner_banner_response> (app, get, SKRequestBase.getItem).getItemTable ().id);
+		Assert.Same (list.getForm (), Send<Com_partner_banner_response> (app, list, SKRequestBase.check).getForm ());
+	}
+
+	[Fact]
+	public void Dms_documents_and_links_create_their_tables_and_run_crud ()
+	{
+		var app = NewApp ();
+		Send<Dms_documents_Response> (app, new Dms_documents_Request (), SKRequestBase.create);
+		Send<Dms_links_Response> (app, new Dms_links_Request (), SKRequestBase.create);
+		Send<Dms_links_Response> (app, new Dms_links_Request (), SKRequestBase.create);
+
+		var doc = new Dms_documents_Request ();
+		doc.setItemTable (new Dms_documents { title = "Manual", doc_abstract = "How to", user = "ann", doc_version = 2, issue_date = new DateTime (2024, 1, 31), obsolete = true });
+		Assert.Equal (1, Send<Dms_documents_Response> (app, doc, SKRequestBase.insert).getItemTable ().id);
+		var more = new Dms_documents_Request ();
+		more.setItemList (new List<Dms_documents> { new Dms_documents { title = "Price list", doc_abstract = "2024" }, new Dms_documents { title = "Catalogue" } });
+		Send<Dms_documents_Response> (app, more, SKRequestBase.fastAppend);
+		var get = new Dms_documents_Request ();
+		get.setPkey (new Dms_documents_pkey (1));
+		var manual = Send<Dms_documents_Response> (app, get, SKRequestBase.getItem).getItemTable ();
+		Assert.Equal (new object [] { "How to", "ann", 2, new DateTime (2024, 1, 31), true }, new object [] { manual.doc_abstract, manual.user, manual.doc_version, manual.issue_date, manual.obsolete });
+		manual.doc_abstract = "How to start";
+		doc.setItemTable (manual);
+		Assert.Equal (1, Send<Dms_documents_Response> (app, doc, SKRequestBase.update).getSqlResult ());
+		var list = new Dms_documents_Request ();
+		list.setSqlOptions (new SKSqlOptions { sqlFilter = "and [tb:dms_documents]abstract like 'How%' or [tb:dms_documents]id = 3", sqlOrderBy = "[tb:dms_documents]title", sqlQueryLimit = 5 });
+		Assert.Equal (new [] { "Catalogue", "Manual:How to start" }, Send<Dms_documents_Response> (app, list, SKRequestBase.getList).getItemList ().Select (d => d.title + (d.id == 1 ? ":" + d.doc_abstract : "")));
+		Assert.Equal (1, Send<Dms_documents_Response> (app, doc, SKRequestBase.delete).getSqlResult ());
+		more.setItemList (new List<Dms_documents> { new Dms_documents { title = "Only" } });
+		Send<Dms_documents_Response> (app, more, SKRequestBase.fastInsert);
+		Assert.Equal (new [] { "Only:1" }, Send<Dms_documents_Response> (app, new Dms_documents_Request (), SKRequestBase.getList).getItemList ().Select (d => d.title + ":" + d.id));
+
+		var link = new Dms_links_Request ();
+		Assert.Equal (1, Send<Dms_links_Response> (app, link, SKRequestBase.insert).getItemTable ().id);
+		var links = new Dms_links_Request ();
+		links.setItemList (new List<Dms_links> { new Dms_links (), new Dms_links () });
+		Send<Dms_links_Response> (app, links, SKRequestBase.fastAppend);
+		Assert.Equal (1, Send<Dms_links_Response> (app, link, SKRequestBase.update).getSqlResult ());
+		Assert.Equal (1, Send<Dms_links_Response> (app, link, SKRequestBase.delete).getSqlResult ());
+		var linkGet = new Dms_links_Request ();
+		linkGet.setPkey (new Dms_links_pkey (3));
+		Assert.Equal (3, Send<Dms_links_Response> (app, linkGet, SKRequestBase.getItem).getItemTable ().id);
+		var linkList = new Dms_links_Request ();
+		linkList.setSqlOptions (Options ("and [tb:dms_links]id > 1", "[tb:dms_links]id desc"));
+		Assert.Equal (new [] { 3, 2 }, Send<Dms_links_Response> (app, linkList, SKRequestBase.getList).getItemList ().Select (l => l.id));
+		links.setItemList (new List<Dms_links> { new Dms_links { id = 40 } });
+		Send<Dms_links_Response> (app, links, SKRequestBase.fastInsert);
+		Assert.Equal (new [] { 1 }, Send<Dms_links_Response> (app, new Dms_links_Request (), SKRequestBase.getList).getItemList ().Select (l => l.id));
 	}
 }

@@ -216,9 +216,8 @@ where 1=1";
             string sqlFilter = " and tbl.id_gruppo = " + idToSql(id_gruppo) + " and tbl.id_subgruppo = '" + SKUtils.stringToSql(id_subgruppo) + "'";
             SKSqlOptions sqlOptions = new SKSqlOptions();
             sqlOptions.sqlFilter = sqlFilter;
-			// The offset is appended as a limit clause inside the order by text, and the limit
-			// parameter is not read.
-			sqlOptions.sqlOrderBy = "priority desc " + "limit " + offset;
+			sqlOptions.sqlOrderBy = "priority desc " + "limit " + limit + " offset " + offset;
+			sqlOptions.sqlQueryLimit = 0;
             string sql = getTableSelectString(sqlOptions);
             SKLog.debug(sql);
             // return value

@@ -86,7 +86,7 @@ cliente integer not null
 		public static Shlcli getItem(SKDBManagerInterface conn, Shlcli_pkey table )
 		{
 			SKSqlOptions sqlOptions = new SKSqlOptions();
-			sqlOptions.sqlFilter = "\n and tbl.cliente = " + table.cliente + "\n and tbl.geocor_x = " + table.geocor_x + "\n and tbl.geocor_y = " + table.geocor_y + "";
+			sqlOptions.sqlFilter = "\n and tbl.cliente = " + table.cliente + "\n and tbl.geocor_x = " + SKUtils.doubleToSql(table.geocor_x) + "\n and tbl.geocor_y = " + SKUtils.doubleToSql(table.geocor_y) + "";
 			string sql = getTableSelectString(sqlOptions);
 			return (Shlcli)SKDAOBase.getGenericItem(conn, new Shlcli(), sql );
 		}
