@@ -7,6 +7,7 @@ namespace TaltaDexExample
 	{
 		public static int Main (string [] args)
 		{
+			DataLayerExample.Run (args.Length > 0 ? args [0] : System.IO.Path.Combine (System.IO.Path.GetTempPath (), "TaltaDexExample"));
 			return 0;
 		}
 	}
