@@ -12,12 +12,19 @@ public abstract class DataLayerTestBase : IDisposable
 {
 	readonly List<string> folders = new List<string> ();
 
-	/// <summary>A new app on an empty database (a name of its own in the shared registry); the SQL creates its tables.</summary>
-	protected SKAppSingletonBase NewApp (params string [] createSql)
+	/// <summary>A new temp folder, removed after the test.</summary>
+	protected string NewFolder ()
 	{
 		var dir = Path.Combine (Path.GetTempPath (), "taltadex-" + Guid.NewGuid ().ToString ("N"));
 		Directory.CreateDirectory (dir);
 		folders.Add (dir);
+		return dir;
+	}
+
+	/// <summary>A new app on an empty database (a name of its own in the shared registry); the SQL creates its tables.</summary>
+	protected SKAppSingletonBase NewApp (params string [] createSql)
+	{
+		var dir = NewFolder ();
 		var app = new SKAppSingletonBase (new SKAppSettings { dbBasePath = dir, cmsDbName = Path.GetFileName (dir) + ".db" });
 		foreach (var sql in createSql)
 			app.getUser ().conn.executeUpdate (sql);

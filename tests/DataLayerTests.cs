@@ -24,9 +24,8 @@ public class DataLayerTests : DataLayerTestBase
 	[Fact]
 	public void Bootstrap_opens_the_cms_db_for_the_default_user_and_the_facade_dispatches_and_remaps ()
 	{
-		var dir = Path.Combine (Path.GetTempPath (), "taltadex-" + Guid.NewGuid ().ToString ("N"));
+		var dir = NewFolder ();
 		var settings = new SKAppSettings { dbBasePath = dir, cmsDbName = Path.GetFileName (dir) + ".db" };
-		Directory.CreateDirectory (dir);
 		var app = SKAppSingletonBase.initSharedInstance (settings);
 		Assert.True (File.Exists (Path.Combine (dir, settings.cmsDbName)));
 		Assert.Same (DBManagerSingleton.Instance.getDbManager (settings.cmsDbName), app.getUser ().conn);
@@ -46,7 +45,6 @@ public class DataLayerTests : DataLayerTestBase
 		var remapped = new SKAppSingletonBase (settings);
 		var byName = Send<Sk_colors_Response> (remapped, new Sk_colors_Request (), SKRequestBase.getList).getItemList ();
 		Assert.Equal (new [] { "Blue", "Red" }, byName.Select (c => c.pantone));
-		Directory.Delete (dir, true);
 	}
 
 	[Fact]
