@@ -162,7 +162,7 @@ namespace TaltaDex{
 			
             List<Cms_menu> remainsList = new List<Cms_menu>();
 
-            remainsList = items;
+            remainsList = new List<Cms_menu>(items);
 
 			//rendo piu veloce cercare l'oggetto per lookup dizionario
 			Dictionary<int, Cms_menu> lookup = new Dictionary<int, Cms_menu>();
@@ -671,6 +671,7 @@ namespace TaltaDex{
 				//COMPANY CUSTOM RESULTSET FIELDS 
 				try{
 					if(rs["cp_id"]!=null && !(rs["cp_id"] is DBNull)){
+									base.setFields(rs);
 									com_partner = new Com_partner(_values, "cp_");
 									this.geocor_x =  SKUtils.getDBDouble(rs, "map_geocor_x", this.geocor_x);
 									this.geocor_y =  SKUtils.getDBDouble(rs, "map_geocor_y", this.geocor_y);
