@@ -18,7 +18,7 @@ namespace Android.Host
 {
 	public class Device
 	{
-		public const string Help = "commands: tap <id> [n] | down|move|up <id> <x> | page <id> <n> | back | rotate | network on|off | wait [ms] | screen | quit";
+		public const string Help = "commands: tap <id> [n] | tap \"text\" | down|move|up <id> <x> | page <id> <n> | back | rotate | network on|off | wait [ms] | screen | quit";
 
 		/// <summary>What starting printed: the first screen, or why the app could not start.</summary>
 		public string Started { get; private set; }
@@ -68,7 +68,8 @@ namespace Android.Host
 				HostEnvironment.NetworkConnected = w [1] == "on";
 				return "network " + w [1];
 			case "tap":
-				if (w.Length < 2) return "usage: tap <id> [n]";
+				if (w.Length < 2) return "usage: tap <id> [n] | tap \"text\"";
+				if (w [1].StartsWith ("\"")) return WithText (command.Substring (command.IndexOf ('"')).Trim ('"', ' '), v => Act (() => Tap (v, -1)));
 				return WithView (w [1], v => Act (() => Tap (v, w.Length > 2 && int.TryParse (w [2], out n) ? n : -1)));
 			case "down": case "move": case "up":
 				float x;
@@ -87,6 +88,14 @@ namespace Android.Host
 			Settle ();
 			var v = Roots ().SelectMany (r => Shown (r)).LastOrDefault (x => x.Id != -1 && NameOf (x.Id) == id);
 			return v == null ? "no view with id " + id + " on screen" : then (v);
+		}
+
+		/// <summary>The shown text view with this text, for views that have no id.</summary>
+		string WithText (string text, Func<View, string> then)
+		{
+			Settle ();
+			var v = Roots ().SelectMany (r => Shown (r)).LastOrDefault (x => x is TextView && ((TextView)x).Text == text);
+			return v == null ? "no text \"" + text + "\" on screen" : then (v);
 		}
 
 		/// <summary>Runs the action on the UI thread, lets the posted work run, then prints the screen; an app failure is reported.</summary>

@@ -45,7 +45,7 @@ namespace Wellenor.Droid
 				productsFragment = new ProductsFragment();
 				productsFragmentNotInMagazine = new ProductsNotInMagazineContainerFragment();
 
-				var adapter = new WellenorBaseFragmentPagerAdapter(ChildFragmentManager);
+				var adapter = new WellenorSimpleFragmentPagerAdapter(ChildFragmentManager);
 
 				// The order of adding sets the tab positions: 0 is chapters, 1 is products and 2
 				// is products not in the magazine.

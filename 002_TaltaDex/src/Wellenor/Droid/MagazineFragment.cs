@@ -19,6 +19,11 @@ using SymeNia;
 namespace Wellenor.Droid
 {
 	/// <summary>
+	/// Raised with the sender and the new page number.
+	/// </summary>
+	public delegate void MagazineFragmentPageChanged(MagazineFragment sender, int page);
+
+	/// <summary>
 	/// Magazine reader screen. It pages through the magazine and reports each settled page through
 	/// PageChanged.
 	/// </summary>

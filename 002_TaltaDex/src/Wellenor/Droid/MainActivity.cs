@@ -20,7 +20,7 @@ using FragmentTransaction = Android.Support.V4.App.FragmentTransaction;
 
 namespace Wellenor.Droid
 {
-    [Activity (Label = "Wellenor", Theme = "@style/Theme.AppCompat.Light.NoActionBar", Icon = "@mipmap/ic_launcher")]
+    [Activity (Label = "Wellenor", MainLauncher = true, Theme = "@style/Theme.AppCompat.Light.NoActionBar", Icon = "@mipmap/ic_launcher")]
     public class MainActivity : BaseActivity, View.IOnTouchListener, FragmentManager.IOnBackStackChangedListener
     {
 

@@ -117,7 +117,7 @@ namespace Wellenor.Droid
 				// each tab a fifth of the row.
 				productsTabContent.WeightSum = i;
 
-				WellenorBaseFragmentPagerAdapter adapter = new WellenorBaseFragmentPagerAdapter(ChildFragmentManager);
+				WellenorSimpleFragmentPagerAdapter adapter = new WellenorSimpleFragmentPagerAdapter(ChildFragmentManager);
 
 
 				foreach (ProductsNotInMagazineFragment f in listProductsNotInMagazineFragment)

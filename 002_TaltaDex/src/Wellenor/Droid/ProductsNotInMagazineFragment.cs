@@ -15,7 +15,7 @@ namespace Wellenor.Droid
 	{
 		RecyclerView _recyclerView;
 		RecyclerView.LayoutManager _layoutManager;
-		ProductsNotInMagazineElementAdapter _adapter;
+		ProductsElementAdapter _adapter;
 		int spacingInPixels;
 		int verticalSpace;
 
@@ -86,7 +86,7 @@ namespace Wellenor.Droid
 
 				_recyclerView.SetLayoutManager(_layoutManager);
 				
-				_adapter = new ProductsNotInMagazineElementAdapter(_dataSource, Context, verticalSpace);
+				_adapter = new ProductsElementAdapter(_dataSource, Context, verticalSpace);
 
 				_adapter.ItemClick += OnItemClick;
 				_recyclerView.SetAdapter(_adapter);

@@ -27,7 +27,7 @@ namespace Wellenor.Droid
 	/// </summary>
 	public class WellenorDroidSingleton: WellenorSingleton
 	{   
-		public Orientation orientation;
+		public Android.Content.Res.Orientation orientation;
 
 		public bool applicationLoaded = false;
 
@@ -192,7 +192,7 @@ namespace Wellenor.Droid
 		/// <summary>
 		/// Thumbnails are looked up under the name with a "thumb_" prefix.
 		/// </summary>
-		public static int getImageForName(string imageName, bool isThumb){
+		public static int getImageForName(string imageName, bool isThumb = false){
 			return SKAndroidHelper.getResourceIdForDrawable (isThumb ? "thumb_" + imageName : imageName, WellenorDroidSingleton.lastVisibleActivity);
 		}
 

@@ -30,7 +30,7 @@ namespace Wellenor.Droid
 			return _fragmentList[position];
 		}
 
-		public void AddFragment(WellenorSimpleFragment fragment)
+		public void AddFragment(BaseFragment fragment)
 		{
 			_fragmentList.Add(fragment);
 		}

@@ -323,7 +323,7 @@ namespace Android.Support.V4.App
 		void Settle (Fragment f)
 		{
 			MoveFragment (f, TargetOf (f));
-			if (f.State == 0) active.Remove (f);
+			if (f.State == 0 && !Added.Contains (f) && !InBackStack (f)) active.Remove (f);
 		}
 
 		/// <summary>Moves the manager (and so its fragments) to a lifecycle state of its host.</summary>
