@@ -39,10 +39,10 @@ namespace SymeNia{
 		public static Android.Graphics.Color HexToColor(string hexColor)
 		{
 			try{
-				// A three-character value is doubled, so "abc" becomes "abcabc" and then
-				// "#abcabc"; this repeats the string rather than each digit.
-				if(hexColor.Length == 3){
-					hexColor += hexColor;
+				// A three-digit value is read as #RGB: each digit is doubled, so "abc" (or "#abc")
+				// becomes "aabbcc" (or "#aabbcc").
+				if(hexColor.TrimStart('#').Length == 3){
+					hexColor = System.Text.RegularExpressions.Regex.Replace(hexColor, "[^#]", "$0$0");
 				}
 				if(hexColor.StartsWith("#")){
 					return Android.Graphics.Color.ParseColor(hexColor);
@@ -58,7 +58,7 @@ namespace SymeNia{
 		public static Android.Graphics.Color InvertedColor(Android.Graphics.Color color){
 			long originalColor = color.ToArgb();
 			// Inverts the RGB bits and keeps the original alpha: 0x80123456 gives 0x80EDCBA9.
-			long newColor = 0xFFFFFF - (originalColor | 0xFF000000) | (originalColor & 0xFF000000);
+			long newColor = 0xFFFFFFFF - (originalColor | 0xFF000000) | (originalColor & 0xFF000000);
 			return new Android.Graphics.Color((int)newColor);
 		}
 

@@ -155,6 +155,8 @@ namespace Android.App
 			OnWindowFocusChanged (true);
 		}
 
+		internal void PerformUserLeaving () { OnUserLeaveHint (); }
+
 		internal void PerformPause ()
 		{
 			OnWindowFocusChanged (false);
@@ -396,7 +398,8 @@ namespace Android.Host
 		{
 			if (UiThread.Thread == null) UiThread.Thread = System.Threading.Thread.CurrentThread;
 			var below = Top;
-			if (below != null && below.State == 3) below.PerformPause ();
+			// Starting an activity is the user leaving the one below, as on Android (user leave hint).
+			if (below != null && below.State == 3) { below.PerformUserLeaving (); below.PerformPause (); }
 			var a = (Activity)Activator.CreateInstance (type);
 			a.Intent = intent ?? new Intent ();
 			Stack.Add (a);
