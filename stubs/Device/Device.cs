@@ -114,7 +114,7 @@ namespace Android.Host
 			var top = Activities.Top;
 			var dialog = Dialog.Showing.LastOrDefault ();
 			if (dialog != null) dialog.OnBackPressed ();
-			else if (top != null) top.OnBackPressed ();
+			else if (top != null) foreach (var act in new [] { KeyEventActions.Down, KeyEventActions.Up }) top.DispatchKeyEvent (new KeyEvent (act, Keycode.Back));
 		}
 
 		static void Tap (View v, int item)

@@ -41,7 +41,7 @@ namespace Android.App
 	}
 
 	/// <summary>An activity with a real lifecycle; the host keeps them in a stack (Android.Host.Activities).</summary>
-	public class Activity : ContextThemeWrapper
+	public partial class Activity : ContextThemeWrapper
 	{
 		public Activity () : base (null, 0) { Window = new Window (this); }
 		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : this () { }

@@ -144,11 +144,11 @@ namespace Android.Runtime
 			var t = TypeOf (jclass);
 			int count = ArgCount (sig);
 			if (name == "<init>") {
-				var c = t.GetConstructors (All).FirstOrDefault (x => x.GetParameters ().Length == count);
+				var c = Fit (t.GetConstructors (All).Where (x => x.GetParameters ().Length == count), sig);
 				if (c == null) throw new Java.Lang.NoSuchMethodError (name + sig);
 				return Keep (c);
 			}
-			var m = t.GetMethods (All).FirstOrDefault (x => (x.Name == name || string.Equals (x.Name, name, StringComparison.OrdinalIgnoreCase)) && x.GetParameters ().Length == count);
+			var m = Fit (t.GetMethods (All).Where (x => (x.Name == name || string.Equals (x.Name, name, StringComparison.OrdinalIgnoreCase)) && x.GetParameters ().Length == count), sig);
 			if (m == null) {
 				var p = t.GetProperties (All).FirstOrDefault (x => string.Equals ("get" + x.Name, name, StringComparison.OrdinalIgnoreCase) || string.Equals ("is" + x.Name, name, StringComparison.OrdinalIgnoreCase));
 				m = p == null ? null : (count == 0 ? p.GetGetMethod (true) : p.GetSetMethod (true));

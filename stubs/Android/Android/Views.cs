@@ -25,7 +25,7 @@ namespace Android.Views
 		FillVertical = 112, FillHorizontal = 7, Fill = 119, Start = 8388611, End = 8388613
 	}
 
-	public class View : Java.Lang.Object
+	public partial class View : Java.Lang.Object
 	{
 		public interface IOnClickListener : IJavaObject { void OnClick (View v); }
 		public interface IOnTouchListener : IJavaObject { bool OnTouch (View v, MotionEvent e); }

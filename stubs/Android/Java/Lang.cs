@@ -4,12 +4,12 @@ using Android.Runtime;
 
 namespace Java.Lang
 {
-	public class Object : IJavaObject, IDisposable
+	public partial class Object : IJavaObject, IDisposable
 	{
 		public Object () { }
-		public Object (IntPtr handle, JniHandleOwnership transfer) { }
+		public Object (IntPtr handle, JniHandleOwnership transfer) { bound = true; SetHandle (handle, transfer); }
 
-		public IntPtr Handle { get { return JNIEnv.HandleOf (this); } }
+		public IntPtr Handle { get { return bound ? handle : JNIEnv.HandleOf (this); } }
 		public bool IsDisposed { get; private set; }
 		public Class Class { get { return new Class (GetType ()); } }
 

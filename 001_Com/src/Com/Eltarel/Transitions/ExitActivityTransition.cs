@@ -27,6 +27,36 @@ namespace Com.Eltarel.Transitions {
 		{
 		}
 		static IntPtr id_ctor_Lcom_eltarel_transitions_core_MoveData_;
+
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.eltarel.transitions']/class[@name='ExitActivityTransition']/constructor[@name='ExitActivityTransition' and count(parameter)=1 and parameter[1][@type='com.eltarel.transitions.core.MoveData']]"
+		[Register (".ctor", "(Lcom/eltarel/transitions/core/MoveData;)V", "")]
+		public unsafe ExitActivityTransition (global::Com.Eltarel.Transitions.Core.MoveData p0)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+				if (GetType () != typeof (ExitActivityTransition)) {
+					SetHandle (
+							global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "(Lcom/eltarel/transitions/core/MoveData;)V", __args),
+							JniHandleOwnership.TransferLocalRef);
+					global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Lcom/eltarel/transitions/core/MoveData;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Lcom_eltarel_transitions_core_MoveData_ == IntPtr.Zero)
+					id_ctor_Lcom_eltarel_transitions_core_MoveData_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lcom/eltarel/transitions/core/MoveData;)V");
+				SetHandle (
+						global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lcom_eltarel_transitions_core_MoveData_, __args),
+						JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lcom_eltarel_transitions_core_MoveData_, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_exit_Landroid_app_Activity_;
 #pragma warning disable 0169
 		static Delegate GetExit_Landroid_app_Activity_Handler ()
@@ -51,5 +81,22 @@ namespace Com.Eltarel.Transitions {
 #pragma warning restore 0169
 
 		static IntPtr id_exit_Landroid_app_Activity_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions']/class[@name='ExitActivityTransition']/method[@name='exit' and count(parameter)=1 and parameter[1][@type='android.app.Activity']]"
+		[Register ("exit", "(Landroid/app/Activity;)V", "GetExit_Landroid_app_Activity_Handler")]
+		public virtual unsafe void Exit (global::Android.App.Activity p0)
+		{
+			if (id_exit_Landroid_app_Activity_ == IntPtr.Zero)
+				id_exit_Landroid_app_Activity_ = JNIEnv.GetMethodID (class_ref, "exit", "(Landroid/app/Activity;)V");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_exit_Landroid_app_Activity_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "exit", "(Landroid/app/Activity;)V"), __args);
+			} finally {
+			}
+		}
 	}
 }

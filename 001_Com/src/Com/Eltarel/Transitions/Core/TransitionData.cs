@@ -157,6 +157,72 @@ namespace Com.Eltarel.Transitions.Core {
 		static IntPtr id_ctor_Landroid_content_Context_IIIILjava_lang_String_;
 		static IntPtr id_ctor_Landroid_content_Context_Landroid_os_Bundle_;
 
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.eltarel.transitions.core']/class[@name='TransitionData']/constructor[@name='TransitionData' and count(parameter)=6 and parameter[1][@type='android.content.Context'] and parameter[2][@type='int'] and parameter[3][@type='int'] and parameter[4][@type='int'] and parameter[5][@type='int'] and parameter[6][@type='java.lang.String']]"
+		[Register (".ctor", "(Landroid/content/Context;IIIILjava/lang/String;)V", "")]
+		public unsafe TransitionData (global::Android.Content.Context p0, int p1, int p2, int p3, int p4, string p5)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			IntPtr native_p5 = JNIEnv.NewString (p5);
+			try {
+				JValue[] __args = new JValue [6];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+				__args [3] = new JValue (p3);
+				__args [4] = new JValue (p4);
+				__args [5] = new JValue (native_p5);
+				if (GetType () != typeof (TransitionData)) {
+					SetHandle (
+							global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "(Landroid/content/Context;IIIILjava/lang/String;)V", __args),
+							JniHandleOwnership.TransferLocalRef);
+					global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Landroid/content/Context;IIIILjava/lang/String;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Landroid_content_Context_IIIILjava_lang_String_ == IntPtr.Zero)
+					id_ctor_Landroid_content_Context_IIIILjava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;IIIILjava/lang/String;)V");
+				SetHandle (
+						global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_IIIILjava_lang_String_, __args),
+						JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Landroid_content_Context_IIIILjava_lang_String_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p5);
+			}
+		}
+
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.eltarel.transitions.core']/class[@name='TransitionData']/constructor[@name='TransitionData' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='android.os.Bundle']]"
+		[Register (".ctor", "(Landroid/content/Context;Landroid/os/Bundle;)V", "")]
+		public unsafe TransitionData (global::Android.Content.Context p0, global::Android.OS.Bundle p1)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			try {
+				JValue[] __args = new JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				if (GetType () != typeof (TransitionData)) {
+					SetHandle (
+							global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "(Landroid/content/Context;Landroid/os/Bundle;)V", __args),
+							JniHandleOwnership.TransferLocalRef);
+					global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Landroid/content/Context;Landroid/os/Bundle;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Landroid_content_Context_Landroid_os_Bundle_ == IntPtr.Zero)
+					id_ctor_Landroid_content_Context_Landroid_os_Bundle_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Landroid/os/Bundle;)V");
+				SetHandle (
+						global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Landroid_os_Bundle_, __args),
+						JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Landroid_content_Context_Landroid_os_Bundle_, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_getBundle;
 #pragma warning disable 0169
 		/// <summary>

@@ -25,6 +25,67 @@ namespace Com.Eltarel.Transitions.Fragment {
 		}
 		static IntPtr id_ctor_Landroid_app_Fragment_Lcom_eltarel_transitions_core_MoveData_;
 		static IntPtr id_ctor_Landroid_support_v4_app_Fragment_Lcom_eltarel_transitions_core_MoveData_;
+
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='ExitFragmentTransition']/constructor[@name='ExitFragmentTransition' and count(parameter)=2 and parameter[1][@type='android.app.Fragment'] and parameter[2][@type='com.eltarel.transitions.core.MoveData']]"
+		[Register (".ctor", "(Landroid/app/Fragment;Lcom/eltarel/transitions/core/MoveData;)V", "")]
+		public unsafe ExitFragmentTransition (global::Android.App.Fragment p0, global::Com.Eltarel.Transitions.Core.MoveData p1)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			try {
+				JValue[] __args = new JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				if (GetType () != typeof (ExitFragmentTransition)) {
+					SetHandle (
+							global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "(Landroid/app/Fragment;Lcom/eltarel/transitions/core/MoveData;)V", __args),
+							JniHandleOwnership.TransferLocalRef);
+					global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Landroid/app/Fragment;Lcom/eltarel/transitions/core/MoveData;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Landroid_app_Fragment_Lcom_eltarel_transitions_core_MoveData_ == IntPtr.Zero)
+					id_ctor_Landroid_app_Fragment_Lcom_eltarel_transitions_core_MoveData_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/app/Fragment;Lcom/eltarel/transitions/core/MoveData;)V");
+				SetHandle (
+						global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_app_Fragment_Lcom_eltarel_transitions_core_MoveData_, __args),
+						JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Landroid_app_Fragment_Lcom_eltarel_transitions_core_MoveData_, __args);
+			} finally {
+			}
+		}
+
+		// Metadata.xml XPath constructor reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='ExitFragmentTransition']/constructor[@name='ExitFragmentTransition' and count(parameter)=2 and parameter[1][@type='android.support.v4.app.Fragment'] and parameter[2][@type='com.eltarel.transitions.core.MoveData']]"
+		[Register (".ctor", "(Landroid/support/v4/app/Fragment;Lcom/eltarel/transitions/core/MoveData;)V", "")]
+		public unsafe ExitFragmentTransition (global::Android.Support.V4.App.Fragment p0, global::Com.Eltarel.Transitions.Core.MoveData p1)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+
+			try {
+				JValue[] __args = new JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				if (GetType () != typeof (ExitFragmentTransition)) {
+					SetHandle (
+							global::Android.Runtime.JNIEnv.StartCreateInstance (GetType (), "(Landroid/support/v4/app/Fragment;Lcom/eltarel/transitions/core/MoveData;)V", __args),
+							JniHandleOwnership.TransferLocalRef);
+					global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Landroid/support/v4/app/Fragment;Lcom/eltarel/transitions/core/MoveData;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Landroid_support_v4_app_Fragment_Lcom_eltarel_transitions_core_MoveData_ == IntPtr.Zero)
+					id_ctor_Landroid_support_v4_app_Fragment_Lcom_eltarel_transitions_core_MoveData_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/support/v4/app/Fragment;Lcom/eltarel/transitions/core/MoveData;)V");
+				SetHandle (
+						global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_support_v4_app_Fragment_Lcom_eltarel_transitions_core_MoveData_, __args),
+						JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Landroid_support_v4_app_Fragment_Lcom_eltarel_transitions_core_MoveData_, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_startExitListening;
 #pragma warning disable 0169
 		/// <summary>
@@ -90,5 +151,22 @@ namespace Com.Eltarel.Transitions.Fragment {
 #pragma warning restore 0169
 
 		static IntPtr id_startExitListening_Ljava_lang_Runnable_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='ExitFragmentTransition']/method[@name='startExitListening' and count(parameter)=1 and parameter[1][@type='java.lang.Runnable']]"
+		[Register ("startExitListening", "(Ljava/lang/Runnable;)V", "GetStartExitListening_Ljava_lang_Runnable_Handler")]
+		public virtual unsafe void StartExitListening (global::Java.Lang.IRunnable p0)
+		{
+			if (id_startExitListening_Ljava_lang_Runnable_ == IntPtr.Zero)
+				id_startExitListening_Ljava_lang_Runnable_ = JNIEnv.GetMethodID (class_ref, "startExitListening", "(Ljava/lang/Runnable;)V");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_startExitListening_Ljava_lang_Runnable_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "startExitListening", "(Ljava/lang/Runnable;)V"), __args);
+			} finally {
+			}
+		}
 	}
 }

@@ -48,6 +48,23 @@ namespace Com.Eltarel.Transitions.Fragment {
 #pragma warning restore 0169
 
 		static IntPtr id_duration_I;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransition']/method[@name='duration' and count(parameter)=1 and parameter[1][@type='int']]"
+		[Register ("duration", "(I)Lcom/eltarel/transitions/fragment/FragmentTransition;", "GetDuration_IHandler")]
+		public virtual unsafe global::Com.Eltarel.Transitions.Fragment.FragmentTransition Duration (int p0)
+		{
+			if (id_duration_I == IntPtr.Zero)
+				id_duration_I = JNIEnv.GetMethodID (class_ref, "duration", "(I)Lcom/eltarel/transitions/fragment/FragmentTransition;");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransition> (JNIEnv.CallObjectMethod  (Handle, id_duration_I, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransition> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "duration", "(I)Lcom/eltarel/transitions/fragment/FragmentTransition;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
 
 		static Delegate cb_start_Landroid_os_Bundle_;
 #pragma warning disable 0169
@@ -70,6 +87,23 @@ namespace Com.Eltarel.Transitions.Fragment {
 #pragma warning restore 0169
 
 		static IntPtr id_start_Landroid_os_Bundle_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransition']/method[@name='start' and count(parameter)=1 and parameter[1][@type='android.os.Bundle']]"
+		[Register ("start", "(Landroid/os/Bundle;)Lcom/eltarel/transitions/fragment/ExitFragmentTransition;", "GetStart_Landroid_os_Bundle_Handler")]
+		public virtual unsafe global::Com.Eltarel.Transitions.Fragment.ExitFragmentTransition Start (global::Android.OS.Bundle p0)
+		{
+			if (id_start_Landroid_os_Bundle_ == IntPtr.Zero)
+				id_start_Landroid_os_Bundle_ = JNIEnv.GetMethodID (class_ref, "start", "(Landroid/os/Bundle;)Lcom/eltarel/transitions/fragment/ExitFragmentTransition;");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.ExitFragmentTransition> (JNIEnv.CallObjectMethod  (Handle, id_start_Landroid_os_Bundle_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.ExitFragmentTransition> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "start", "(Landroid/os/Bundle;)Lcom/eltarel/transitions/fragment/ExitFragmentTransition;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
 
 		static Delegate cb_to_Landroid_view_View_;
 #pragma warning disable 0169
@@ -94,9 +128,54 @@ namespace Com.Eltarel.Transitions.Fragment {
 #pragma warning restore 0169
 
 		static IntPtr id_to_Landroid_view_View_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransition']/method[@name='to' and count(parameter)=1 and parameter[1][@type='android.view.View']]"
+		[Register ("to", "(Landroid/view/View;)Lcom/eltarel/transitions/fragment/FragmentTransition;", "GetTo_Landroid_view_View_Handler")]
+		public virtual unsafe global::Com.Eltarel.Transitions.Fragment.FragmentTransition To (global::Android.Views.View p0)
+		{
+			if (id_to_Landroid_view_View_ == IntPtr.Zero)
+				id_to_Landroid_view_View_ = JNIEnv.GetMethodID (class_ref, "to", "(Landroid/view/View;)Lcom/eltarel/transitions/fragment/FragmentTransition;");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransition> (JNIEnv.CallObjectMethod  (Handle, id_to_Landroid_view_View_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransition> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "to", "(Landroid/view/View;)Lcom/eltarel/transitions/fragment/FragmentTransition;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
 
 		static IntPtr id_with_Landroid_app_Fragment_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransition']/method[@name='with' and count(parameter)=1 and parameter[1][@type='android.app.Fragment']]"
+		[Register ("with", "(Landroid/app/Fragment;)Lcom/eltarel/transitions/fragment/FragmentTransition;", "")]
+		public static unsafe global::Com.Eltarel.Transitions.Fragment.FragmentTransition With (global::Android.App.Fragment p0)
+		{
+			if (id_with_Landroid_app_Fragment_ == IntPtr.Zero)
+				id_with_Landroid_app_Fragment_ = JNIEnv.GetStaticMethodID (class_ref, "with", "(Landroid/app/Fragment;)Lcom/eltarel/transitions/fragment/FragmentTransition;");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+				global::Com.Eltarel.Transitions.Fragment.FragmentTransition __ret = global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransition> (JNIEnv.CallStaticObjectMethod  (class_ref, id_with_Landroid_app_Fragment_, __args), JniHandleOwnership.TransferLocalRef);
+				return __ret;
+			} finally {
+			}
+		}
 
 		static IntPtr id_with_Landroid_support_v4_app_Fragment_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransition']/method[@name='with' and count(parameter)=1 and parameter[1][@type='android.support.v4.app.Fragment']]"
+		[Register ("with", "(Landroid/support/v4/app/Fragment;)Lcom/eltarel/transitions/fragment/FragmentTransition;", "")]
+		public static unsafe global::Com.Eltarel.Transitions.Fragment.FragmentTransition With (global::Android.Support.V4.App.Fragment p0)
+		{
+			if (id_with_Landroid_support_v4_app_Fragment_ == IntPtr.Zero)
+				id_with_Landroid_support_v4_app_Fragment_ = JNIEnv.GetStaticMethodID (class_ref, "with", "(Landroid/support/v4/app/Fragment;)Lcom/eltarel/transitions/fragment/FragmentTransition;");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+				global::Com.Eltarel.Transitions.Fragment.FragmentTransition __ret = global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransition> (JNIEnv.CallStaticObjectMethod  (class_ref, id_with_Landroid_support_v4_app_Fragment_, __args), JniHandleOwnership.TransferLocalRef);
+				return __ret;
+			} finally {
+			}
+		}
 	}
 }

@@ -47,6 +47,23 @@ namespace Com.Eltarel.Transitions.Fragment {
 #pragma warning restore 0169
 
 		static IntPtr id_from_Landroid_view_View_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransitionLauncher']/method[@name='from' and count(parameter)=1 and parameter[1][@type='android.view.View']]"
+		[Register ("from", "(Landroid/view/View;)Lcom/eltarel/transitions/fragment/FragmentTransitionLauncher;", "GetFrom_Landroid_view_View_Handler")]
+		public virtual unsafe global::Com.Eltarel.Transitions.Fragment.FragmentTransitionLauncher From (global::Android.Views.View p0)
+		{
+			if (id_from_Landroid_view_View_ == IntPtr.Zero)
+				id_from_Landroid_view_View_ = JNIEnv.GetMethodID (class_ref, "from", "(Landroid/view/View;)Lcom/eltarel/transitions/fragment/FragmentTransitionLauncher;");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransitionLauncher> (JNIEnv.CallObjectMethod  (Handle, id_from_Landroid_view_View_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransitionLauncher> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "from", "(Landroid/view/View;)Lcom/eltarel/transitions/fragment/FragmentTransitionLauncher;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
 
 		static Delegate cb_image_Landroid_graphics_Bitmap_;
 #pragma warning disable 0169
@@ -71,6 +88,23 @@ namespace Com.Eltarel.Transitions.Fragment {
 #pragma warning restore 0169
 
 		static IntPtr id_image_Landroid_graphics_Bitmap_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransitionLauncher']/method[@name='image' and count(parameter)=1 and parameter[1][@type='android.graphics.Bitmap']]"
+		[Register ("image", "(Landroid/graphics/Bitmap;)Lcom/eltarel/transitions/fragment/FragmentTransitionLauncher;", "GetImage_Landroid_graphics_Bitmap_Handler")]
+		public virtual unsafe global::Com.Eltarel.Transitions.Fragment.FragmentTransitionLauncher Image (global::Android.Graphics.Bitmap p0)
+		{
+			if (id_image_Landroid_graphics_Bitmap_ == IntPtr.Zero)
+				id_image_Landroid_graphics_Bitmap_ = JNIEnv.GetMethodID (class_ref, "image", "(Landroid/graphics/Bitmap;)Lcom/eltarel/transitions/fragment/FragmentTransitionLauncher;");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransitionLauncher> (JNIEnv.CallObjectMethod  (Handle, id_image_Landroid_graphics_Bitmap_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransitionLauncher> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "image", "(Landroid/graphics/Bitmap;)Lcom/eltarel/transitions/fragment/FragmentTransitionLauncher;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
 
 		static Delegate cb_prepare_Landroid_app_Fragment_;
 #pragma warning disable 0169
@@ -94,6 +128,23 @@ namespace Com.Eltarel.Transitions.Fragment {
 #pragma warning restore 0169
 
 		static IntPtr id_prepare_Landroid_app_Fragment_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransitionLauncher']/method[@name='prepare' and count(parameter)=1 and parameter[1][@type='android.app.Fragment']]"
+		[Register ("prepare", "(Landroid/app/Fragment;)V", "GetPrepare_Landroid_app_Fragment_Handler")]
+		public virtual unsafe void Prepare (global::Android.App.Fragment p0)
+		{
+			if (id_prepare_Landroid_app_Fragment_ == IntPtr.Zero)
+				id_prepare_Landroid_app_Fragment_ = JNIEnv.GetMethodID (class_ref, "prepare", "(Landroid/app/Fragment;)V");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_prepare_Landroid_app_Fragment_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "prepare", "(Landroid/app/Fragment;)V"), __args);
+			} finally {
+			}
+		}
 
 		/// <summary>
 		/// Java has distinct prepare overloads for android.app.Fragment and
@@ -119,7 +170,38 @@ namespace Com.Eltarel.Transitions.Fragment {
 #pragma warning restore 0169
 
 		static IntPtr id_prepare_Landroid_support_v4_app_Fragment_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransitionLauncher']/method[@name='prepare' and count(parameter)=1 and parameter[1][@type='android.support.v4.app.Fragment']]"
+		[Register ("prepare", "(Landroid/support/v4/app/Fragment;)V", "GetPrepare_Landroid_support_v4_app_Fragment_Handler")]
+		public virtual unsafe void Prepare (global::Android.Support.V4.App.Fragment p0)
+		{
+			if (id_prepare_Landroid_support_v4_app_Fragment_ == IntPtr.Zero)
+				id_prepare_Landroid_support_v4_app_Fragment_ = JNIEnv.GetMethodID (class_ref, "prepare", "(Landroid/support/v4/app/Fragment;)V");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod  (Handle, id_prepare_Landroid_support_v4_app_Fragment_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "prepare", "(Landroid/support/v4/app/Fragment;)V"), __args);
+			} finally {
+			}
+		}
 
 		static IntPtr id_with_Landroid_content_Context_;
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.eltarel.transitions.fragment']/class[@name='FragmentTransitionLauncher']/method[@name='with' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
+		[Register ("with", "(Landroid/content/Context;)Lcom/eltarel/transitions/fragment/FragmentTransitionLauncher;", "")]
+		public static unsafe global::Com.Eltarel.Transitions.Fragment.FragmentTransitionLauncher With (global::Android.Content.Context p0)
+		{
+			if (id_with_Landroid_content_Context_ == IntPtr.Zero)
+				id_with_Landroid_content_Context_ = JNIEnv.GetStaticMethodID (class_ref, "with", "(Landroid/content/Context;)Lcom/eltarel/transitions/fragment/FragmentTransitionLauncher;");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (p0);
+				global::Com.Eltarel.Transitions.Fragment.FragmentTransitionLauncher __ret = global::Java.Lang.Object.GetObject<global::Com.Eltarel.Transitions.Fragment.FragmentTransitionLauncher> (JNIEnv.CallStaticObjectMethod  (class_ref, id_with_Landroid_content_Context_, __args), JniHandleOwnership.TransferLocalRef);
+				return __ret;
+			} finally {
+			}
+		}
 	}
 }
