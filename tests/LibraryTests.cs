@@ -37,6 +37,7 @@ namespace Wellenor.Tests
 			Assert.Equal ("en-US", SKProperties.GetValue ("AppLanguage"));
 			loc.setLocale ("it-IT");
 			Assert.Equal ("it-IT", SKLocalization.initSharedInstance ("Lang/{0}.json", new [] { "it-IT", "en-US" }, "en-US").currentLocale);
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		}
 
 		class Properties : SKProperties
