@@ -156,7 +156,7 @@ namespace Android.Widget
 		public Orientation Orientation { get { return orientation; } set { orientation = value; RequestLayout (); } }
 		public float WeightSum { get; set; }
 		public GravityFlags Gravity { get; set; }
-		public void SetGravity (GravityFlags gravity) { Gravity = gravity; }
+		public void SetGravity (GravityFlags gravity) { Gravity = gravity; RequestLayout (); }
 
 		protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams ()
 		{
@@ -195,6 +195,9 @@ namespace Android.Widget
 			int left = Math.Max (0, total - used);
 			float sum = WeightSum > 0 ? WeightSum : weights;
 			int pos = h ? PaddingLeft : PaddingTop;
+			// With no weights, the layout's gravity places the line: centred (1) or at the end (5).
+			int axis = h ? (int)Gravity & 7 : ((int)Gravity >> 4) & 7;
+			if (weights == 0) pos += axis == 1 ? left / 2 : axis == 5 ? left : 0;
 			for (int i = 0; i < shown.Count; i++) {
 				var c = shown [i];
 				var p = c.LayoutParameters as LayoutParams;
@@ -256,8 +259,11 @@ namespace Android.Widget
 				if (p.Has (LayoutRules.CenterInParent) || p.Has (LayoutRules.CenterVertical)) y = PaddingTop + (h - ch) / 2;
 				var a = anchor (LayoutRules.RightOf); if (a != null) x = a.Right + p.LeftMargin;
 				a = anchor (LayoutRules.LeftOf); if (a != null) x = a.Left - p.RightMargin - cw;
-				a = anchor (LayoutRules.Below); if (a != null) y = a.Bottom + p.TopMargin;
-				a = anchor (LayoutRules.Above); if (a != null) y = a.Top - p.BottomMargin - ch;
+				var below = anchor (LayoutRules.Below); if (below != null) y = below.Bottom + p.TopMargin;
+				a = anchor (LayoutRules.Above);
+				// Below one sibling and above another, the view fills the space between them.
+				if (a != null && below != null) ch = Math.Max (0, a.Top - p.BottomMargin - y);
+				else if (a != null) y = a.Top - p.BottomMargin - ch;
 				c.LayoutAt (x, y, cw, ch);
 			}
 		}

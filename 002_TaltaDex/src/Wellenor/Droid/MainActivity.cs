@@ -715,17 +715,17 @@ namespace Wellenor.Droid
 
         protected void addMagazineFragment()
 		{
-			// This mirrors the index navigation: pop back to an existing magazine entry, or push a
-			// new one. Exceptions from the pop or commit are only logged, and the bottom bar is
-			// switched to the navigator in both cases.
+			// An existing magazine entry holds a fragment that initMagazineFragment has cleaned and
+			// replaced, so it is popped too and the current fragment pushed. Exceptions from the
+			// pop or commit are only logged, and the bottom bar is switched to the navigator in
+			// both cases.
 			if (!magazineFragment.IsVisible)
 			{
 				string fragmentTag = singleton.magazineFragmentTag;
 				var fragmentManager = SupportFragmentManager;
 				try
 				{
-					var popped = fragmentManager.PopBackStackImmediate(fragmentTag, 0);
-					if (!popped)
+					fragmentManager.PopBackStackImmediate(fragmentTag, FragmentManager.PopBackStackInclusive);
 					{
 						var transaction = SupportFragmentManager.BeginTransaction();
 						transaction.Replace(Resource.Id.fragmentContainer, magazineFragment);
@@ -772,10 +772,9 @@ namespace Wellenor.Droid
 			{
 				if (!singleProductFragment.IsVisible)
 				{
-					// Here the pop uses the Java class name as the tag, while pushes use
-					// singleProductFragmentTag. The product is applied in every branch and again
-					// after the if.
-					string fragmentTag = singleProductFragment.Class.Name;
+					// The pop uses the tag the pushes use. The product is applied in every branch
+					// and again after the if.
+					string fragmentTag = singleton.singleProductFragmentTag;
 					var fragmentManager = SupportFragmentManager;
 					var popped = fragmentManager.PopBackStackImmediate(fragmentTag, 0);
 					if (!popped)

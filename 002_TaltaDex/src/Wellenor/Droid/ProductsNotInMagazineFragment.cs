@@ -109,7 +109,7 @@ namespace Wellenor.Droid
 				((MainActivity)Activity).addSingleProductFragment(_dataSource[position]);
 			}
 			else{
-				((IndexFragment)ParentFragment.ParentFragment).viewPager.SetCurrentItem(1,true);
+				((MainActivity)Activity).goToProductsFragment();
 			}
 		
 		}

@@ -32,15 +32,15 @@ namespace Wellenor.Droid
 		public ProductsElementViewHolder(View itemView, Action<int> listener)
 			: base(itemView)
 		{
-			backgroundImage = itemView.FindViewById<ImageView>(Resource.Id.backgroundImage);
+			backgroundImage = itemView.FindViewById<ImageView>(Resource.Id.imageViewSingleProductBackground);
 
-			topContainer = itemView.FindViewById<LinearLayout>(Resource.Id.top_container);
-			bottomContainer = itemView.FindViewById<LinearLayout>(Resource.Id.bottomContainer);
+			topContainer = itemView.FindViewById<LinearLayout>(Resource.Id.linearLayoutRibboncontainerSingleProduct);
+			bottomContainer = itemView.FindViewById<LinearLayout>(Resource.Id.linearLayoutBackgroundSingleProduct);
 
-			textTitleProduct = itemView.FindViewById<TextView>(Resource.Id.textTitleProduct);
+			textTitleProduct = itemView.FindViewById<TextView>(Resource.Id.textViewTitleSingleProduct);
 
-			infoContainer = itemView.FindViewById<LinearLayout>(Resource.Id.infoContainer);
-			infoImage = itemView.FindViewById<ImageView>(Resource.Id.infoImage);
+			infoContainer = itemView.FindViewById<LinearLayout>(Resource.Id.linearLayoutInfoSingleProduct);
+			infoImage = itemView.FindViewById<ImageView>(Resource.Id.imageViewInfoSingleProduct);
 
 			// The position is read when the tap happens, not when the holder is built.
 			itemView.Click += (sender, e) => listener(base.Position);

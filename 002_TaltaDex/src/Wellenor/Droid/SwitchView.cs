@@ -18,9 +18,14 @@ namespace Wellenor.Droid
 
 		public EnumForSwitchView side { get; protected set; }
 
+		/// <summary>
+		/// The side the switch is made with, and shows again each time initView runs.
+		/// </summary>
+		protected EnumForSwitchView initialSide;
+
 		public SwitchView (Context context, EnumForSwitchView side) : base (context)
 		{
-			this.side = side;
+			this.initialSide = side;
 			SetGravity (GravityFlags.Center);
 
 			switchTextLeft = new TextView (context);
@@ -39,7 +44,7 @@ namespace Wellenor.Droid
 		}
 
 		/// <summary>
-		/// Sets the texts in the current language and shows the side.
+		/// Sets the texts in the current language and shows the side the switch is made with.
 		/// </summary>
 		public void initView ()
 		{
@@ -52,7 +57,7 @@ namespace Wellenor.Droid
 				WellenorDroidSingleton.FontMedium20.applyToTextView (switchTextLeft);
 				WellenorDroidSingleton.FontMedium20.applyToTextView (switchTextRight);
 			}
-			setSwitch (side, false);
+			setSwitch (initialSide, false);
 		}
 
 		/// <summary>

@@ -69,7 +69,6 @@ namespace Wellenor.Droid
 		public partial class Id
 		{
 			public const int backgroundImage = 0x7f0a0001;
-			public const int bottomContainer = 0x7f0a0002;
 			public const int button1 = 0x7f0a0003;
 			public const int button1Text1 = 0x7f0a0004;
 			public const int button1Text2 = 0x7f0a0005;
@@ -90,8 +89,6 @@ namespace Wellenor.Droid
 			public const int imageViewPageLandscapeSecondPage = 0x7f0a0014;
 			public const int imageViewPortraitPage = 0x7f0a0015;
 			public const int imageViewSingleProductBackground = 0x7f0a0016;
-			public const int infoContainer = 0x7f0a0017;
-			public const int infoImage = 0x7f0a0018;
 			public const int leftButton = 0x7f0a0019;
 			public const int lhs_relative = 0x7f0a001a;
 			public const int line1 = 0x7f0a001b;
@@ -158,11 +155,9 @@ namespace Wellenor.Droid
 			public const int store_products_recycler = 0x7f0a0058;
 			public const int textNumberPage = 0x7f0a0059;
 			public const int textTitle = 0x7f0a005a;
-			public const int textTitleProduct = 0x7f0a005b;
 			public const int textViewSliderNavigator = 0x7f0a005c;
 			public const int textViewSliderPreview = 0x7f0a005d;
 			public const int textViewTitleSingleProduct = 0x7f0a005e;
-			public const int top_container = 0x7f0a005f;
 			public const int touchView = 0x7f0a0060;
 			public const int viewPager = 0x7f0a0061;
 		}
