@@ -179,7 +179,9 @@ namespace Square.Picasso
 				UiThread.Post (() => Deliver (() => picasso.Context.Resources.GetDrawable (resourceId), callback));
 				return;
 			}
-			Task.Run (() => {
+			// A thread of its own, as Picasso's download executor: a blocked pool thread would starve
+			// the pool threads that Mono's HTTP requests complete on, delaying pages for seconds.
+			new System.Threading.Thread (() => {
 				Drawable d = null;
 				System.Exception failure = null;
 				try {
@@ -191,7 +193,7 @@ namespace Square.Picasso
 					failure = e;
 				}
 				UiThread.Post (() => Deliver (() => { if (failure != null) throw failure; return d; }, callback));
-			});
+			}) { IsBackground = true }.Start ();
 		}
 
 		byte [] Body ()

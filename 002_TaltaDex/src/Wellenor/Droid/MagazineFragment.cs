@@ -176,18 +176,15 @@ namespace Wellenor.Droid
 
 		public void GoToPage(int pageNumber, bool realPages)
 		{
-			// The page is stored as passed, without the offset below.
-			singleton.magazineFragmentCurrentPage = pageNumber;
+			// When realPages is false the page number is shifted by +2. For example, 5 becomes
+			// 7. When it is true the number is used unchanged. The real page is stored.
+			int pageToGo = pageNumber - ((realPages) ? 0 : -2);
+			singleton.magazineFragmentCurrentPage = pageToGo;
 
 			if (magazineViewPager != null)
 			{
-				// When realPages is false the page number is shifted by +2. For example, 5 becomes
-				// 7. When it is true the number is used unchanged.
-				int pageToGo = pageNumber - ((realPages) ? 0 : -2);
-
-				_currentPage = _magazineAdapter.pageForMagazinePage(pageToGo);
-
-				magazineViewPager.SetCurrentItem(_currentPage, true);
+				// _currentPage is set when the pager settles on the item (OnPageScrolled).
+				magazineViewPager.SetCurrentItem(_magazineAdapter.pageForMagazinePage(pageToGo), true);
 			}
 			else
 			{

@@ -678,8 +678,8 @@ namespace Wellenor.Droid
 		public void initPreviewView()
 		{
 			previewView = new PreviewView(this);
+			// No margin: the preview fills its 120dp frame, and the frame is what moves.
 			LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(120, -1);
-			layoutParams.SetMargins(660, 0, 0, 0);
 			previewView.LayoutParameters = layoutParams;
 			previewView.textView.SetTextColor(Color.Red);
 			previewView.textView.TextSize = 10;

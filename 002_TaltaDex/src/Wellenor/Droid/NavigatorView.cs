@@ -113,7 +113,7 @@ namespace Wellenor.Droid
                 if (i < chaptersCount - 1)
                 {
                     LinearLayout containerMargin = new LinearLayout(context);
-                    container.Orientation = Orientation.Vertical;
+                    containerMargin.Orientation = Orientation.Vertical;
                     LayoutParams paramsContainerMargin = new LayoutParams(0, LayoutParams.MatchParent);
                     paramsContainerMargin.Weight = widthMargin;
                     containerMargin.LayoutParameters = paramsContainerMargin;

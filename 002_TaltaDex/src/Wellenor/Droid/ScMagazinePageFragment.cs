@@ -101,7 +101,7 @@ namespace Wellenor.Droid
 		/// skips the recycle, and the drawable is still cleared afterwards.
 		/// </summary>
 		protected void clearImageView(ImageView iv){
-			singleton.GetPicasso(Context).CancelRequest(LeftImageView);
+			singleton.GetPicasso(Context).CancelRequest(iv);
 			if (iv.Drawable != null)
 			{
 				nImagesLoaded--;

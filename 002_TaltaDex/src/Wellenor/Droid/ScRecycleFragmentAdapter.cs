@@ -78,16 +78,7 @@ namespace Wellenor.Droid
             {
                 while (_fragmentQueue.Count > 0)
                 {
-                    var firstFragment = _fragmentQueue.Dequeue();
-                    try
-                    {
-                        InvalidateFragment(firstFragment, false);
-                    }
-                    finally
-                    {
-                        firstFragment?.Dispose();
-                    }
-                    
+                    InvalidateFragment(_fragmentQueue.Dequeue(), false);
                 }
             }
 		}
@@ -118,7 +109,7 @@ namespace Wellenor.Droid
 			return PositionNone;
 		}
 
-		public override void DestroyItem(Android.Views.View container, int position, Object objectValue)
+		public override void DestroyItem(Android.Views.ViewGroup container, int position, Object objectValue)
 		{
 			T fragment = objectValue as T;
             InvalidateFragment(fragment, true);
