@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Wellenor.Tests
+{
+	/// <summary>The app data folder and the page server's pages are shared, so these run alone.</summary>
+	[CollectionDefinition ("Magazine", DisableParallelization = true)]
+	public class MagazineCollection { }
+
+	/// <summary>The magazine viewer as the device program runs it, pages from the page server.</summary>
+	[Collection ("Magazine")]
+	public class MagazineTests
+	{
+		const string Page = "[http://magazine-pages.example/rivista/it/hires/pdf_page_";
+
+		[Fact]
+		public void OpensAChapterAtItsFirstPageAndTurnsPages ()
+		{
+			using (var app = AppRunner.Start ()) {
+				// Chapter 1 starts at printed page 1, magazine page 3: the spread 2-3 in landscape.
+				app.Run ("tap recycler_view 0", "wait 4000");
+				Assert.Contains ("ViewPager #magazineViewPager page 1/7", app.Screen);
+				Assert.Contains ("ImageView #scula " + Page + "002.jpg]", app.Screen);
+				Assert.Contains ("ImageView #scuba " + Page + "003.jpg]", app.Screen);
+				app.Run ("tap rightButton", "wait 1000");
+				Assert.Contains ("page 2/7", app.Screen);
+				Assert.Contains ("#scula " + Page + "004.jpg]", app.Screen);
+				app.Run ("page magazineViewPager 3", "wait 1000");
+				Assert.Contains ("#scuba " + Page + "007.jpg]", app.Screen);
+				app.Run ("tap leftButton", "wait 1000");
+				Assert.Contains ("page 2/7", app.Screen);
+			}
+			using (var app = AppRunner.Start (phone: true)) {
+				app.Run ("tap recycler_view 0", "wait 4000");
+				Assert.Contains ("ViewPager #magazineViewPager page 2/12", app.Screen);
+				Assert.Contains ("ImageView #scula " + Page + "003.jpg]", app.Screen);
+				Assert.DoesNotContain ("#scuba", app.Screen);
+				app.Run ("tap rightButton", "wait 1000");
+				Assert.Contains ("#scula " + Page + "004.jpg]", app.Screen);
+			}
+		}
+
+		[Fact]
+		public void APageChangeUpdatesTheNavigatorAndTheRibbon ()
+		{
+			using (var app = AppRunner.Start ()) {
+				// Spread 4-5 is printed pages 2-3: chapter "Soggiorno", products of pages 2 and 3.
+				app.Run ("tap recycler_view 0", "wait 300", "tap rightButton", "wait 2500");
+				Assert.Contains ("TextView #textViewSliderNavigator \"Soggiorno\"", app.Screen);
+				// Page 4 of 12 on a 1152 px line: (4 - 1) / 12.
+				Assert.Contains ("FrameLayout #framelayoutIndexLine @288,", app.Screen);
+				Assert.Contains ("\"Scopri prod.sofa_aria\"", app.Screen);
+				Assert.Contains ("\"Scopri prod.table_nodo\"", app.Screen);
+			}
+			using (var app = AppRunner.Start (phone: true)) {
+				app.Run ("tap recycler_view 0", "wait 300");
+				Assert.Contains ("TextView \"SOGGIORNO\"", app.Screen);
+				// Item 5 is magazine page 6, printed page 4: the kitchen.
+				app.Run ("page magazineViewPager 5", "wait 300");
+				Assert.Contains ("TextView \"CUCINA\"", app.Screen);
+			}
+		}
+
+		[Fact]
+		public void TheSliderPreviewsAPageAndJumpsToIt ()
+		{
+			using (var app = AppRunner.Start ()) {
+				app.Run ("tap recycler_view 0", "wait 300", "down linearLayoutIndexContainer 600", "move linearLayoutIndexContainer 700");
+				// 700 of 1152 px is magazine page 8, printed page 6.
+				Assert.Contains ("ImageView #touchView [drawable/thumb_pdf_page_008]", app.Screen);
+				Assert.Contains ("TextView #textViewSliderPreview \"Pagina 6\"", app.Screen);
+				app.Run ("up linearLayoutIndexContainer 700", "wait 300");
+				Assert.DoesNotContain ("touchView", app.Screen);
+				Assert.Contains ("ViewPager #magazineViewPager page 4/7", app.Screen);
+				Assert.Contains ("TextView #textViewSliderNavigator \"Cucina\"", app.Screen);
+			}
+		}
+
+		[Fact]
+		public void RibbonTabsShowAfterTheDelayAndOpenTheProduct ()
+		{
+			using (var app = AppRunner.Start ()) {
+				app.Run ("tap recycler_view 0", "wait 300", "tap rightButton");
+				Assert.DoesNotContain ("Scopri", app.Screen);
+				app.Run ("wait 2500", "tap \"Scopri prod.table_nodo\"");
+				Assert.StartsWith ("WebViewActivity", app.Screen);
+				Assert.Contains ("WebView url=http://magazine.example/products/table-nodo", app.Screen);
+			}
+		}
+
+		[Fact]
+		public void AMissingPageShowsTheErrorOnce ()
+		{
+			string page = Path.Combine (AppDomain.CurrentDomain.BaseDirectory, "pages", "rivista", "it", "hires", "pdf_page_012.jpg");
+			File.Move (page, page + ".away");
+			try {
+				using (var app = AppRunner.Start ()) {
+					// Chapter 4 starts at magazine page 12, alone on the last spread.
+					app.Run ("tap recycler_view 3", "wait 4000");
+					Assert.Contains ("page 6/7", app.Screen);
+					Assert.Single (Regex.Matches (app.Screen, "dialog ScInfoDialog"));
+					Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
+				}
+			} finally {
+				File.Move (page + ".away", page);
+			}
+		}
+	}
+}
