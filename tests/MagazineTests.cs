@@ -51,8 +51,8 @@ namespace Wellenor.Tests
 				Assert.Contains ("TextView #textViewSliderNavigator \"Soggiorno\"", app.Screen);
 				// Page 4 of 12 on a 1152 px line: (4 - 1) / 12.
 				Assert.Contains ("FrameLayout #framelayoutIndexLine @288,", app.Screen);
-				Assert.Contains ("\"Scopri prod.sofa_aria\"", app.Screen);
-				Assert.Contains ("\"Scopri prod.table_nodo\"", app.Screen);
+				Assert.Contains ("\"Scopri Aria sofa\"", app.Screen);
+				Assert.Contains ("\"Scopri Nodo table\"", app.Screen);
 			}
 			using (var app = AppRunner.Start (phone: true)) {
 				app.Run ("tap recycler_view 0", "wait 300");
@@ -84,7 +84,7 @@ namespace Wellenor.Tests
 			using (var app = AppRunner.Start ()) {
 				app.Run ("tap recycler_view 0", "wait 300", "tap rightButton");
 				Assert.DoesNotContain ("Scopri", app.Screen);
-				app.Run ("wait 2500", "tap \"Scopri prod.table_nodo\"");
+				app.Run ("wait 2500", "tap \"Scopri Nodo table\"");
 				Assert.StartsWith ("WebViewActivity", app.Screen);
 				Assert.Contains ("WebView url=http://magazine.example/products/table-nodo", app.Screen);
 			}
