@@ -16,8 +16,9 @@ namespace Wellenor.Tests
 
 		public string Screen { get; private set; }
 
-		/// <summary>Starts the app on a fresh install (no cache, no settings) unless keepData.</summary>
-		public static AppRunner Start (bool phone = false, bool keepData = false)
+		/// <summary>Starts the app on a fresh install (no cache, no settings) unless keepData; with
+		/// pageServer false the page server is stopped (the next session that wants it starts it).</summary>
+		public static AppRunner Start (bool phone = false, bool keepData = false, bool pageServer = true)
 		{
 			string bin = AppDomain.CurrentDomain.BaseDirectory;
 			if (pages == null) {
@@ -25,6 +26,7 @@ namespace Wellenor.Tests
 				pages.Start (Path.Combine (bin, "pages"), 0);
 				Environment.SetEnvironmentVariable ("http_proxy", "http://127.0.0.1:" + pages.Port);
 			}
+			if (!pageServer) { pages.Stop (); pages = null; }
 			string data = Path.Combine (Path.GetTempPath (), "android-host", "wellenor.droid");
 			if (!keepData && Directory.Exists (data)) Directory.Delete (data, true);
 			var runner = new AppRunner ();

@@ -226,7 +226,7 @@ namespace Wellenor.Droid
 
 			if (chapterIndex >= 0) {
 				MagazineChapter ch = _dataSource [chapterIndex];
-				for (int page = ch.PageFrom; page <= ch.PageTo; page++) {
+				for (int page = ch.PageFrom; page <= ch.FinalPage; page++) {
 					PicassoCacheControl.RemoveForUrl (singleton.getUrlForPdfPage (page));
 				}
 				ch.ClearDownloadInfo ();
@@ -324,14 +324,14 @@ namespace Wellenor.Droid
 			lock(downloadingChapters)
 			{
 				downloadingChapters.Remove(ch);
+				downloadErrors += ch.DownloadErrors;
 				alldone = (downloadingChapters.Count == 0);
 				log.idebug (string.Format ("Count:{0} Removed chapter {1}", downloadingChapters.Count, ch.Title));
 			}
 
 			if (alldone) {
 				log.idebug ("ALL DONE!");
-				// Only the errors of the chapter that finished last are checked here.
-				if (ch.DownloadErrors > 0) {
+				if (downloadErrors > 0) {
 					if (singleton.checkNetwork ())
 						singleton.showLocalizedError ("err.download_failed");
 					else

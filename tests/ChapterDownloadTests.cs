@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Wellenor.Tests
+{
+	/// <summary>
+	/// Chapter download and cache clearing from the chapter grid. "tap downloadContainer" taps the
+	/// icon of the last cell shown: "Esterni" (pages 10 to 12) on a tablet.
+	/// </summary>
+	public class ChapterDownloadTests
+	{
+		static readonly string Cache = Path.Combine (Path.GetTempPath (), "android-host", "wellenor.droid", "cache", "picasso-cache");
+		const string NotLoaded = "not_in_download";
+
+		/// <summary>The page numbers whose images are in the app's disk cache, in order.</summary>
+		static string CachedPages ()
+		{
+			if (!Directory.Exists (Cache)) return "";
+			return string.Join (",", Directory.GetFiles (Cache, "*.0").Where (f => File.Exists (Path.ChangeExtension (f, ".1")))
+				.Select (f => int.Parse (Regex.Match (File.ReadAllText (f), @"pdf_page_(\d+)").Groups [1].Value)).OrderBy (p => p));
+		}
+
+		static string Pages (int from, int to) { return string.Join (",", Enumerable.Range (from, to - from + 1)); }
+
+		/// <summary>The download icons of the cells shown: ok, not_in_download, or wheel while downloading.</summary>
+		static string Icons (string screen)
+		{
+			return string.Join (",", Regex.Matches (screen, @"#imageDownload \[drawable/download_(\w+)\]|#progressWheel").Cast<Match> ()
+				.Select (m => m.Groups [1].Success ? m.Groups [1].Value : "wheel"));
+		}
+
+		static string Cells (params string [] icons) { return string.Join (",", icons); }
+
+		[Fact]
+		public void DownloadThisChapterFetchesItsPagesWithProgressAndMarksTheCell ()
+		{
+			using (var app = AppRunner.Start ()) {
+				app.Run ("tap downloadContainer");
+				Assert.Contains ("dialog ScAlertDialog", app.Screen);
+				Assert.Contains ("TextView #button1 \"Scarica capitolo \"Esterni\"\"", app.Screen);
+				Assert.Contains ("TextView #button2 \"Scarica tutto\"", app.Screen);
+				app.Run ("tap button1");
+				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "wheel"), Icons (app.Screen));
+				app.Run ("wait 5000");
+				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "ok"), Icons (app.Screen));
+				Assert.Equal (Pages (10, 12), CachedPages ());
+			}
+		}
+
+		[Fact]
+		public void DownloadAllOnAPhoneFetchesEveryPageAndEndsWithTheInfoAlert ()
+		{
+			using (var app = AppRunner.Start (phone: true)) {
+				app.Run ("tap downloadContainer");
+				Assert.Contains ("dialog ScAlertDialogPhone", app.Screen);
+				Assert.Contains ("TextView #button2Text \"Scarica tutto\"", app.Screen);
+				app.Run ("tap button2", "wait 8000");
+				Assert.Contains ("dialog ScInfoDialog", app.Screen);
+				Assert.Contains ("TextView \"Tutte le pagine sono state scaricate.\"", app.Screen);
+				Assert.DoesNotContain (NotLoaded, Icons (app.Screen));
+				Assert.Equal (Pages (1, 12), CachedPages ());
+			}
+		}
+
+		[Fact]
+		public void WithThePageServerStoppedTheDownloadEndsInTheErrorAlert ()
+		{
+			using (var app = AppRunner.Start (pageServer: false)) {
+				app.Run ("tap downloadContainer", "tap button1", "wait 5000");
+				Assert.Contains ("TextView \"Errore\"", app.Screen);
+				Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
+				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, NotLoaded), Icons (app.Screen));
+				Assert.Equal ("", CachedPages ());
+			}
+		}
+
+		[Fact]
+		public void OneFailedPageEndsDownloadAllInTheErrorAlert ()
+		{
+			// Page 2 (first chapter) is missing on the server; the chapters after it download.
+			string page = Path.Combine (AppDomain.CurrentDomain.BaseDirectory, "pages", "rivista", "it", "hires", "pdf_page_002.jpg");
+			File.Move (page, page + ".away");
+			try {
+				using (var app = AppRunner.Start ()) {
+					app.Run ("tap downloadContainer", "tap button2", "wait 8000");
+					Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
+					Assert.Equal (Cells (NotLoaded, "ok", "ok", "ok"), Icons (app.Screen));
+				}
+			} finally {
+				File.Move (page + ".away", page);
+			}
+		}
+
+		[Fact]
+		public void CachedChaptersShowDownloadedAndTheirPagesShowWithoutThePageServer ()
+		{
+			using (var app = AppRunner.Start ())
+				app.Run ("tap downloadContainer", "tap button1", "wait 5000");
+			using (var app = AppRunner.Start (keepData: true, pageServer: false)) {
+				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "ok"), Icons (app.Screen));
+				app.Run ("tap recycler_view 3", "wait 2000");
+				Assert.Matches (@"\[http://magazine-pages\.example/rivista/it/hires/pdf_page_01[0-2]\.jpg\]", app.Screen);
+				// The grid shown again reads the cache anew.
+				foreach (string f in Directory.GetFiles (Cache)) File.Delete (f);
+				app.Run ("back");
+				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, NotLoaded), Icons (app.Screen));
+			}
+		}
+
+		[Fact]
+		public void ClearThisChapterAndClearAllEmptyTheCacheAndTheCellsShowIt ()
+		{
+			using (var app = AppRunner.Start ()) {
+				app.Run ("tap downloadContainer", "tap button2", "wait 8000", "tap closeButton", "tap downloadContainer");
+				Assert.Contains ("TextView #button1 \"Cancella capitolo \"Esterni\"\"", app.Screen);
+				app.Run ("tap button1");
+				Assert.Equal (Cells ("ok", "ok", "ok", NotLoaded), Icons (app.Screen));
+				Assert.Equal (Pages (1, 9), CachedPages ());
+				app.Run ("tap downloadContainer", "tap button1", "wait 5000", "tap downloadContainer");
+				Assert.Contains ("TextView #button2 \"Cancella tutto\"", app.Screen);
+				app.Run ("tap button2");
+				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, NotLoaded), Icons (app.Screen));
+				Assert.Equal ("", CachedPages ());
+			}
+		}
+
+		[Fact]
+		public void WithNoNetworkTheNoConnectionAlertShows ()
+		{
+			using (var app = AppRunner.Start ()) {
+				app.Run ("network off", "tap downloadContainer");
+				Assert.Contains ("dialog ScInfoDialog", app.Screen);
+				Assert.Contains ("TextView \"Nessuna connessione a internet.\"", app.Screen);
+				Assert.DoesNotContain ("ScAlertDialog", app.Screen);
+			}
+		}
+	}
+}
