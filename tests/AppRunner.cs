@@ -53,6 +53,13 @@ namespace Wellenor.Tests
 			return Screen;
 		}
 
+		/// <summary>Waits, a quarter second at a time and 30 s at most, until the screen shows what the test waits for.</summary>
+		public string WaitFor (Func<string, bool> shown)
+		{
+			for (var end = DateTime.UtcNow.AddSeconds (30); !shown (Screen) && DateTime.UtcNow < end;) Run ("wait 250");
+			return Screen;
+		}
+
 		public override object InitializeLifetimeService () { return null; }
 
 		public void Dispose ()

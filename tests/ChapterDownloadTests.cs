@@ -34,6 +34,9 @@ namespace Wellenor.Tests
 
 		static string Cells (params string [] icons) { return string.Join (",", icons); }
 
+		static bool Downloaded (string screen) { return !Icons (screen).Contains ("wheel"); }
+		static bool Alert (string screen) { return screen.Contains ("dialog ScInfoDialog"); }
+
 		[Fact]
 		public void DownloadThisChapterFetchesItsPagesWithProgressAndMarksTheCell ()
 		{
@@ -44,7 +47,7 @@ namespace Wellenor.Tests
 				Assert.Contains ("TextView #button2 \"Scarica tutto\"", app.Screen);
 				app.Run ("tap button1");
 				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "wheel"), Icons (app.Screen));
-				app.Run ("wait 5000");
+				app.WaitFor (Downloaded);
 				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "ok"), Icons (app.Screen));
 				Assert.Equal (Pages (10, 12), CachedPages ());
 			}
@@ -57,8 +60,8 @@ namespace Wellenor.Tests
 				app.Run ("tap downloadContainer");
 				Assert.Contains ("dialog ScAlertDialogPhone", app.Screen);
 				Assert.Contains ("TextView #button2Text \"Scarica tutto\"", app.Screen);
-				app.Run ("tap button2", "wait 8000");
-				Assert.Contains ("dialog ScInfoDialog", app.Screen);
+				app.Run ("tap button2");
+				app.WaitFor (Alert);
 				Assert.Contains ("TextView \"Tutte le pagine sono state scaricate.\"", app.Screen);
 				Assert.DoesNotContain (NotLoaded, Icons (app.Screen));
 				Assert.Equal (Pages (1, 12), CachedPages ());
@@ -69,7 +72,8 @@ namespace Wellenor.Tests
 		public void WithThePageServerStoppedTheDownloadEndsInTheErrorAlert ()
 		{
 			using (var app = AppRunner.Start (pageServer: false)) {
-				app.Run ("tap downloadContainer", "tap button1", "wait 5000");
+				app.Run ("tap downloadContainer", "tap button1");
+				app.WaitFor (Alert);
 				Assert.Contains ("TextView \"Errore\"", app.Screen);
 				Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
 				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, NotLoaded), Icons (app.Screen));
@@ -85,7 +89,8 @@ namespace Wellenor.Tests
 			File.Move (page, page + ".away");
 			try {
 				using (var app = AppRunner.Start ()) {
-					app.Run ("tap downloadContainer", "tap button2", "wait 8000");
+					app.Run ("tap downloadContainer", "tap button2");
+					app.WaitFor (Alert);
 					Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
 					Assert.Equal (Cells (NotLoaded, "ok", "ok", "ok"), Icons (app.Screen));
 				}
@@ -97,12 +102,16 @@ namespace Wellenor.Tests
 		[Fact]
 		public void CachedChaptersShowDownloadedAndTheirPagesShowWithoutThePageServer ()
 		{
-			using (var app = AppRunner.Start ())
-				app.Run ("tap downloadContainer", "tap button1", "wait 5000");
+			using (var app = AppRunner.Start ()) {
+				app.Run ("tap downloadContainer", "tap button1");
+				app.WaitFor (Downloaded);
+			}
 			using (var app = AppRunner.Start (keepData: true, pageServer: false)) {
 				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "ok"), Icons (app.Screen));
-				app.Run ("tap recycler_view 3", "wait 2000");
-				Assert.Matches (@"\[http://magazine-pages\.example/rivista/it/hires/pdf_page_01[0-2]\.jpg\]", app.Screen);
+				app.Run ("tap recycler_view 3");
+				const string page = @"\[http://magazine-pages\.example/rivista/it/hires/pdf_page_01[0-2]\.jpg\]";
+				app.WaitFor (s => Regex.IsMatch (s, page));
+				Assert.Matches (page, app.Screen);
 				// The grid shown again reads the cache anew.
 				foreach (string f in Directory.GetFiles (Cache)) File.Delete (f);
 				app.Run ("back");
@@ -114,12 +123,16 @@ namespace Wellenor.Tests
 		public void ClearThisChapterAndClearAllEmptyTheCacheAndTheCellsShowIt ()
 		{
 			using (var app = AppRunner.Start ()) {
-				app.Run ("tap downloadContainer", "tap button2", "wait 8000", "tap closeButton", "tap downloadContainer");
+				app.Run ("tap downloadContainer", "tap button2");
+				app.WaitFor (Alert);
+				app.Run ("tap closeButton", "tap downloadContainer");
 				Assert.Contains ("TextView #button1 \"Cancella capitolo \"Esterni\"\"", app.Screen);
 				app.Run ("tap button1");
 				Assert.Equal (Cells ("ok", "ok", "ok", NotLoaded), Icons (app.Screen));
 				Assert.Equal (Pages (1, 9), CachedPages ());
-				app.Run ("tap downloadContainer", "tap button1", "wait 5000", "tap downloadContainer");
+				app.Run ("tap downloadContainer", "tap button1");
+				app.WaitFor (Downloaded);
+				app.Run ("tap downloadContainer");
 				Assert.Contains ("TextView #button2 \"Cancella tutto\"", app.Screen);
 				app.Run ("tap button2");
 				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, NotLoaded), Icons (app.Screen));

@@ -20,24 +20,29 @@ namespace Wellenor.Tests
 		{
 			using (var app = AppRunner.Start ()) {
 				// Chapter 1 starts at printed page 1, magazine page 3: the spread 2-3 in landscape.
-				app.Run ("tap recycler_view 0", "wait 4000");
+				app.Run ("tap recycler_view 0");
+				app.WaitFor (s => s.Contains (Page + "003.jpg]"));
 				Assert.Contains ("ViewPager #magazineViewPager page 1/7", app.Screen);
 				Assert.Contains ("ImageView #scula " + Page + "002.jpg]", app.Screen);
 				Assert.Contains ("ImageView #scuba " + Page + "003.jpg]", app.Screen);
-				app.Run ("tap rightButton", "wait 1000");
+				app.Run ("tap rightButton");
+				app.WaitFor (s => s.Contains (Page + "004.jpg]"));
 				Assert.Contains ("page 2/7", app.Screen);
 				Assert.Contains ("#scula " + Page + "004.jpg]", app.Screen);
-				app.Run ("page magazineViewPager 3", "wait 1000");
+				app.Run ("page magazineViewPager 3");
+				app.WaitFor (s => s.Contains (Page + "007.jpg]"));
 				Assert.Contains ("#scuba " + Page + "007.jpg]", app.Screen);
 				app.Run ("tap leftButton", "wait 1000");
 				Assert.Contains ("page 2/7", app.Screen);
 			}
 			using (var app = AppRunner.Start (phone: true)) {
-				app.Run ("tap recycler_view 0", "wait 4000");
+				app.Run ("tap recycler_view 0");
+				app.WaitFor (s => s.Contains (Page + "003.jpg]"));
 				Assert.Contains ("ViewPager #magazineViewPager page 2/12", app.Screen);
 				Assert.Contains ("ImageView #scula " + Page + "003.jpg]", app.Screen);
 				Assert.DoesNotContain ("#scuba", app.Screen);
-				app.Run ("tap rightButton", "wait 1000");
+				app.Run ("tap rightButton");
+				app.WaitFor (s => s.Contains (Page + "004.jpg]"));
 				Assert.Contains ("#scula " + Page + "004.jpg]", app.Screen);
 			}
 		}
@@ -98,7 +103,9 @@ namespace Wellenor.Tests
 			try {
 				using (var app = AppRunner.Start ()) {
 					// Chapter 4 starts at magazine page 12, alone on the last spread.
-					app.Run ("tap recycler_view 3", "wait 4000");
+					app.Run ("tap recycler_view 3");
+					app.WaitFor (s => s.Contains ("dialog ScInfoDialog"));
+					app.Run ("wait 1000");
 					Assert.Contains ("page 6/7", app.Screen);
 					Assert.Single (Regex.Matches (app.Screen, "dialog ScInfoDialog"));
 					Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);

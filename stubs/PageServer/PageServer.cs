@@ -38,7 +38,9 @@ namespace PageServer
 			try {
 				while (true) {
 					var client = listener.AcceptTcpClient ();
-					ThreadPool.QueueUserWorkItem (_ => Serve (client));
+					// A thread per connection: a kept-alive connection waits for its next request,
+					// and on pool threads those waits would starve the clients' own requests.
+					new Thread (() => Serve (client)) { IsBackground = true }.Start ();
 				}
 			} catch (Exception) {
 				// The listener was stopped.
