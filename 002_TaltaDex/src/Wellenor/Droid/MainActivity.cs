@@ -298,7 +298,9 @@ namespace Wellenor.Droid
 
 		protected override void OnCreate(Bundle savedInstanceState)
 		{
-			base.OnCreate(savedInstanceState);
+			// The fragments are replayed from the singleton below, so the FragmentManager is not
+			// handed the saved state to restore its own.
+			base.OnCreate(null);
 
 			singleton.orientation = Resources.Configuration.Orientation;
 

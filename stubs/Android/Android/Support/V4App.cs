@@ -22,6 +22,22 @@ namespace Android.Support.V4.App
 
 		public FragmentManager SupportFragmentManager { get { return manager ?? (manager = new FragmentManager (this, null)); } }
 
+		const string FragmentsKey = "android:support:fragments";
+
+		/// <summary>As Android: fragments saved with the activity's state come back here, new instances of their classes.</summary>
+		protected override void OnCreate (Android.OS.Bundle savedInstanceState)
+		{
+			base.OnCreate (savedInstanceState);
+			var state = savedInstanceState == null ? null : savedInstanceState.GetParcelable (FragmentsKey) as FragmentManagerState;
+			if (state != null) SupportFragmentManager.RestoreAllState (state);
+		}
+
+		protected override void OnSaveInstanceState (Android.OS.Bundle outState)
+		{
+			base.OnSaveInstanceState (outState);
+			outState.PutParcelable (FragmentsKey, SupportFragmentManager.SaveAllState ());
+		}
+
 		/// <summary>Pops the fragment back stack first; finishes when it is empty.</summary>
 		public override void OnBackPressed ()
 		{
@@ -155,6 +171,16 @@ namespace Android.Support.V4.App
 		}
 
 		public void CommitNowAllowingStateLoss () { CommitNow (); }
+	}
+
+	/// <summary>What Android parcels of a fragment manager across recreation: its active fragments by
+	/// class, with id, tag, arguments and saved state, and its back stack. Child managers are not kept.</summary>
+	class FragmentManagerState : Java.Lang.Object, IParcelable
+	{
+		public class FragmentState { public Type Type; public int Id; public string Tag; public bool Added, Hidden, Detached; public Bundle Arguments, Saved; }
+		public class OpState { public FragmentTransaction.Cmd Cmd; public int Fragment, Container; public string Tag; public List<int> Replaced; }
+		public readonly List<FragmentState> Active = new List<FragmentState> ();
+		public readonly List<KeyValuePair<string, List<OpState>>> BackStack = new List<KeyValuePair<string, List<OpState>>> ();
 	}
 
 	public class FragmentManager : Java.Lang.Object
@@ -335,6 +361,44 @@ namespace Android.Support.V4.App
 			foreach (var f in all) Settle (f);
 			if (newState >= 2) ExecutePendingTransactions ();
 			if (newState == 0) state = -1;
+		}
+
+		internal FragmentManagerState SaveAllState ()
+		{
+			ExecutePendingTransactions ();
+			var s = new FragmentManagerState ();
+			foreach (var f in active) {
+				var saved = new Bundle ();
+				f.OnSaveInstanceState (saved);
+				s.Active.Add (new FragmentManagerState.FragmentState { Type = f.GetType (), Id = f.Id, Tag = f.Tag, Added = Added.Contains (f), Hidden = f.IsHidden, Detached = f.IsDetached, Arguments = f.Arguments, Saved = saved });
+			}
+			foreach (var e in backStack)
+				s.BackStack.Add (new KeyValuePair<string, List<FragmentManagerState.OpState>> (e.Name, e.Transaction.Ops.Select (o => new FragmentManagerState.OpState {
+					Cmd = o.Cmd, Fragment = active.IndexOf (o.Fragment), Container = o.Container, Tag = o.Tag, Replaced = o.Replaced.Select (r => active.IndexOf (r)).ToList () }).ToList ()));
+			return s;
+		}
+
+		/// <summary>Makes the saved fragments again through their public parameterless constructors, as
+		/// Android does; a class without one cannot be restored.</summary>
+		internal void RestoreAllState (FragmentManagerState s)
+		{
+			var made = new List<Fragment> ();
+			foreach (var fs in s.Active) {
+				if (fs.Type.GetConstructor (Type.EmptyTypes) == null)
+					throw new Java.Lang.RuntimeException ("Unable to instantiate fragment " + fs.Type.FullName + ": could not find Fragment constructor");
+				var f = (Fragment)Activator.CreateInstance (fs.Type);
+				f.Id = fs.Id; f.Tag = fs.Tag; f.IsHidden = fs.Hidden; f.IsDetached = fs.Detached; f.Arguments = fs.Arguments; f.Saved = fs.Saved;
+				f.FragmentManager = this;
+				active.Add (f);
+				if (fs.Added) Added.Add (f);
+				made.Add (f);
+			}
+			foreach (var e in s.BackStack) {
+				var t = new FragmentTransaction (this) { ToBackStack = true, Name = e.Key };
+				t.Ops.AddRange (e.Value.Select (o => new FragmentTransaction.Op { Cmd = o.Cmd, Fragment = made [o.Fragment], Container = o.Container, Tag = o.Tag, Replaced = o.Replaced.Select (i => made [i]).ToList () }));
+				backStack.Add (new Entry (t, nextId++));
+			}
+			foreach (var f in made) Settle (f);
 		}
 
 		internal void Configure (Android.Content.Res.Configuration config)
