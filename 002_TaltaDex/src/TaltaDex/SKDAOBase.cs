@@ -43,7 +43,10 @@ namespace TaltaDex
 			SKLog.debug("getGenericItem executed in "+res + " ms");
 			return result;
 		}
-		static public List<SKBeanInterface> getGenericList (SKDBManagerInterface conn, SKBeanInterface obj, String sql_str){
+		/// <summary>
+		/// The values, if any, are bound as parameters @p0, @p1... in the given order.
+		/// </summary>
+		static public List<SKBeanInterface> getGenericList (SKDBManagerInterface conn, SKBeanInterface obj, String sql_str, params object[] values){
 			
 			Stopwatch start = Stopwatch.StartNew();
 			Stopwatch sw = Stopwatch.StartNew();
@@ -52,11 +55,9 @@ namespace TaltaDex
 			lock (dbConn) {
 				DbCommand sqlQuery;
 				
-				sqlQuery = dbConn.CreateCommand();
-				sqlQuery.CommandText = sql_str;
+				sqlQuery = getCommand(dbConn, sql_str, values);
 				sw.Stop();
 				long preparedQuery = sw.ElapsedMilliseconds;
-				SKLog.debug(sql_str);
 				
 				SKLog.debug("Query executed in "+preparedQuery + " ms");
 				
@@ -96,21 +97,6 @@ namespace TaltaDex
 			}
 			SKLog.debug(sql_str);
 			return sqlQuery;
-		}
-		static public List<SKBeanInterface> getGenericList (SKDBManagerInterface conn, SKBeanInterface obj, String sql_str, params object[] values){
-			List<SKBeanInterface> result = new List<SKBeanInterface>();
-			DbConnection dbConn = (DbConnection)conn.getSysConn();
-			lock (dbConn) {
-				using (DbCommand sqlQuery = getCommand(dbConn, sql_str, values))
-				using (DbDataReader rs = sqlQuery.ExecuteReader()) {
-					while (rs.Read()) {
-						SKBeanInterface obj_i = (SKBeanInterface)System.Activator.CreateInstance(obj.GetType());
-						obj_i.setFields(rs);
-						result.Add(obj_i);
-					}
-				}
-			}
-			return result;
 		}
 		static public int executeUpdate (SKDBManagerInterface conn, String sql_str, params object[] values){
 			DbConnection dbConn = (DbConnection)conn.getSysConn();
