@@ -41,7 +41,7 @@ namespace Square.Picasso
 		public void Clear () { }
 	}
 
-	/// <summary>Fetches URLs into an on-disk cache: one file per URL, named by the MD5 of the URL (as OkHttp's cache keys).</summary>
+	/// <summary>Fetches URLs into an on-disk cache: two files per URL, named by the MD5 of the URL as OkHttp names them, .0 with the URL and .1 with the body.</summary>
 	public class OkHttpDownloader : Java.Lang.Object, IDownloader
 	{
 		public OkHttpDownloader (Context context) : this (context, 50L * 1024 * 1024) { }
@@ -49,16 +49,16 @@ namespace Square.Picasso
 		public OkHttpDownloader (Java.IO.File cacheDir) : this (cacheDir, 50L * 1024 * 1024) { }
 		public OkHttpDownloader (Java.IO.File cacheDir, long maxSize) { CacheDirectory = cacheDir; cacheDir.Mkdirs (); }
 
-		public Java.IO.File CacheDirectory { get; }
+		Java.IO.File CacheDirectory { get; }
 
-		public static string KeyFor (string url)
+		static string KeyFor (string url)
 		{
 			using (var md5 = MD5.Create ())
 				return string.Concat (md5.ComputeHash (Encoding.UTF8.GetBytes (url)).Select (b => b.ToString ("x2")));
 		}
 
 		/// <summary>The cached body of a URL (its file may not exist).</summary>
-		public string CacheFileFor (string url) { return System.IO.Path.Combine (CacheDirectory.AbsolutePath, KeyFor (url) + ".1"); }
+		string CacheFileFor (string url) { return System.IO.Path.Combine (CacheDirectory.AbsolutePath, KeyFor (url) + ".1"); }
 
 		/// <summary>The body of the URL: from the cache, else from the network (and then cached).</summary>
 		public byte [] Load (string url, bool useCache)

@@ -1,4 +1,7 @@
 using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using Android.App;
 using Android.Content;
 using Square.Picasso;
@@ -11,13 +14,20 @@ namespace Wellenor.Droid
 	/// </summary>
 	public static class PicassoCacheControl
 	{
-		static OkHttpDownloader cache;
+		/// <summary>
+		/// The folder Picasso's downloader caches into: picasso-cache in the app's cache folder.
+		/// </summary>
+		static string CacheFolder {
+			get { return Path.Combine (Application.Context.CacheDir.AbsolutePath, "picasso-cache"); }
+		}
 
 		/// <summary>
-		/// A view on the folder that the app's Picasso downloader caches into.
+		/// OkHttp names a URL's cache files by the MD5 of the URL: .0 holds its headers, .1 its body.
 		/// </summary>
-		static OkHttpDownloader Cache {
-			get { return cache ?? (cache = new OkHttpDownloader (Application.Context, long.MaxValue)); }
+		static string CacheFile (string url, int part)
+		{
+			using (var md5 = MD5.Create ())
+				return Path.Combine (CacheFolder, string.Concat (md5.ComputeHash (Encoding.UTF8.GetBytes (url)).Select (b => b.ToString ("x2"))) + "." + part);
 		}
 
 		public static RequestCreator CachedRequestFor (Context context, string url)
@@ -27,18 +37,18 @@ namespace Wellenor.Droid
 
 		public static bool ExistsForUrl (string url)
 		{
-			return File.Exists (Cache.CacheFileFor (url));
+			return File.Exists (CacheFile (url, 1));
 		}
 
 		public static void RemoveForUrl (string url)
 		{
-			File.Delete (Cache.CacheFileFor (url));
-			File.Delete (Path.Combine (Cache.CacheDirectory.AbsolutePath, OkHttpDownloader.KeyFor (url) + ".0"));
+			File.Delete (CacheFile (url, 1));
+			File.Delete (CacheFile (url, 0));
 		}
 
 		public static void Purge ()
 		{
-			foreach (string file in Directory.GetFiles (Cache.CacheDirectory.AbsolutePath)) {
+			foreach (string file in Directory.GetFiles (CacheFolder)) {
 				File.Delete (file);
 			}
 		}
