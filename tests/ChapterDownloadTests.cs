@@ -8,7 +8,7 @@ namespace Wellenor.Tests
 {
 	/// <summary>
 	/// Chapter download and cache clearing from the chapter grid. "tap downloadContainer" taps the
-	/// icon of the last cell shown: "Esterni" (pages 10 to 12) on a tablet.
+	/// icon of the last cell shown: "Esterni" (printed pages 10 to 12, magazine pages 12 to 14) on a tablet.
 	/// </summary>
 	public class ChapterDownloadTests
 	{
@@ -49,7 +49,7 @@ namespace Wellenor.Tests
 				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "wheel"), Icons (app.Screen));
 				app.WaitFor (Downloaded);
 				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "ok"), Icons (app.Screen));
-				Assert.Equal (Pages (10, 12), CachedPages ());
+				Assert.Equal (Pages (12, 14), CachedPages ());
 			}
 		}
 
@@ -64,7 +64,7 @@ namespace Wellenor.Tests
 				app.WaitFor (Alert);
 				Assert.Contains ("TextView \"Tutte le pagine sono state scaricate.\"", app.Screen);
 				Assert.DoesNotContain (NotLoaded, Icons (app.Screen));
-				Assert.Equal (Pages (1, 12), CachedPages ());
+				Assert.Equal (Pages (3, 14), CachedPages ());
 			}
 		}
 
@@ -84,8 +84,8 @@ namespace Wellenor.Tests
 		[Fact]
 		public void OneFailedPageEndsDownloadAllInTheErrorAlert ()
 		{
-			// Page 2 (first chapter) is missing on the server; the chapters after it download.
-			string page = Path.Combine (AppDomain.CurrentDomain.BaseDirectory, "pages", "rivista", "it", "hires", "pdf_page_002.jpg");
+			// Page 4 (first chapter) is missing on the server; the chapters after it download.
+			string page = Path.Combine (AppDomain.CurrentDomain.BaseDirectory, "pages", "rivista", "it", "hires", "pdf_page_004.jpg");
 			File.Move (page, page + ".away");
 			try {
 				using (var app = AppRunner.Start ()) {
@@ -109,9 +109,14 @@ namespace Wellenor.Tests
 			using (var app = AppRunner.Start (keepData: true, pageServer: false)) {
 				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "ok"), Icons (app.Screen));
 				app.Run ("tap recycler_view 3");
-				const string page = @"\[http://magazine-pages\.example/rivista/it/hires/pdf_page_01[0-2]\.jpg\]";
-				app.WaitFor (s => Regex.IsMatch (s, page));
-				Assert.Matches (page, app.Screen);
+				const string Page = "[http://magazine-pages.example/rivista/it/hires/pdf_page_";
+				app.WaitFor (s => s.Contains (Page + "013.jpg]"));
+				Assert.Contains ("#scula " + Page + "012.jpg]", app.Screen);
+				Assert.Contains ("#scuba " + Page + "013.jpg]", app.Screen);
+				app.Run ("tap rightButton");
+				app.WaitFor (s => s.Contains (Page + "014.jpg]"));
+				Assert.Contains ("#scula " + Page + "014.jpg]", app.Screen);
+				Assert.DoesNotContain ("dialog ScInfoDialog", app.Screen);
 				// The grid shown again reads the cache anew.
 				foreach (string f in Directory.GetFiles (Cache)) File.Delete (f);
 				app.Run ("back");
@@ -129,7 +134,7 @@ namespace Wellenor.Tests
 				Assert.Contains ("TextView #button1 \"Cancella capitolo \"Esterni\"\"", app.Screen);
 				app.Run ("tap button1");
 				Assert.Equal (Cells ("ok", "ok", "ok", NotLoaded), Icons (app.Screen));
-				Assert.Equal (Pages (1, 9), CachedPages ());
+				Assert.Equal (Pages (3, 11), CachedPages ());
 				app.Run ("tap downloadContainer", "tap button1");
 				app.WaitFor (Downloaded);
 				app.Run ("tap downloadContainer");

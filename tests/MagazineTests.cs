@@ -22,23 +22,28 @@ namespace Wellenor.Tests
 				// Chapter 1 starts at printed page 1, magazine page 3: the spread 2-3 in landscape.
 				app.Run ("tap recycler_view 0");
 				app.WaitFor (s => s.Contains (Page + "003.jpg]"));
-				Assert.Contains ("ViewPager #magazineViewPager page 1/7", app.Screen);
+				Assert.Contains ("ViewPager #magazineViewPager page 1/8", app.Screen);
 				Assert.Contains ("ImageView #scula " + Page + "002.jpg]", app.Screen);
 				Assert.Contains ("ImageView #scuba " + Page + "003.jpg]", app.Screen);
 				app.Run ("tap rightButton");
 				app.WaitFor (s => s.Contains (Page + "004.jpg]"));
-				Assert.Contains ("page 2/7", app.Screen);
+				Assert.Contains ("page 2/8", app.Screen);
 				Assert.Contains ("#scula " + Page + "004.jpg]", app.Screen);
 				app.Run ("page magazineViewPager 3");
 				app.WaitFor (s => s.Contains (Page + "007.jpg]"));
 				Assert.Contains ("#scuba " + Page + "007.jpg]", app.Screen);
 				app.Run ("tap leftButton", "wait 1000");
-				Assert.Contains ("page 2/7", app.Screen);
+				Assert.Contains ("page 2/8", app.Screen);
+				// Printed pages 1 to 12 are magazine pages 3 to 14: page 14 alone on the last spread.
+				app.Run ("page magazineViewPager 99");
+				app.WaitFor (s => s.Contains (Page + "014.jpg]"));
+				Assert.Contains ("page 7/8", app.Screen);
+				Assert.Contains ("ImageView #scula " + Page + "014.jpg]", app.Screen);
 			}
 			using (var app = AppRunner.Start (phone: true)) {
 				app.Run ("tap recycler_view 0");
 				app.WaitFor (s => s.Contains (Page + "003.jpg]"));
-				Assert.Contains ("ViewPager #magazineViewPager page 2/12", app.Screen);
+				Assert.Contains ("ViewPager #magazineViewPager page 2/14", app.Screen);
 				Assert.Contains ("ImageView #scula " + Page + "003.jpg]", app.Screen);
 				Assert.DoesNotContain ("#scuba", app.Screen);
 				app.Run ("tap rightButton");
@@ -54,10 +59,14 @@ namespace Wellenor.Tests
 				// Spread 4-5 is printed pages 2-3: chapter "Soggiorno", products of pages 2 and 3.
 				app.Run ("tap recycler_view 0", "wait 300", "tap rightButton", "wait 2500");
 				Assert.Contains ("TextView #textViewSliderNavigator \"Soggiorno\"", app.Screen);
-				// Page 4 of 12 on a 1152 px line: (4 - 1) / 12.
-				Assert.Contains ("FrameLayout #framelayoutIndexLine @288,", app.Screen);
+				// Page 4 of 14 on a 1152 px line: (4 - 1) / 14.
+				Assert.Contains ("FrameLayout #framelayoutIndexLine @247,", app.Screen);
 				Assert.Contains ("\"Scopri Aria sofa\"", app.Screen);
 				Assert.Contains ("\"Scopri Nodo table\"", app.Screen);
+				// Spread 8-9 (printed 6-7): the marker at (8 - 1) / 14 lies on the kitchen's segment (408 to 630 px).
+				app.Run ("page magazineViewPager 4", "wait 300");
+				Assert.Contains ("TextView #textViewSliderNavigator \"Cucina\"", app.Screen);
+				Assert.Contains ("FrameLayout #framelayoutIndexLine @576,", app.Screen);
 			}
 			using (var app = AppRunner.Start (phone: true)) {
 				app.Run ("tap recycler_view 0", "wait 300");
@@ -73,13 +82,19 @@ namespace Wellenor.Tests
 		{
 			using (var app = AppRunner.Start ()) {
 				app.Run ("tap recycler_view 0", "wait 300", "down linearLayoutIndexContainer 600", "move linearLayoutIndexContainer 700");
-				// 700 of 1152 px is magazine page 8, printed page 6.
-				Assert.Contains ("ImageView #touchView [drawable/thumb_pdf_page_008]", app.Screen);
-				Assert.Contains ("TextView #textViewSliderPreview \"Pagina 6\"", app.Screen);
+				// 700 of 1152 px is magazine page 9, printed page 7.
+				Assert.Contains ("ImageView #touchView [drawable/thumb_pdf_page_009]", app.Screen);
+				Assert.Contains ("TextView #textViewSliderPreview \"Pagina 7\"", app.Screen);
 				app.Run ("up linearLayoutIndexContainer 700", "wait 300");
 				Assert.DoesNotContain ("touchView", app.Screen);
-				Assert.Contains ("ViewPager #magazineViewPager page 4/7", app.Screen);
+				Assert.Contains ("ViewPager #magazineViewPager page 4/8", app.Screen);
 				Assert.Contains ("TextView #textViewSliderNavigator \"Cucina\"", app.Screen);
+				// The right end is the last page, magazine page 14, printed page 12.
+				app.Run ("down linearLayoutIndexContainer 1152");
+				Assert.Contains ("ImageView #touchView [drawable/thumb_pdf_page_014]", app.Screen);
+				Assert.Contains ("TextView #textViewSliderPreview \"Pagina 12\"", app.Screen);
+				app.Run ("up linearLayoutIndexContainer 1152", "wait 300");
+				Assert.Contains ("ViewPager #magazineViewPager page 7/8", app.Screen);
 			}
 		}
 
@@ -102,11 +117,11 @@ namespace Wellenor.Tests
 			File.Move (page, page + ".away");
 			try {
 				using (var app = AppRunner.Start ()) {
-					// Chapter 4 starts at magazine page 12, alone on the last spread.
+					// Chapter 4 starts at printed page 10, magazine page 12: the spread 12-13.
 					app.Run ("tap recycler_view 3");
 					app.WaitFor (s => s.Contains ("dialog ScInfoDialog"));
 					app.Run ("wait 1000");
-					Assert.Contains ("page 6/7", app.Screen);
+					Assert.Contains ("page 6/8", app.Screen);
 					Assert.Single (Regex.Matches (app.Screen, "dialog ScInfoDialog"));
 					Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
 				}

@@ -164,7 +164,7 @@ namespace Wellenor.Droid
 				// downloaded.
 				chpt.PageDownloaded.Clear();
 				for (int page = chpt.PageFrom; page <= chpt.FinalPage; page++) {
-					if (PicassoCacheControl.ExistsForUrl(singleton.getUrlForPdfPage(page)))
+					if (PicassoCacheControl.ExistsForUrl(singleton.getUrlForPdfPage(page - Global.PdfPageOffset)))
 						chpt.PageDownloaded.Add (page);
 				}
 				UpdateCellForIndex(i);
@@ -227,7 +227,7 @@ namespace Wellenor.Droid
 			if (chapterIndex >= 0) {
 				MagazineChapter ch = _dataSource [chapterIndex];
 				for (int page = ch.PageFrom; page <= ch.FinalPage; page++) {
-					PicassoCacheControl.RemoveForUrl (singleton.getUrlForPdfPage (page));
+					PicassoCacheControl.RemoveForUrl (singleton.getUrlForPdfPage (page - Global.PdfPageOffset));
 				}
 				ch.ClearDownloadInfo ();
 				UpdateCellForIndex (chapterIndex);
@@ -268,7 +268,7 @@ namespace Wellenor.Droid
 				ch.DownloadErrors = 0;
 				if(!ch.PageDownloaded.Contains(page)){
 					hasAnyPDFtoDownload = true;
-					String pageName = singleton.getUrlForPdfPage(page);
+					String pageName = singleton.getUrlForPdfPage(page - Global.PdfPageOffset);
 					// Copied into a local so each callback keeps its own page number.
 					int index = page;
 					ch.IsInDownload = true;

@@ -612,9 +612,9 @@ namespace Wellenor.Droid
 
         protected int getPageForPoint(float pX)
 		{
-			int tp = WellenorDroidSingleton.Instance.dataSource.Magazine.TotalPages;
+			int tp = WellenorDroidSingleton.Instance.dataSource.Magazine.TotalPages - Global.PdfPageOffset;
 			// Maps a touch x-coordinate along the navigator line to a 1-based magazine page,
-			// clamped to [1, TotalPages]. Example: TotalPages 101, line width 500, pX 250 gives
+			// clamped to [1, tp], the PDF page count. Example: tp 101, line width 500, pX 250 gives
 			// round(100 * 0.5) + 1 = 51. pX 0 gives page 1 and pX equal to the width gives the
 			// last page. A zero line width turns the division into infinity or NaN before the
 			// clamp.
@@ -635,7 +635,7 @@ namespace Wellenor.Droid
 			// looked up by the printed page number, not by the magazine page.
 			int chapterPage = page - 2;
 
-			int pages = WellenorDroidSingleton.Instance.dataSource.Magazine.TotalPages;
+			int pages = WellenorDroidSingleton.Instance.dataSource.Magazine.TotalPages - Global.PdfPageOffset;
 
 			if (!WellenorSingleton.isIdiomPhone)
 			{

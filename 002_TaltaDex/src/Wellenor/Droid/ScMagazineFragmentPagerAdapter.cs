@@ -40,15 +40,15 @@ namespace Wellenor.Droid
 		public ScMagazineFragmentPagerAdapter(WellenorMagazine magazine, FragmentManager fragmentManager) : base(0, 3, fragmentManager)
 		{
 			_magazine = magazine;
-            _totalPages = _magazine.TotalPages;
+            _totalPages = _magazine.TotalPages - Global.PdfPageOffset;
         }
 
 		public override void UpdateDatas()
 		{
 			// With two pages per item the first item shows page 1 alone, so an even total needs
 			// one extra item: 10 pages give 10 / 2 + 1 = 6 items.
-			_pages = _magazine.TotalPages / _pagesPerFragment;
-			if ((PagesPerFragment % 2 == 0) && (_magazine.TotalPages % 2 == 0))
+			_pages = _totalPages / _pagesPerFragment;
+			if ((PagesPerFragment % 2 == 0) && (_totalPages % 2 == 0))
 			{
 				_pages++;
 			}

@@ -57,13 +57,15 @@ namespace Wellenor.Droid
 			public const int thumb_pdf_page_010 = 0x7f02002c;
 			public const int thumb_pdf_page_011 = 0x7f02002d;
 			public const int thumb_pdf_page_012 = 0x7f02002e;
-			public const int thumb_shower_vela = 0x7f02002f;
-			public const int thumb_sofa_aria = 0x7f020030;
-			public const int thumb_stool_pino = 0x7f020031;
-			public const int thumb_table_nodo = 0x7f020032;
-			public const int thumb_tap_goccia = 0x7f020033;
-			public const int thumb_towel_fila = 0x7f020034;
-			public const int towel_fila = 0x7f020035;
+			public const int thumb_pdf_page_013 = 0x7f02002f;
+			public const int thumb_pdf_page_014 = 0x7f020030;
+			public const int thumb_shower_vela = 0x7f020031;
+			public const int thumb_sofa_aria = 0x7f020032;
+			public const int thumb_stool_pino = 0x7f020033;
+			public const int thumb_table_nodo = 0x7f020034;
+			public const int thumb_tap_goccia = 0x7f020035;
+			public const int thumb_towel_fila = 0x7f020036;
+			public const int towel_fila = 0x7f020037;
 		}
 
 		public partial class Id
