@@ -8,7 +8,8 @@ namespace Wellenor.Tests
 {
 	/// <summary>
 	/// Chapter download and cache clearing from the chapter grid. "tap downloadContainer" taps the
-	/// icon of the last cell shown: "Esterni" (printed pages 10 to 12, magazine pages 12 to 14) on a tablet.
+	/// icon of the last cell shown: "Esterni" (printed pages 10 to 12, magazine pages 12 to 14) on a
+	/// tablet; "tap downloadContainer n" that of cell n.
 	/// </summary>
 	public class ChapterDownloadTests
 	{
@@ -41,15 +42,16 @@ namespace Wellenor.Tests
 		public void DownloadThisChapterFetchesItsPagesWithProgressAndMarksTheCell ()
 		{
 			using (var app = AppRunner.Start ()) {
-				app.Run ("tap downloadContainer");
+				app.Run ("tap downloadContainer 1");
 				Assert.Contains ("dialog ScAlertDialog", app.Screen);
-				Assert.Contains ("TextView #button1 \"Scarica capitolo \"Esterni\"\"", app.Screen);
+				Assert.Contains ("TextView #button1 \"Scarica capitolo \"Cucina\"\"", app.Screen);
 				Assert.Contains ("TextView #button2 \"Scarica tutto\"", app.Screen);
 				app.Run ("tap button1");
-				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "wheel"), Icons (app.Screen));
+				Assert.Equal (Cells (NotLoaded, "wheel", NotLoaded, NotLoaded), Icons (app.Screen));
 				app.WaitFor (Downloaded);
-				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, "ok"), Icons (app.Screen));
-				Assert.Equal (Pages (12, 14), CachedPages ());
+				Assert.Equal (Cells (NotLoaded, "ok", NotLoaded, NotLoaded), Icons (app.Screen));
+				// Printed pages 4 to 6.
+				Assert.Equal (Pages (6, 8), CachedPages ());
 			}
 		}
 

@@ -25,6 +25,11 @@ namespace Wellenor.Tests
 				app.Run ("tap \"Capitoli\"");
 				Assert.Contains ("#viewPager page 0/3", app.Screen);
 				Assert.StartsWith ("View @0,0", Knob (app.Screen));
+				// The switch image between the texts toggles either way.
+				app.Run ("tap SwitchView 1");
+				Assert.Contains ("#viewPager page 1/3", app.Screen);
+				app.Run ("tap SwitchView 1");
+				Assert.Contains ("#viewPager page 0/3", app.Screen);
 			}
 		}
 
@@ -48,7 +53,9 @@ namespace Wellenor.Tests
 		{
 			using (var app = AppRunner.Start ()) {
 				app.Run ("tap \"Prodotti\"", "tap recyclerView 20");
-				Assert.Contains ("TextView \"Bagno\"", app.Screen);
+				// The label of the page shown is large (28), the others small (18).
+				Assert.Contains ("TextView \"Bagno\" @0,31 640x33", app.Screen);
+				Assert.Contains ("TextView \"Cucina\" @0,37 640x21", app.Screen);
 				Assert.Contains ("TextView \"Illuminazione\"", app.Screen);
 				Assert.Contains ("#productsViewPager page 0/3", app.Screen);
 				Assert.Contains ("\"Riva mirror\"", app.Screen);
@@ -56,6 +63,8 @@ namespace Wellenor.Tests
 				Assert.Contains ("#productsViewPager page 2/3", app.Screen);
 				app.Run ("page productsViewPager 1");
 				Assert.Contains ("\"Pino stool\"", app.Screen);
+				Assert.Contains ("TextView \"Cucina\" @0,31 640x33", app.Screen);
+				Assert.Contains ("TextView \"Bagno\" @0,37 640x21", app.Screen);
 				app.Run ("tap store_products_recycler 0");
 				Assert.Contains ("SingleProductView @0,0", app.Screen);
 				Assert.Contains ("\"Pino stool\"", app.Screen);
@@ -100,8 +109,15 @@ namespace Wellenor.Tests
 				// Two columns: the second product of the first row heads the second half.
 				app.Run ("tap menuFragmentRightRecyclerView 1");
 				Assert.Contains ("#textViewTitleSingleProduct \"Lume stool\"", app.Screen);
+				// A product opened over another shows the tablet's image.
+				app.Run ("tap menuButton", "tap menuFragmentRightRecyclerView 0");
+				Assert.Contains ("ImageView #imageViewSingleProductBackground [drawable/sofa_aria]", app.Screen);
 				app.Run ("tap menuButton", "tap menuFragmentRightBottomTextContainer");
 				Assert.Contains ("#viewPager page 2/3", app.Screen);
+			}
+			using (var app = AppRunner.Start (phone: true)) {
+				app.Run ("tap menuButton", "tap ndTab2", "tap menuFragmentRightRecyclerView 1", "tap menuButton", "tap menuFragmentRightRecyclerView 0");
+				Assert.Contains ("ImageView #imageViewSingleProductBackground [drawable/sofa_aria_phone]", app.Screen);
 			}
 		}
 

@@ -224,7 +224,8 @@ namespace Wellenor.Tests
 		public static class Res
 		{
 			public static class Drawable { public const int logo = 0x7f020000; }
-			public static class Boolean { public const int is_idiom_phone = 0x7f050000; public const int shows_ads = 0x7f050001; }
+			public static class Boolean { public const int is_idiom_phone = 0x7f050000; }
+			public static class String { public const int shows_ads = 0x7f060000; }
 		}
 
 		[Fact]
@@ -256,7 +257,7 @@ namespace Wellenor.Tests
 				Assert.Equal (Res.Drawable.logo, SKAndroidHelper.getResourceIdForDrawable ("Images/Logo.PNG", TestHost.Activity));
 				Assert.Equal (0, SKAndroidHelper.getResourceIdForMipmap ("Images/Logo.PNG", TestHost.Activity));
 				Assert.True (SKAndroidHelper.booleanFromResource (Res.Boolean.is_idiom_phone));
-				Assert.True (SKAndroidHelper.booleanFromResource (Res.Boolean.shows_ads, true));
+				Assert.True (SKAndroidHelper.booleanFromResource (Res.String.shows_ads, true));
 			} finally {
 				HostEnvironment.ResourceType = resources;
 			}

@@ -18,7 +18,7 @@ namespace Android.Host
 {
 	public class Device
 	{
-		public const string Help = "commands: tap <id> [n] | tap \"text\" | down|move|up <id> <x> | page <id> <n> | back | rotate | network on|off | wait [ms] | screen | quit";
+		public const string Help = "commands: tap <id|class> [n] | tap \"text\" | down|move|up <id> <x> | page <id> <n> | back | rotate | network on|off | wait [ms] | screen | quit";
 
 		/// <summary>What starting printed: the first screen, or why the app could not start.</summary>
 		public string Started { get; private set; }
@@ -83,10 +83,12 @@ namespace Android.Host
 			}
 		}
 
+		/// <summary>The shown view with this id, or else of this class (for views that have no id).</summary>
 		string WithView (string id, Func<View, string> then)
 		{
 			Settle ();
-			var v = Roots ().SelectMany (r => Shown (r)).LastOrDefault (x => x.Id != -1 && NameOf (x.Id) == id);
+			var shown = Roots ().SelectMany (r => Shown (r)).ToList ();
+			var v = shown.LastOrDefault (x => x.Id != -1 && NameOf (x.Id) == id) ?? shown.LastOrDefault (x => x.GetType ().Name == id);
 			return v == null ? "no view with id " + id + " on screen" : then (v);
 		}
 
@@ -129,12 +131,17 @@ namespace Android.Host
 		static void Tap (View v, int item)
 		{
 			if (item >= 0) {
+				// A view inside a list's item is taken from item n of that list.
+				View inItem = v is RecyclerView || v is AdapterView ? null : v, around = inItem;
+				while (around != null && !(around is RecyclerView || around is AdapterView)) around = around.Parent as View;
+				if (around != null) v = around; else inItem = null;
 				var rv = v as RecyclerView;
 				var list = v as AdapterView;
 				View target = rv != null ? (rv.FindViewHolderForAdapterPosition (item) == null ? null : rv.FindViewHolderForAdapterPosition (item).ItemView)
 					: v is ViewGroup ? ((ViewGroup)v).GetChildAt (item) : null;
+				if (target != null && inItem != null) target = target.FindViewById (inItem.Id);
 				if (target == null) throw new ArgumentException ("no item " + item + " in " + NameOf (v.Id));
-				if (list != null && !Clickable (target)) { list.PerformItemClick (target, item, item); return; }
+				if (list != null && inItem == null && !Clickable (target)) { list.PerformItemClick (target, item, item); return; }
 				v = target;
 			}
 			for (var c = v; c != null; c = c.Parent as View)

@@ -254,14 +254,15 @@ namespace SymeNia{
 		}
 
 		/// <summary>
-		/// Resource strings "T" and "F" map to true and false; any other value gives defaultValue.
+		/// Resource strings "true" and "false" (a bool resource read as a string) map to true and
+		/// false; any other value gives defaultValue.
 		/// </summary>
 		public static bool booleanFromResource(int id, bool defaultValue = false){
 			string strValue = Application.Context.Resources.GetString(id);
-			if ("T".Equals(strValue)) {
+			if ("true".Equals(strValue)) {
 				return true;
 			}
-			if ("F".Equals(strValue)) {
+			if ("false".Equals(strValue)) {
 				return false;
 			}
 			return defaultValue;

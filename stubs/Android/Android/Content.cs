@@ -228,6 +228,8 @@ namespace Android.Content.Res
 		public string GetString (int id)
 		{
 			var n = NameOf (id);
+			// A bool reads as "true" or "false", as Android coerces it.
+			if (n.Key == "bool") return GetBoolean (id) ? "true" : "false";
 			return ValueOf (n.Key, n.Value).Replace ("\\'", "'").Replace ("\\n", "\n");
 		}
 

@@ -109,8 +109,8 @@ namespace Wellenor.Droid
 				// Without a view only the field is set. OnCreateView then shows that product.
 				if (mainView != null)
 				{
-					// This path prefers ImgPhone on every device type.
-					if (!String.IsNullOrEmpty(product.ImgPhone))
+					// The image is chosen as in OnCreateView: ImgPhone only on phones.
+					if (WellenorSingleton.isIdiomPhone && !String.IsNullOrEmpty(product.ImgPhone))
 					{
 						singleton.GetPicasso(mainView.Context)
 							.Load(WellenorDroidSingleton.getImageForName(product.ImgPhone, false))

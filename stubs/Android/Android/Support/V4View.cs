@@ -81,7 +81,7 @@ namespace Android.Support.V4.View
 		PagerAdapter adapter;
 		int current, offscreen = 1;
 		float downX;
-		bool dragging;
+		bool dragging, firstLayout = true;
 
 		public ViewPager (Context context) : base (context) { mScroller = new Scroller (context); }
 		public ViewPager (Context context, IAttributeSet attrs) : base (context, attrs) { mScroller = new Scroller (context); }
@@ -98,7 +98,8 @@ namespace Android.Support.V4.View
 					items.Clear ();
 				}
 				adapter = value;
-				current = 0;
+				current = ScrollX = 0;
+				firstLayout = true;
 				if (adapter != null) { adapter.Changed += DataSetChanged; Populate (); }
 			}
 		}
@@ -112,7 +113,8 @@ namespace Android.Support.V4.View
 		public void SetOnPageChangeListener (IOnPageChangeListener listener) { listeners.Clear (); if (listener != null) listeners.Add (listener); }
 		public void ClearOnPageChangeListeners () { listeners.Clear (); }
 
-		/// <summary>Moves to the page; a smooth move runs through the scroller and ends at once.</summary>
+		/// <summary>Moves to the page; a smooth move runs through the scroller and ends at once. Before
+		/// the first layout the pager only takes the page, and scrolls to it when it is laid out.</summary>
 		public void SetCurrentItem (int item, bool smoothScroll)
 		{
 			if (adapter == null || adapter.Count == 0) return;
@@ -128,10 +130,17 @@ namespace Android.Support.V4.View
 				foreach (var l in listeners.ToList ()) l.OnPageSelected (item);
 				if (PageSelected != null) PageSelected (this, new PageSelectedEventArgs (item));
 			}
-			foreach (var l in listeners.ToList ()) l.OnPageScrolled (item, 0f, 0);
-			if (PageScrolled != null) PageScrolled (this, new PageScrolledEventArgs (item, 0f, 0));
+			if (!firstLayout) ScrolledTo (item);
 			if (smoothScroll && changed) Scrolled (ScrollStateIdle);
 			RequestLayout ();
+		}
+
+		/// <summary>Scrolls to the page's start (ScrollX = page x width) and reports it settled there.</summary>
+		void ScrolledTo (int item)
+		{
+			ScrollX = item * Width;
+			foreach (var l in listeners.ToList ()) l.OnPageScrolled (item, 0f, 0);
+			if (PageScrolled != null) PageScrolled (this, new PageScrolledEventArgs (item, 0f, 0));
 		}
 
 		void Scrolled (int state)
@@ -193,6 +202,7 @@ namespace Android.Support.V4.View
 				for (int k = p; k < current; k++) x -= adapter.GetPageWidth (k);
 				c.LayoutAt ((int)(x * Width), 0, (int)(adapter.GetPageWidth (p) * Width), Height);
 			}
+			if (firstLayout && Width > 0) { firstLayout = false; ScrolledTo (current); }
 		}
 
 		protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams () { return new LayoutParams (); }
