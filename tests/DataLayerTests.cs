@@ -415,6 +415,8 @@ public class DataLayerTests : DataLayerTestBase
 		var list = new Com_partner_banner_request ();
 		list.setSqlOptions (Options ("and [tb:com_partner_banner]id > 10"));
 		Assert.Single (Send<Com_partner_banner_response> (app, list, SKRequestBase.getList).getItemList ());
+		conn.executeUpdate ("insert into com_partner_banner (id) values (5)");
+		Assert.Equal (new [] { 5 }, Com_partner_bannerDAO.getList (conn, new SKSqlOptions { sqlQueryLimit = 1 }).Select (b => b.id));
 		Assert.Equal (1, Send<Com_partner_banner_response> (app, banner, SKRequestBase.delete).getSqlResult ());
 		Assert.Equal (0, Send<Com_partner_banner_response> (app, get, SKRequestBase.getItem).getItemTable ().id);
 		Assert.Same (list.getForm (), Send<Com_partner_banner_response> (app, list, SKRequestBase.check).getForm ());
@@ -462,6 +464,8 @@ public class DataLayerTests : DataLayerTestBase
 		var linkList = new Dms_links_Request ();
 		linkList.setSqlOptions (Options ("and [tb:dms_links]id > 1", "[tb:dms_links]id desc"));
 		Assert.Equal (new [] { 3, 2 }, Send<Dms_links_Response> (app, linkList, SKRequestBase.getList).getItemList ().Select (l => l.id));
+		linkList.getSqlOptions ().sqlQueryLimit = 1;
+		Assert.Equal (new [] { 3 }, Send<Dms_links_Response> (app, linkList, SKRequestBase.getList).getItemList ().Select (l => l.id));
 		links.setItemList (new List<Dms_links> { new Dms_links { id = 40 } });
 		Send<Dms_links_Response> (app, links, SKRequestBase.fastInsert);
 		Assert.Equal (new [] { 1 }, Send<Dms_links_Response> (app, new Dms_links_Request (), SKRequestBase.getList).getItemList ().Select (l => l.id));

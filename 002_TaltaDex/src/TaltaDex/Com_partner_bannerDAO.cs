@@ -43,8 +43,9 @@ namespace TaltaDex
 		} // getItem
 
 		public static List<Com_partner_banner> getList(SKDBManagerInterface conn, SKSqlOptions sqlOptions) {
-			string sql = getTableSelectString(sqlOptions);
-			return SKDAOBase.getGenericList(conn, new Com_partner_banner(), sql).ConvertAll(x => (Com_partner_banner)x);
+			// SQLite reads a limit of -1 as none, the value for sqlQueryLimit 0 or less.
+			string sql = getTableSelectString(sqlOptions) + "\nlimit @p0";
+			return SKDAOBase.getGenericList(conn, new Com_partner_banner(), sql, sqlOptions.sqlQueryLimit > 0 ? sqlOptions.sqlQueryLimit : -1).ConvertAll(x => (Com_partner_banner)x);
 		} // getList
 
 		public static int delete(SKDBManagerInterface conn, Com_partner_banner table) {

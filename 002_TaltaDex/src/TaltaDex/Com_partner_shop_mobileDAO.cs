@@ -216,12 +216,12 @@ where 1=1";
             string sqlFilter = " and tbl.id_gruppo = " + idToSql(id_gruppo) + " and tbl.id_subgruppo = '" + SKUtils.stringToSql(id_subgruppo) + "'";
             SKSqlOptions sqlOptions = new SKSqlOptions();
             sqlOptions.sqlFilter = sqlFilter;
-			sqlOptions.sqlOrderBy = "priority desc " + "limit " + limit + " offset " + offset;
+			sqlOptions.sqlOrderBy = "priority desc limit @p0 offset @p1";
 			sqlOptions.sqlQueryLimit = 0;
             string sql = getTableSelectString(sqlOptions);
             SKLog.debug(sql);
             // return value
-            return getGenericList(conn, new Com_partner_shop_mobile(), sql).ConvertAll<Com_partner_shop_mobile>(x => (Com_partner_shop_mobile)x);
+            return getGenericList(conn, new Com_partner_shop_mobile(), sql, limit, offset).ConvertAll<Com_partner_shop_mobile>(x => (Com_partner_shop_mobile)x);
         }
 
         

@@ -57,8 +57,9 @@ id integer primary key not null
 		} // getItem
 
 		public static List<Dms_links> getList(SKDBManagerInterface conn, SKSqlOptions sqlOptions) {
-			string sql = getTableSelectString(sqlOptions);
-			return SKDAOBase.getGenericList(conn, new Dms_links(), sql).ConvertAll(x => (Dms_links)x);
+			// SQLite reads a limit of -1 as none, the value for sqlQueryLimit 0 or less.
+			string sql = getTableSelectString(sqlOptions) + "\nlimit @p0";
+			return SKDAOBase.getGenericList(conn, new Dms_links(), sql, sqlOptions.sqlQueryLimit > 0 ? sqlOptions.sqlQueryLimit : -1).ConvertAll(x => (Dms_links)x);
 		} // getList
 
 		public static int delete(SKDBManagerInterface conn, Dms_links table) {

@@ -719,8 +719,8 @@ namespace Wellenor.Droid
 		{
 			// An existing magazine entry holds a fragment that initMagazineFragment has cleaned and
 			// replaced, so it is popped too and the current fragment pushed. Exceptions from the
-			// pop or commit are only logged, and the bottom bar is switched to the navigator in
-			// both cases.
+			// pop or commit are only logged, and the bottom bar is switched to the navigator even
+			// when the magazine is already shown.
 			if (!magazineFragment.IsVisible)
 			{
 				string fragmentTag = singleton.magazineFragmentTag;
@@ -728,12 +728,10 @@ namespace Wellenor.Droid
 				try
 				{
 					fragmentManager.PopBackStackImmediate(fragmentTag, FragmentManager.PopBackStackInclusive);
-					{
-						var transaction = SupportFragmentManager.BeginTransaction();
-						transaction.Replace(Resource.Id.fragmentContainer, magazineFragment);
-						transaction.AddToBackStack(singleton.magazineFragmentTag);
-						transaction.Commit();
-					}
+					var transaction = SupportFragmentManager.BeginTransaction();
+					transaction.Replace(Resource.Id.fragmentContainer, magazineFragment);
+					transaction.AddToBackStack(singleton.magazineFragmentTag);
+					transaction.Commit();
 				}
 				catch (Exception ex) {
 					log.ierror (ex.Message);
