@@ -2,12 +2,10 @@
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using Android.Content.PM;
 using Android.Host;
 using Android.OS;
 using Android.Views;
 using Android.App;
-using Android.Runtime;
 using System.Linq;
 
 namespace Android.App
@@ -19,15 +17,6 @@ namespace Android.App
 		public string Icon { get; set; }
 		public string Theme { get; set; }
 		public bool MainLauncher { get; set; }
-		public Android.Content.PM.ConfigChanges ConfigurationChanges { get; set; }
-		public Android.Content.PM.ScreenOrientation ScreenOrientation { get; set; }
-		public Android.Content.PM.LaunchMode LaunchMode { get; set; }
-	}
-
-	[AttributeUsage (AttributeTargets.Class)]
-	public class ApplicationAttribute : Attribute
-	{
-		public string Label { get; set; }
 	}
 
 	public class Application : ContextWrapper
@@ -44,7 +33,6 @@ namespace Android.App
 	public partial class Activity : ContextThemeWrapper
 	{
 		public Activity () : base (null, 0) { Window = new Window (this); }
-		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : this () { }
 
 		public Intent Intent { get; set; } = new Intent ();
 		public Window Window { get; }
@@ -52,8 +40,6 @@ namespace Android.App
 		public LayoutInflater LayoutInflater { get { return LayoutInflater.From (this); } }
 		public bool IsFinishing { get; private set; }
 		public bool IsDestroyed { get; private set; }
-		public virtual string Title { get; set; }
-		internal Bundle SavedState;
 
 		/// <summary>0 new, 1 created, 2 started, 3 resumed, -1 destroyed.</summary>
 		internal int State;
@@ -82,8 +68,6 @@ namespace Android.App
 		}
 
 		public override void StartActivity (Intent intent) { Activities.Start (intent); }
-		public void StartActivity (Type type) { StartActivity (new Intent (this, type)); }
-		public void StartActivityForResult (Intent intent, int requestCode) { StartActivity (intent); }
 
 		public virtual void OnBackPressed ()
 		{
@@ -97,51 +81,34 @@ namespace Android.App
 			UiThread.Post (() => Activities.Finished (this));
 		}
 
-		public virtual void Recreate () { UiThread.Post (() => Activities.Recreate (this)); }
-
 		public override Java.Lang.Object GetSystemService (string name)
 		{
 			if (name == WindowService) return (Java.Lang.Object)WindowManager;
 			return base.GetSystemService (name);
 		}
 
-		public void SetRequestedOrientation (ScreenOrientation orientation) { }
-		public ScreenOrientation RequestedOrientation { get; set; }
-		public bool RequestWindowFeature (WindowFeatures featureId) { return true; }
-
 		protected virtual void OnCreate (Bundle savedInstanceState) { }
 		protected virtual void OnNewIntent (Intent intent) { }
-		protected virtual void OnStart () { }
-		protected virtual void OnRestart () { }
 		protected virtual void OnResume () { }
-		protected virtual void OnPostResume () { }
 		protected virtual void OnPause () { }
-		protected virtual void OnStop () { }
-		protected virtual void OnDestroy () { }
 		protected virtual void OnUserLeaveHint () { }
 		protected virtual void OnSaveInstanceState (Bundle outState) { }
-		protected virtual void OnRestoreInstanceState (Bundle savedInstanceState) { }
 		public virtual void OnConfigurationChanged (Android.Content.Res.Configuration newConfig) { }
 		public virtual void OnWindowFocusChanged (bool hasFocus) { }
-		public virtual void OnLowMemory () { }
 
 		/// <summary>Host steps of the lifecycle; fragment activities move their fragments along.</summary>
 		internal virtual void MoveFragments (int state) { }
-		internal virtual void ConfigureFragments (Android.Content.Res.Configuration config) { }
 
 		internal void PerformCreate (Bundle saved)
 		{
 			State = 1;
 			MoveFragments (1);
 			OnCreate (saved);
-			if (saved != null) OnRestoreInstanceState (saved);
 		}
 
-		internal void PerformStart (bool restart)
+		internal void PerformStart ()
 		{
-			if (restart) OnRestart ();
 			MoveFragments (2);
-			OnStart ();
 			MoveFragments (3);
 			State = 2;
 		}
@@ -149,7 +116,6 @@ namespace Android.App
 		internal void PerformResume ()
 		{
 			OnResume ();
-			OnPostResume ();
 			MoveFragments (4);
 			State = 3;
 			OnWindowFocusChanged (true);
@@ -168,14 +134,12 @@ namespace Android.App
 		internal void PerformStop ()
 		{
 			MoveFragments (2);
-			OnStop ();
 			State = 1;
 		}
 
 		internal void PerformDestroy ()
 		{
 			MoveFragments (0);
-			OnDestroy ();
 			State = -1;
 			IsDestroyed = true;
 			foreach (var d in Dialog.Showing.Where (d => d.Context == this).ToList ()) d.Dismiss ();
@@ -187,33 +151,18 @@ namespace Android.App
 			OnSaveInstanceState (b);
 			return b;
 		}
-
-		internal void PerformConfigurationChanged (Android.Content.Res.Configuration config)
-		{
-			OnConfigurationChanged (config);
-			ConfigureFragments (config);
-		}
 	}
 
-	public class Dialog : Java.Lang.Object, IDialogInterface
+	public class Dialog : Java.Lang.Object
 	{
 		/// <summary>The dialogs on screen, oldest first.</summary>
 		public static readonly List<Dialog> Showing = new List<Dialog> ();
 
-		bool created;
-
 		public Dialog (Context context) { Context = context; Window = new Window (context); }
-		public Dialog (Context context, int themeResId) : this (context) { }
 		public Context Context { get; }
 		public Window Window { get; }
 		public bool IsShowing { get; private set; }
 		public bool Cancelable { get; private set; } = true;
-		public event EventHandler DismissEvent;
-		public event EventHandler CancelEvent;
-
-		protected virtual void OnCreate (Bundle savedInstanceState) { }
-		protected virtual void OnStart () { }
-		protected virtual void OnStop () { }
 
 		public void SetContentView (int layoutResID)
 		{
@@ -229,16 +178,12 @@ namespace Android.App
 
 		public View FindViewById (int id) { return Window.DecorView.FindViewById (id); }
 		public T FindViewById<T> (int id) where T : View { return FindViewById (id) as T; }
-		public bool RequestWindowFeature (int featureId) { return true; }
 		public void SetCancelable (bool flag) { Cancelable = flag; }
 		public void SetCanceledOnTouchOutside (bool cancel) { }
-		public void SetTitle (string title) { }
 
 		public virtual void Show ()
 		{
 			if (IsShowing) return;
-			if (!created) { created = true; OnCreate (null); }
-			OnStart ();
 			IsShowing = true;
 			Showing.Add (this);
 		}
@@ -248,14 +193,11 @@ namespace Android.App
 			if (!IsShowing) return;
 			IsShowing = false;
 			Showing.Remove (this);
-			OnStop ();
-			if (DismissEvent != null) DismissEvent (this, EventArgs.Empty);
 		}
 
 		/// <summary>Back on a cancelable dialog.</summary>
 		public virtual void Cancel ()
 		{
-			if (CancelEvent != null) CancelEvent (this, EventArgs.Empty);
 			Dismiss ();
 		}
 
@@ -277,7 +219,7 @@ namespace Android.App
 		{
 			var button = Buttons [which];
 			Dismiss ();
-			if (button.Value != null) button.Value (this, new DialogClickEventArgs (which));
+			if (button.Value != null) button.Value (this, new DialogClickEventArgs ());
 		}
 
 		public class Builder : Java.Lang.Object
@@ -295,20 +237,6 @@ namespace Android.App
 				return this;
 			}
 
-			public Builder SetPositiveButton (string text, EventHandler<DialogClickEventArgs> handler)
-			{
-				dialog.Buttons [(int)DialogButtonType.Positive] = new KeyValuePair<string, EventHandler<DialogClickEventArgs>> (text, handler);
-				return this;
-			}
-
-			public Builder SetNegativeButton (string text, EventHandler<DialogClickEventArgs> handler)
-			{
-				dialog.Buttons [(int)DialogButtonType.Negative] = new KeyValuePair<string, EventHandler<DialogClickEventArgs>> (text, handler);
-				return this;
-			}
-
-			public AlertDialog Create () { return dialog; }
-
 			public AlertDialog Show ()
 			{
 				dialog.Show ();
@@ -320,23 +248,13 @@ namespace Android.App
 
 namespace Android.Content
 {
-	public interface IDialogInterface : Android.Runtime.IJavaObject
-	{
-		void Cancel ();
-		void Dismiss ();
-	}
-
 	public enum DialogButtonType
 	{
-		Negative = -2,
-		Neutral = -3,
-		Positive = -1
+		Neutral = -3
 	}
 
 	public class DialogClickEventArgs : EventArgs
 	{
-		public DialogClickEventArgs (int which) { Which = which; }
-		public int Which { get; }
 	}
 }
 
@@ -348,29 +266,24 @@ namespace Android.OS
 	{
 		readonly Dictionary<string, object> values = new Dictionary<string, object> ();
 
-		public bool ContainsKey (string key) { return values.ContainsKey (key); }
 		public void PutString (string key, string value) { values [key] = value; }
 		public void PutInt (string key, int value) { values [key] = value; }
 		public void PutBoolean (string key, bool value) { values [key] = value; }
-		public void PutBundle (string key, Bundle value) { values [key] = value; }
 		public void PutParcelable (string key, IParcelable value) { values [key] = value; }
 		public IParcelable GetParcelable (string key) { object v; return values.TryGetValue (key, out v) ? v as IParcelable : null; }
 		public string GetString (string key) { object v; return values.TryGetValue (key, out v) ? v as string : null; }
 		public int GetInt (string key, int defaultValue = 0) { object v; return values.TryGetValue (key, out v) && v is int ? (int)v : defaultValue; }
 		public bool GetBoolean (string key, bool defaultValue = false) { object v; return values.TryGetValue (key, out v) && v is bool ? (bool)v : defaultValue; }
-		public Bundle GetBundle (string key) { object v; return values.TryGetValue (key, out v) ? v as Bundle : null; }
 		public ICollection<string> KeySet () { return values.Keys; }
 	}
 
 	public static class Build
 	{
 		public static string Model { get { return HostEnvironment.IsPhone ? "Host Phone" : "Host Tablet"; } }
-		public static string Manufacturer { get; } = "Host";
 
 		public static class VERSION
 		{
 			public static string Release { get; } = "7.0";
-			public static int SdkInt { get; } = 24;
 		}
 	}
 
@@ -406,7 +319,7 @@ namespace Android.Host
 			a.Intent = intent ?? new Intent ();
 			Stack.Add (a);
 			a.PerformCreate (null);
-			a.PerformStart (false);
+			a.PerformStart ();
 			a.PerformResume ();
 			if (below != null && below.State == 2) below.PerformStop ();
 			return a;
@@ -425,7 +338,7 @@ namespace Android.Host
 			if (a.State == 3) a.PerformPause ();
 			Stack.Remove (a);
 			if (top && Top != null) {
-				if (Top.State == 1) Top.PerformStart (true);
+				if (Top.State == 1) Top.PerformStart ();
 				Top.PerformResume ();
 			}
 			if (a.State == 2) a.PerformStop ();
@@ -446,21 +359,15 @@ namespace Android.Host
 			b.Intent = a.Intent;
 			Stack [at] = b;
 			b.PerformCreate (saved);
-			if (resumed) { b.PerformStart (false); b.PerformResume (); }
+			if (resumed) { b.PerformStart (); b.PerformResume (); }
 			return b;
 		}
 
-		/// <summary>Turns the device: activities that declare orientation changes are told, the others recreated.</summary>
+		/// <summary>Turns the device: every activity is recreated.</summary>
 		public static void Rotate ()
 		{
 			HostEnvironment.IsLandscape = !HostEnvironment.IsLandscape;
-			foreach (var a in Stack.ToList ()) {
-				var attr = (ActivityAttribute)Attribute.GetCustomAttribute (a.GetType (), typeof (ActivityAttribute));
-				if (attr != null && (attr.ConfigurationChanges & ConfigChanges.Orientation) != 0)
-					a.PerformConfigurationChanged (a.Resources.Configuration);
-				else
-					Recreate (a);
-			}
+			foreach (var a in Stack.ToList ()) Recreate (a);
 		}
 	}
 }

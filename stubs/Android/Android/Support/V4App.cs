@@ -18,7 +18,6 @@ namespace Android.Support.V4.App
 		FragmentManager manager;
 
 		public FragmentActivity () { }
-		protected FragmentActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		public FragmentManager SupportFragmentManager { get { return manager ?? (manager = new FragmentManager (this, null)); } }
 
@@ -45,7 +44,6 @@ namespace Android.Support.V4.App
 		}
 
 		internal override void MoveFragments (int state) { SupportFragmentManager.MoveTo (state); }
-		internal override void ConfigureFragments (Android.Content.Res.Configuration config) { SupportFragmentManager.Configure (config); }
 	}
 
 	public class Fragment : Java.Lang.Object
@@ -65,18 +63,10 @@ namespace Android.Support.V4.App
 		public string Tag { get; internal set; }
 		public int Id { get; internal set; }
 		public FragmentManager FragmentManager { get; internal set; }
-		public Fragment ParentFragment { get { return FragmentManager == null ? null : FragmentManager.Parent; } }
 		public bool IsAdded { get { return Activity != null && FragmentManager != null && FragmentManager.Added.Contains (this); } }
 		public bool IsHidden { get; internal set; }
 		public bool IsDetached { get; internal set; }
-		public bool IsRemoving { get; internal set; }
-		public bool IsResumed { get { return State == 4; } }
 		public bool IsVisible { get { return IsAdded && !IsHidden && View != null && View.Parent != null && View.Visibility == ViewStates.Visible; } }
-		public virtual bool UserVisibleHint { get; set; } = true;
-		public bool RetainInstance { get; set; }
-		public bool HasOptionsMenu { get; private set; }
-		public void SetHasOptionsMenu (bool hasMenu) { HasOptionsMenu = hasMenu; }
-		public virtual void SetMenuVisibility (bool menuVisible) { }
 
 		/// <summary>0 none, 1 created, 2 view created, 3 started, 4 resumed.</summary>
 		internal int State;
@@ -85,26 +75,13 @@ namespace Android.Support.V4.App
 		public FragmentManager ChildFragmentManager { get { return child ?? (child = new FragmentManager (null, this)); } }
 		internal FragmentManager Child { get { return child; } }
 
-		public string GetString (int resId) { return Resources.GetString (resId); }
-		public void StartActivity (Intent intent) { Activity.StartActivity (intent); }
-
-		public virtual void OnAttach (Context context) { if (context is Android.App.Activity) OnAttach ((Android.App.Activity)context); }
 		public virtual void OnAttach (Android.App.Activity activity) { }
 		public virtual void OnCreate (Bundle savedInstanceState) { }
 		public virtual View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) { return null; }
 		public virtual void OnViewCreated (View view, Bundle savedInstanceState) { }
-		public virtual void OnActivityCreated (Bundle savedInstanceState) { }
-		public virtual void OnStart () { }
-		public virtual void OnResume () { }
-		public virtual void OnPause () { }
-		public virtual void OnStop () { }
-		public virtual void OnDestroyView () { }
-		public virtual void OnDestroy () { }
 		public virtual void OnDetach () { }
 		public virtual void OnSaveInstanceState (Bundle outState) { }
-		public virtual void OnHiddenChanged (bool hidden) { }
 		public virtual void OnConfigurationChanged (Android.Content.Res.Configuration newConfig) { }
-		public virtual void OnLowMemory () { }
 
 		public override string ToString () { return GetType ().Name + "{" + (Tag ?? "") + "}"; }
 	}
@@ -138,19 +115,13 @@ namespace Android.Support.V4.App
 
 		public FragmentTransaction Add (int containerViewId, Fragment fragment) { return Do (Cmd.Add, fragment, containerViewId); }
 		public FragmentTransaction Add (int containerViewId, Fragment fragment, string tag) { return Do (Cmd.Add, fragment, containerViewId, tag); }
-		public FragmentTransaction Add (Fragment fragment, string tag) { return Do (Cmd.Add, fragment, 0, tag); }
 		public FragmentTransaction Replace (int containerViewId, Fragment fragment) { return Do (Cmd.Replace, fragment, containerViewId); }
-		public FragmentTransaction Replace (int containerViewId, Fragment fragment, string tag) { return Do (Cmd.Replace, fragment, containerViewId, tag); }
 		public FragmentTransaction Remove (Fragment fragment) { return Do (Cmd.Remove, fragment); }
 		public FragmentTransaction Hide (Fragment fragment) { return Do (Cmd.Hide, fragment); }
 		public FragmentTransaction Show (Fragment fragment) { return Do (Cmd.Show, fragment); }
 		public FragmentTransaction Detach (Fragment fragment) { return Do (Cmd.Detach, fragment); }
 		public FragmentTransaction Attach (Fragment fragment) { return Do (Cmd.Attach, fragment); }
 		public FragmentTransaction AddToBackStack (string name) { ToBackStack = true; Name = name; return this; }
-		public FragmentTransaction SetCustomAnimations (int enter, int exit) { return this; }
-		public FragmentTransaction SetCustomAnimations (int enter, int exit, int popEnter, int popExit) { return this; }
-		public FragmentTransaction SetTransition (int transit) { return this; }
-		public bool IsEmpty { get { return Ops.Count == 0; } }
 
 		/// <summary>Queues the transaction; it runs on the UI thread's next turn (or when the manager executes its pending work).</summary>
 		public int Commit ()
@@ -160,8 +131,6 @@ namespace Android.Support.V4.App
 			manager.Enqueue (this);
 			return ToBackStack ? manager.BackStackEntryCount : -1;
 		}
-
-		public int CommitAllowingStateLoss () { return Commit (); }
 
 		public void CommitNow ()
 		{
@@ -191,15 +160,13 @@ namespace Android.Support.V4.App
 
 		public interface IBackStackEntry : IJavaObject
 		{
-			int Id { get; }
 			string Name { get; }
 		}
 
 		class Entry : Java.Lang.Object, IBackStackEntry
 		{
-			public Entry (FragmentTransaction t, int id) { Transaction = t; Id = id; }
+			public Entry (FragmentTransaction t) { Transaction = t; }
 			public FragmentTransaction Transaction { get; }
-			public int Id { get; }
 			public string Name { get { return Transaction.Name; } }
 		}
 
@@ -210,26 +177,18 @@ namespace Android.Support.V4.App
 		readonly List<Entry> backStack = new List<Entry> ();
 		readonly List<FragmentTransaction> pending = new List<FragmentTransaction> ();
 		readonly List<IOnBackStackChangedListener> listeners = new List<IOnBackStackChangedListener> ();
-		int state, nextId;
+		int state;
 		bool executing;
 
 		internal FragmentManager (Android.App.Activity activity, Fragment parent) { this.activity = activity; Parent = parent; }
 
 		FragmentActivity Host { get { return (FragmentActivity)(activity ?? Parent.Activity); } }
 
-		public IList<Fragment> Fragments { get { return Added.ToList (); } }
 		public int BackStackEntryCount { get { return backStack.Count; } }
 		public IBackStackEntry GetBackStackEntryAt (int index) { return backStack [index]; }
-		public bool IsDestroyed { get { return state < 0; } }
 
 		public FragmentTransaction BeginTransaction () { return new FragmentTransaction (this); }
 		public void AddOnBackStackChangedListener (IOnBackStackChangedListener listener) { listeners.Add (listener); }
-		public void RemoveOnBackStackChangedListener (IOnBackStackChangedListener listener) { listeners.Remove (listener); }
-
-		public Fragment FindFragmentById (int id)
-		{
-			return Added.LastOrDefault (f => f.Id == id) ?? active.LastOrDefault (f => f.Id == id);
-		}
 
 		public Fragment FindFragmentByTag (string tag)
 		{
@@ -259,7 +218,7 @@ namespace Android.Support.V4.App
 		{
 			executing = true;
 			try {
-				if (t.ToBackStack) backStack.Add (new Entry (t, nextId++));
+				if (t.ToBackStack) backStack.Add (new Entry (t));
 				foreach (var op in t.Ops) Forward (op, t.ToBackStack);
 			} finally {
 				executing = false;
@@ -316,7 +275,7 @@ namespace Android.Support.V4.App
 			f.Id = container;
 			if (tag != null) f.Tag = tag;
 			f.FragmentManager = this;
-			f.IsRemoving = f.IsDetached = false;
+			f.IsDetached = false;
 			Added.Add (f);
 			if (!active.Contains (f)) active.Add (f);
 			Settle (f);
@@ -325,7 +284,6 @@ namespace Android.Support.V4.App
 		void RemoveFragment (Fragment f)
 		{
 			Added.Remove (f);
-			f.IsRemoving = true;
 			Settle (f);
 		}
 
@@ -334,7 +292,6 @@ namespace Android.Support.V4.App
 			if (f.IsHidden == hidden) return;
 			f.IsHidden = hidden;
 			if (f.View != null) f.View.Visibility = hidden ? ViewStates.Gone : ViewStates.Visible;
-			f.OnHiddenChanged (hidden);
 		}
 
 		bool InBackStack (Fragment f) { return backStack.Any (e => e.Transaction.Ops.Any (o => o.Fragment == f || o.Replaced.Contains (f))); }
@@ -360,7 +317,6 @@ namespace Android.Support.V4.App
 			if (newState < 3) all.Reverse ();
 			foreach (var f in all) Settle (f);
 			if (newState >= 2) ExecutePendingTransactions ();
-			if (newState == 0) state = -1;
 		}
 
 		internal FragmentManagerState SaveAllState ()
@@ -396,17 +352,9 @@ namespace Android.Support.V4.App
 			foreach (var e in s.BackStack) {
 				var t = new FragmentTransaction (this) { ToBackStack = true, Name = e.Key };
 				t.Ops.AddRange (e.Value.Select (o => new FragmentTransaction.Op { Cmd = o.Cmd, Fragment = made [o.Fragment], Container = o.Container, Tag = o.Tag, Replaced = o.Replaced.Select (i => made [i]).ToList () }));
-				backStack.Add (new Entry (t, nextId++));
+				backStack.Add (new Entry (t));
 			}
 			foreach (var f in made) Settle (f);
-		}
-
-		internal void Configure (Android.Content.Res.Configuration config)
-		{
-			foreach (var f in Added.ToList ()) {
-				f.OnConfigurationChanged (config);
-				if (f.Child != null) f.Child.Configure (config);
-			}
 		}
 
 		/// <summary>Walks the fragment through its lifecycle one step at a time.</summary>
@@ -417,7 +365,7 @@ namespace Android.Support.V4.App
 				case 0:
 					f.Activity = Host;
 					f.FragmentManager = this;
-					f.OnAttach ((Context)Host);
+					f.OnAttach (Host);
 					f.OnCreate (f.Saved);
 					break;
 				case 1:
@@ -433,10 +381,7 @@ namespace Android.Support.V4.App
 						f.View.Visibility = f.IsHidden ? ViewStates.Gone : ViewStates.Visible;
 						f.OnViewCreated (f.View, f.Saved);
 					}
-					f.OnActivityCreated (f.Saved);
 					break;
-				case 2: f.OnStart (); break;
-				case 3: f.OnResume (); break;
 				}
 				f.State++;
 				if (f.Child != null) f.Child.MoveTo (f.State);
@@ -444,15 +389,11 @@ namespace Android.Support.V4.App
 			while (f.State > target) {
 				if (f.Child != null) f.Child.MoveTo (f.State - 1);
 				switch (f.State) {
-				case 4: f.OnPause (); break;
-				case 3: f.OnStop (); break;
 				case 2:
-					f.OnDestroyView ();
 					if (f.View != null && f.View.Parent is ViewGroup) ((ViewGroup)f.View.Parent).RemoveView (f.View);
 					f.View = null;
 					break;
 				case 1:
-					f.OnDestroy ();
 					f.OnDetach ();
 					f.Activity = null;
 					break;
@@ -462,7 +403,6 @@ namespace Android.Support.V4.App
 		}
 
 		public void PopBackStack () { UiThread.Post (() => PopBackStackImmediate ()); }
-		public void PopBackStack (string name, int flags) { UiThread.Post (() => PopBackStackImmediate (name, flags)); }
 		public bool PopBackStackImmediate () { return PopBackStackImmediate (null, 0); }
 
 		/// <summary>Pops the entries above the last one named name (and that one too with PopBackStackInclusive).</summary>
@@ -499,15 +439,11 @@ namespace Android.Support.V4.App
 	{
 		readonly FragmentManager manager;
 		FragmentTransaction current;
-		Fragment primary;
 
 		protected FragmentPagerAdapter (FragmentManager fm) { manager = fm; }
-		protected FragmentPagerAdapter (IntPtr javaReference, JniHandleOwnership transfer) { }
 
 		public abstract Fragment GetItem (int position);
 		public virtual long GetItemId (int position) { return position; }
-
-		public override void StartUpdate (ViewGroup container) { }
 
 		public override Java.Lang.Object InstantiateItem (ViewGroup container, int position)
 		{
@@ -519,7 +455,6 @@ namespace Android.Support.V4.App
 				f = GetItem (position);
 				current.Add (container.Id, f, name);
 			}
-			if (f != primary) f.UserVisibleHint = false;
 			return f;
 		}
 
@@ -527,15 +462,6 @@ namespace Android.Support.V4.App
 		{
 			if (current == null) current = manager.BeginTransaction ();
 			current.Detach ((Fragment)@object);
-		}
-
-		public override void SetPrimaryItem (ViewGroup container, int position, Java.Lang.Object @object)
-		{
-			var f = (Fragment)@object;
-			if (f == primary) return;
-			if (primary != null) primary.UserVisibleHint = false;
-			if (f != null) f.UserVisibleHint = true;
-			primary = f;
 		}
 
 		public override void FinishUpdate (ViewGroup container)
@@ -551,7 +477,6 @@ namespace Android.Support.V4.App
 		readonly FragmentManager manager;
 		readonly List<Fragment> fragments = new List<Fragment> ();
 		FragmentTransaction current;
-		Fragment primary;
 
 		protected FragmentStatePagerAdapter (FragmentManager fm) { manager = fm; }
 		protected FragmentStatePagerAdapter (IntPtr javaReference, JniHandleOwnership transfer) { }
@@ -563,7 +488,6 @@ namespace Android.Support.V4.App
 			if (position < fragments.Count && fragments [position] != null) return fragments [position];
 			if (current == null) current = manager.BeginTransaction ();
 			var f = GetItem (position);
-			f.UserVisibleHint = false;
 			while (fragments.Count <= position) fragments.Add (null);
 			fragments [position] = f;
 			current.Add (container.Id, f);
@@ -579,22 +503,11 @@ namespace Android.Support.V4.App
 			current.Remove (f);
 		}
 
-		public override void SetPrimaryItem (ViewGroup container, int position, Java.Lang.Object @object)
-		{
-			var f = (Fragment)@object;
-			if (f == primary) return;
-			if (primary != null) primary.UserVisibleHint = false;
-			if (f != null) f.UserVisibleHint = true;
-			primary = f;
-		}
-
 		public override void FinishUpdate (ViewGroup container)
 		{
 			if (current != null) { var t = current; current = null; t.CommitNowAllowingStateLoss (); }
 		}
 
 		public override bool IsViewFromObject (View view, Java.Lang.Object @object) { return ((Fragment)@object).View == view; }
-		public override IParcelable SaveState () { return new Bundle (); }
-		public override void RestoreState (IParcelable state, Java.Lang.ClassLoader loader) { }
 	}
 }

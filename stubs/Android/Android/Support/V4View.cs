@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Util;
@@ -24,21 +23,15 @@ namespace Android.Support.V4.View
 		internal event Action Changed;
 
 		protected PagerAdapter () { }
-		protected PagerAdapter (IntPtr javaReference, JniHandleOwnership transfer) { }
 
 		public abstract int Count { get; }
 		public abstract bool IsViewFromObject (View view, Java.Lang.Object @object);
 
-		public virtual Java.Lang.Object InstantiateItem (ViewGroup container, int position) { return InstantiateItem ((View)container, position); }
-		public virtual Java.Lang.Object InstantiateItem (View container, int position) { throw new Java.Lang.UnsupportedOperationException ("Required method instantiateItem was not overridden"); }
-		public virtual void DestroyItem (ViewGroup container, int position, Java.Lang.Object @object) { DestroyItem ((View)container, position, @object); }
-		public virtual void DestroyItem (View container, int position, Java.Lang.Object @object) { throw new Java.Lang.UnsupportedOperationException ("Required method destroyItem was not overridden"); }
-		public virtual void StartUpdate (ViewGroup container) { }
+		public virtual Java.Lang.Object InstantiateItem (ViewGroup container, int position) { throw new Java.Lang.UnsupportedOperationException ("Required method instantiateItem was not overridden"); }
+		public virtual void DestroyItem (ViewGroup container, int position, Java.Lang.Object @object) { throw new Java.Lang.UnsupportedOperationException ("Required method destroyItem was not overridden"); }
 		public virtual void FinishUpdate (ViewGroup container) { }
-		public virtual void SetPrimaryItem (ViewGroup container, int position, Java.Lang.Object @object) { }
 		public virtual int GetItemPosition (Java.Lang.Object @object) { return PositionUnchanged; }
 		public virtual float GetPageWidth (int position) { return 1f; }
-		public virtual Java.Lang.ICharSequence GetPageTitleFormatted (int position) { return null; }
 		public virtual IParcelable SaveState () { return null; }
 		public virtual void RestoreState (IParcelable state, Java.Lang.ClassLoader loader) { }
 
@@ -56,20 +49,6 @@ namespace Android.Support.V4.View
 			void OnPageSelected (int position);
 		}
 
-		public class PageSelectedEventArgs : EventArgs { public PageSelectedEventArgs (int position) { Position = position; } public int Position { get; } }
-		public class PageScrolledEventArgs : EventArgs
-		{
-			public PageScrolledEventArgs (int position, float positionOffset, int positionOffsetPixels) { Position = position; PositionOffset = positionOffset; PositionOffsetPixels = positionOffsetPixels; }
-			public int Position { get; }
-			public float PositionOffset { get; }
-			public int PositionOffsetPixels { get; }
-		}
-		public class PageScrollStateChangedEventArgs : EventArgs { public PageScrollStateChangedEventArgs (int state) { State = state; } public int State { get; } }
-
-		public event EventHandler<PageSelectedEventArgs> PageSelected;
-		public event EventHandler<PageScrolledEventArgs> PageScrolled;
-		public event EventHandler<PageScrollStateChangedEventArgs> PageScrollStateChanged;
-
 		/// <summary>The scroller that runs page moves; apps replace it through JNIEnv.SetField.</summary>
 		[Register ("mScroller")]
 		Scroller mScroller;
@@ -85,14 +64,12 @@ namespace Android.Support.V4.View
 
 		public ViewPager (Context context) : base (context) { mScroller = new Scroller (context); }
 		public ViewPager (Context context, IAttributeSet attrs) : base (context, attrs) { mScroller = new Scroller (context); }
-		protected ViewPager (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		public PagerAdapter Adapter {
 			get { return adapter; }
 			set {
 				if (adapter != null) {
 					adapter.Changed -= DataSetChanged;
-					adapter.StartUpdate (this);
 					foreach (var i in items) adapter.DestroyItem (this, i.Position, i.Object);
 					adapter.FinishUpdate (this);
 					items.Clear ();
@@ -106,12 +83,8 @@ namespace Android.Support.V4.View
 
 		public int CurrentItem { get { return current; } set { SetCurrentItem (value, false); } }
 		public int OffscreenPageLimit { get { return offscreen; } set { offscreen = Math.Max (1, value); Populate (); } }
-		public int PageMargin { get; set; }
 
 		public void AddOnPageChangeListener (IOnPageChangeListener listener) { listeners.Add (listener); }
-		public void RemoveOnPageChangeListener (IOnPageChangeListener listener) { listeners.Remove (listener); }
-		public void SetOnPageChangeListener (IOnPageChangeListener listener) { listeners.Clear (); if (listener != null) listeners.Add (listener); }
-		public void ClearOnPageChangeListeners () { listeners.Clear (); }
 
 		/// <summary>Moves to the page; a smooth move runs through the scroller and ends at once. Before
 		/// the first layout the pager only takes the page, and scrolls to it when it is laid out.</summary>
@@ -126,10 +99,8 @@ namespace Android.Support.V4.View
 			}
 			current = item;
 			Populate ();
-			if (changed) {
+			if (changed)
 				foreach (var l in listeners.ToList ()) l.OnPageSelected (item);
-				if (PageSelected != null) PageSelected (this, new PageSelectedEventArgs (item));
-			}
 			if (!firstLayout) ScrolledTo (item);
 			if (smoothScroll && changed) Scrolled (ScrollStateIdle);
 			RequestLayout ();
@@ -140,13 +111,11 @@ namespace Android.Support.V4.View
 		{
 			ScrollX = item * Width;
 			foreach (var l in listeners.ToList ()) l.OnPageScrolled (item, 0f, 0);
-			if (PageScrolled != null) PageScrolled (this, new PageScrolledEventArgs (item, 0f, 0));
 		}
 
 		void Scrolled (int state)
 		{
 			foreach (var l in listeners.ToList ()) l.OnPageScrollStateChanged (state);
-			if (PageScrollStateChanged != null) PageScrollStateChanged (this, new PageScrollStateChangedEventArgs (state));
 		}
 
 		/// <summary>Keeps the pages within OffscreenPageLimit of the current one instantiated.</summary>
@@ -156,7 +125,6 @@ namespace Android.Support.V4.View
 			int count = adapter.Count;
 			if (current >= count) current = Math.Max (0, count - 1);
 			int from = Math.Max (0, current - offscreen), to = Math.Min (count - 1, current + offscreen);
-			adapter.StartUpdate (this);
 			foreach (var i in items.Where (i => i.Position < from || i.Position > to).ToList ()) {
 				items.Remove (i);
 				adapter.DestroyItem (this, i.Position, i.Object);
@@ -164,15 +132,12 @@ namespace Android.Support.V4.View
 			for (int p = from; p <= to; p++)
 				if (!items.Any (i => i.Position == p)) items.Add (new Item { Position = p, Object = adapter.InstantiateItem (this, p) });
 			items.Sort ((a, b) => a.Position.CompareTo (b.Position));
-			var cur = items.FirstOrDefault (i => i.Position == current);
-			adapter.SetPrimaryItem (this, current, cur == null ? null : cur.Object);
 			adapter.FinishUpdate (this);
 			RequestLayout ();
 		}
 
 		void DataSetChanged ()
 		{
-			adapter.StartUpdate (this);
 			foreach (var i in items.ToList ()) {
 				int p = adapter.GetItemPosition (i.Object);
 				if (p == PagerAdapter.PositionUnchanged) continue;
@@ -235,8 +200,6 @@ namespace Android.Support.V4.View
 		public new class LayoutParams : ViewGroup.LayoutParams
 		{
 			public LayoutParams () : base (MatchParent, MatchParent) { }
-			public bool IsDecor { get; set; }
-			public GravityFlags Gravity { get; set; }
 		}
 	}
 }
@@ -248,51 +211,29 @@ namespace Android.Support.V4.Widget
 	/// <summary>A drawer layout: the first child is the content, children with a layout_gravity are drawers.</summary>
 	public class DrawerLayout : ViewGroup
 	{
-		public const int LockModeUnlocked = 0, LockModeLockedClosed = 1, LockModeLockedOpen = 2;
-
-		public class DrawerOpenedEventArgs : EventArgs { public DrawerOpenedEventArgs (View drawerView) { DrawerView = drawerView; } public View DrawerView { get; } }
-		public class DrawerClosedEventArgs : EventArgs { public DrawerClosedEventArgs (View drawerView) { DrawerView = drawerView; } public View DrawerView { get; } }
-
-		public event EventHandler<DrawerOpenedEventArgs> DrawerOpened;
-		public event EventHandler<DrawerClosedEventArgs> DrawerClosed;
+		public const int LockModeLockedClosed = 1;
 
 		readonly HashSet<View> open = new HashSet<View> ();
 
-		public DrawerLayout (Context context) : base (context) { }
 		public DrawerLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected DrawerLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
-		public int DrawerLockMode { get; private set; }
-		public Color ScrimColor { get; private set; }
-		public void SetScrimColor (Color color) { ScrimColor = color; }
-		public void SetDrawerLockMode (int lockMode) { DrawerLockMode = lockMode; }
-		public void SetDrawerShadow (int resId, int gravity) { }
-
-		View DrawerFor (int gravity)
-		{
-			return Children.FirstOrDefault (c => IsDrawer (c) && ((int)((LayoutParams)c.LayoutParameters).Gravity & 7) == (gravity & 7));
-		}
+		public void SetScrimColor (Color color) { }
+		public void SetDrawerLockMode (int lockMode) { }
 
 		static bool IsDrawer (View v) { var p = v.LayoutParameters as LayoutParams; return p != null && p.Gravity != GravityFlags.NoGravity; }
 
 		public void OpenDrawer (View drawerView)
 		{
 			if (!IsDrawer (drawerView)) throw new Java.Lang.IllegalArgumentException ("View " + drawerView + " is not a sliding drawer");
-			if (open.Add (drawerView)) { RequestLayout (); if (DrawerOpened != null) DrawerOpened (this, new DrawerOpenedEventArgs (drawerView)); }
+			if (open.Add (drawerView)) RequestLayout ();
 		}
-
-		public void OpenDrawer (int gravity) { var d = DrawerFor (gravity); if (d != null) OpenDrawer (d); }
 
 		public void CloseDrawer (View drawerView)
 		{
-			if (open.Remove (drawerView)) { RequestLayout (); if (DrawerClosed != null) DrawerClosed (this, new DrawerClosedEventArgs (drawerView)); }
+			if (open.Remove (drawerView)) RequestLayout ();
 		}
 
-		public void CloseDrawer (int gravity) { var d = DrawerFor (gravity); if (d != null) CloseDrawer (d); }
-		public void CloseDrawers () { foreach (var d in open.ToList ()) CloseDrawer (d); }
 		public bool IsDrawerOpen (View drawer) { return open.Contains (drawer); }
-		public bool IsDrawerOpen (int drawerGravity) { var d = DrawerFor (drawerGravity); return d != null && open.Contains (d); }
-		public bool IsDrawerVisible (View drawer) { return IsDrawerOpen (drawer); }
 
 		/// <summary>The content fills the layout; an open drawer lies over its side, a closed one off screen.</summary>
 		internal override void LayoutChildren ()
@@ -322,9 +263,8 @@ namespace Android.Support.V4.Widget
 
 namespace Android.Support.V4.Content
 {
+	/// <summary>Holds the namespace, which the app names in a using directive.</summary>
 	public static class ContextCompat
 	{
-		public static Color GetColor (Context context, int id) { return context.Resources.GetColor (id); }
-		public static Drawable GetDrawable (Context context, int id) { return context.Resources.GetDrawable (id); }
 	}
 }
