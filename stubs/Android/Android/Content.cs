@@ -66,37 +66,23 @@ namespace Android.Content
 		public const string ActionView = "android.intent.action.VIEW";
 		public Intent () { Extras = new Android.OS.Bundle (); }
 		public Intent (Context context, Type type) : this () { Component = type; }
-		public Intent (string action, Android.Net.Uri uri) : this () { Action = action; Data = uri; }
-		public string Action { get; set; }
+		public Intent (string action, Android.Net.Uri uri) : this () { Data = uri; }
 		public Android.Net.Uri Data { get; set; }
-		public ActivityFlags Flags { get; set; }
-		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
-		public Intent SetFlags (ActivityFlags flags) { Flags = flags; return this; }
 		public Type Component { get; }
 		public Android.OS.Bundle Extras { get; }
 		public Intent PutExtra (string name, string value) { Extras.PutString (name, value); return this; }
-		public Intent PutExtra (string name, int value) { Extras.PutInt (name, value); return this; }
-		public Intent PutExtra (string name, bool value) { Extras.PutBoolean (name, value); return this; }
 		public string GetStringExtra (string name) { return Extras.GetString (name); }
-		public int GetIntExtra (string name, int defaultValue) { return Extras.GetInt (name, defaultValue); }
-		public bool GetBooleanExtra (string name, bool defaultValue) { return Extras.GetBoolean (name, defaultValue); }
 	}
-}
-
-namespace Android.Content
-{
-	[Flags]
-	public enum ActivityFlags { NewTask = 268435456, ClearTop = 67108864, SingleTop = 536870912, NoHistory = 1073741824 }
 }
 
 namespace Android.Content.PM
 {
 	[Flags]
-	public enum ConfigChanges { Orientation = 128, ScreenSize = 1024, KeyboardHidden = 32, Keyboard = 16 }
-	public enum ScreenOrientation { Unspecified = -1, Landscape = 0, Portrait = 1, Sensor = 4 }
-	public enum LaunchMode { Multiple = 0, SingleTop = 1, SingleTask = 2, SingleInstance = 3 }
+	public enum ConfigChanges { Orientation = 128 }
+	public enum ScreenOrientation { }
+	public enum LaunchMode { }
 	[Flags]
-	public enum PackageInfoFlags { Activities = 1 }
+	public enum PackageInfoFlags { }
 
 	public class PackageManager : Java.Lang.Object
 	{
@@ -133,9 +119,6 @@ namespace Android.Content.Res
 	{
 		public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
 		public Orientation Orientation { get { return HostEnvironment.IsLandscape ? Orientation.Landscape : Orientation.Portrait; } }
-		public int SmallestScreenWidthDp { get { return HostEnvironment.SmallestWidthDp; } }
-		public int ScreenWidthDp { get { return HostEnvironment.ScreenWidthDp; } }
-		public int ScreenHeightDp { get { return HostEnvironment.ScreenHeightDp; } }
 	}
 
 	/// <summary>The app's Assets/ folder.</summary>
@@ -151,12 +134,6 @@ namespace Android.Content.Res
 			string path = PathOf (name);
 			if (!File.Exists (path)) throw new Java.IO.FileNotFoundException (name);
 			return File.OpenRead (path);
-		}
-
-		public string [] List (string path)
-		{
-			string dir = PathOf (path);
-			return Directory.Exists (dir) ? Directory.GetFileSystemEntries (dir).Select (Path.GetFileName).OrderBy (n => n).ToArray () : new string [0];
 		}
 	}
 
@@ -235,9 +212,6 @@ namespace Android.Content.Res
 
 		public Android.Graphics.Drawables.Drawable GetDrawable (int id) { var n = NameOf (id); return Android.Host.Inflater.DrawableOf (n.Key, n.Value); }
 		public Android.Graphics.Color GetColor (int id) { return Android.Host.Inflater.ColorOf ("@color/" + NameOf (id).Value); }
-		public float GetDimension (int id) { return Android.Host.Inflater.Dimension ("@dimen/" + NameOf (id).Value) ?? 0; }
-		public int GetDimensionPixelSize (int id) { return (int)GetDimension (id); }
 		public bool GetBoolean (int id) { return ValueOf ("bool", NameOf (id).Value).Trim () == "true"; }
-		public int GetInteger (int id) { return int.Parse (ValueOf ("integer", NameOf (id).Value).Trim ()); }
 	}
 }

@@ -67,7 +67,7 @@ namespace Android.Host
 		static View Build (Context context, XElement el)
 		{
 			var type = TypeFor (el.Name.LocalName);
-			var attrs = new Attributes (el);
+			var attrs = new Attributes ();
 			var ctor2 = type.GetConstructor (new [] { typeof (Context), typeof (IAttributeSet) });
 			View view;
 			try {
@@ -224,19 +224,7 @@ namespace Android.Host
 			return new BitmapDrawable (b) { Source = kind + "/" + name };
 		}
 
-		class Attributes : Java.Lang.Object, IAttributeSet
-		{
-			readonly List<XAttribute> list;
-			public Attributes (XElement el) { list = el.Attributes ().Where (a => !a.IsNamespaceDeclaration).ToList (); }
-			public int AttributeCount { get { return list.Count; } }
-			public string GetAttributeName (int index) { return list [index].Name.LocalName; }
-			public string GetAttributeValue (int index) { return list [index].Value; }
-			public string GetAttributeValue (string namespaceUri, string name)
-			{
-				var a = list.FirstOrDefault (x => x.Name.LocalName == name && (namespaceUri == null || x.Name.NamespaceName == namespaceUri));
-				return a == null ? null : a.Value;
-			}
-		}
+		class Attributes : Java.Lang.Object, IAttributeSet { }
 	}
 }
 

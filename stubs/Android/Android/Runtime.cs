@@ -16,30 +16,21 @@ namespace Android.Runtime
 	public enum JniHandleOwnership
 	{
 		DoNotTransfer = 0,
-		TransferLocalRef = 1,
-		TransferGlobalRef = 2
+		TransferLocalRef = 1
 	}
 
 	[AttributeUsage (AttributeTargets.All, AllowMultiple = false)]
 	public class RegisterAttribute : Attribute
 	{
 		public RegisterAttribute (string name) { Name = name; }
-		public RegisterAttribute (string name, string signature, string connector) : this (name) { Signature = signature; Connector = connector; }
+		public RegisterAttribute (string name, string signature, string connector) : this (name) { }
 		public string Name { get; }
-		public string Signature { get; }
-		public string Connector { get; }
 		public bool DoNotGenerateAcw { get; set; }
-		public int ApiSince { get; set; }
 	}
 
 	public struct JValue
 	{
-		public JValue (object value) { Value = value; }
 		public JValue (int value) { Value = value; }
-		public JValue (long value) { Value = value; }
-		public JValue (bool value) { Value = value; }
-		public JValue (float value) { Value = value; }
-		public JValue (double value) { Value = value; }
 		public JValue (IntPtr handle) { Value = handle; }
 		public JValue (IJavaObject value) { Value = value == null ? IntPtr.Zero : value.Handle; }
 		public object Value { get; }
@@ -125,8 +116,6 @@ namespace Android.Runtime
 			throw new Java.Lang.NoSuchFieldError (name);
 		}
 
-		public static IntPtr GetStaticFieldID (IntPtr jclass, string name, string sig) { return GetFieldID (jclass, name, sig); }
-
 		public static void SetField (IntPtr jobject, IntPtr jfieldID, IntPtr value)
 		{
 			var f = (FieldInfo)ObjectOf (jfieldID);
@@ -134,7 +123,6 @@ namespace Android.Runtime
 		}
 
 		public static void SetField (IntPtr jobject, IntPtr jfieldID, int value) { ((FieldInfo)ObjectOf (jfieldID)).SetValue (ObjectOf (jobject), value); }
-		public static void SetField (IntPtr jobject, IntPtr jfieldID, bool value) { ((FieldInfo)ObjectOf (jfieldID)).SetValue (ObjectOf (jobject), value); }
 		public static IntPtr GetObjectField (IntPtr jobject, IntPtr jfieldID) { return Keep (((FieldInfo)ObjectOf (jfieldID)).GetValue (ObjectOf (jobject))); }
 		public static int GetIntField (IntPtr jobject, IntPtr jfieldID) { return (int)((FieldInfo)ObjectOf (jfieldID)).GetValue (ObjectOf (jobject)); }
 
@@ -206,21 +194,11 @@ namespace Android.Runtime
 
 		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] args) { Invoke (jobject, jmethod, args); }
 		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] args) { return Keep (Invoke (jobject, jmethod, args)); }
-		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, params JValue [] args) { return (bool)Invoke (jobject, jmethod, args); }
-		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod, params JValue [] args) { return Convert.ToInt32 (Invoke (jobject, jmethod, args)); }
-		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod, params JValue [] args) { return Convert.ToInt64 (Invoke (jobject, jmethod, args)); }
-		public static float CallFloatMethod (IntPtr jobject, IntPtr jmethod, params JValue [] args) { return Convert.ToSingle (Invoke (jobject, jmethod, args)); }
-		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, params JValue [] args) { Invoke (IntPtr.Zero, jmethod, args); }
 		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] args) { return Keep (Invoke (IntPtr.Zero, jmethod, args)); }
-		public static bool CallStaticBooleanMethod (IntPtr jclass, IntPtr jmethod, params JValue [] args) { return (bool)Invoke (IntPtr.Zero, jmethod, args); }
-		public static int CallStaticIntMethod (IntPtr jclass, IntPtr jmethod, params JValue [] args) { return Convert.ToInt32 (Invoke (IntPtr.Zero, jmethod, args)); }
 
-		public static IntPtr GetObjectClass (IntPtr jobject) { var o = ObjectOf (jobject); return o == null ? IntPtr.Zero : Keep (o.GetType ()); }
 		public static IntPtr NewString (string text) { return Keep (text); }
 		public static string GetString (IntPtr handle, JniHandleOwnership transfer) { var o = ObjectOf (handle); return o == null ? null : o.ToString (); }
 		public static void DeleteLocalRef (IntPtr handle) { }
-		public static void DeleteGlobalRef (IntPtr handle) { lock (sync) pinned.Remove (handle); }
-		public static IntPtr NewGlobalRef (IntPtr handle) { return handle; }
 	}
 
 	public static class Extensions

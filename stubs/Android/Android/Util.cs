@@ -12,7 +12,6 @@ namespace Android.Util
 		public int DensityDpi { get { return (int)(HostEnvironment.Density * 160); } }
 		public float Xdpi { get { return DensityDpi; } }
 		public int WidthPixels { get { return HostEnvironment.ScreenWidthPx; } }
-		public int HeightPixels { get { return HostEnvironment.ScreenHeightPx; } }
 	}
 
 	public class TypedValue : Java.Lang.Object
@@ -35,11 +34,5 @@ namespace Android.Util
 namespace Android.Util
 {
 	/// <summary>The attributes of a view's element in a layout.</summary>
-	public interface IAttributeSet : Android.Runtime.IJavaObject
-	{
-		int AttributeCount { get; }
-		string GetAttributeName (int index);
-		string GetAttributeValue (int index);
-		string GetAttributeValue (string namespaceUri, string name);
-	}
+	public interface IAttributeSet : Android.Runtime.IJavaObject { }
 }

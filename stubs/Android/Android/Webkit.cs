@@ -9,15 +9,14 @@ namespace Android.Net.Http
 {
 	public class SslError : Java.Lang.Object
 	{
-		public SslError (int primaryError, string url) { PrimaryError = primaryError; Url = url; }
-		public int PrimaryError { get; }
+		public SslError (int primaryError, string url) { Url = url; }
 		public string Url { get; }
 	}
 }
 
 namespace Android.Webkit
 {
-	public enum ClientError { Unknown = -1, HostLookup = -2, Connect = -6, Timeout = -8, BadUrl = -12 }
+	public enum ClientError { HostLookup = -2 }
 
 	public class WebSettings : Java.Lang.Object
 	{

@@ -8,19 +8,7 @@ namespace Java.IO
 		public File (string path) { AbsolutePath = System.IO.Path.GetFullPath (path); }
 		public File (File dir, string name) : this (System.IO.Path.Combine (dir.AbsolutePath, name)) { }
 		public string AbsolutePath { get; }
-		public string Path { get { return AbsolutePath; } }
-		public string Name { get { return System.IO.Path.GetFileName (AbsolutePath); } }
-		public bool Exists () { return System.IO.File.Exists (AbsolutePath) || System.IO.Directory.Exists (AbsolutePath); }
-		public bool IsDirectory { get { return System.IO.Directory.Exists (AbsolutePath); } }
 		public bool Mkdirs () { System.IO.Directory.CreateDirectory (AbsolutePath); return true; }
-		public long Length () { return System.IO.File.Exists (AbsolutePath) ? new System.IO.FileInfo (AbsolutePath).Length : 0; }
-		public bool Delete ()
-		{
-			if (System.IO.Directory.Exists (AbsolutePath)) System.IO.Directory.Delete (AbsolutePath, true);
-			else if (System.IO.File.Exists (AbsolutePath)) System.IO.File.Delete (AbsolutePath);
-			else return false;
-			return true;
-		}
 		public override string ToString () { return AbsolutePath; }
 	}
 

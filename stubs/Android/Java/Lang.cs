@@ -10,23 +10,16 @@ namespace Java.Lang
 		public Object (IntPtr handle, JniHandleOwnership transfer) { bound = true; SetHandle (handle, transfer); }
 
 		public IntPtr Handle { get { return bound ? handle : JNIEnv.HandleOf (this); } }
-		public bool IsDisposed { get; private set; }
-		public Class Class { get { return new Class (GetType ()); } }
 
 		public void Dispose ()
 		{
 			Dispose (true);
-			IsDisposed = true;
 		}
 
 		protected virtual void Dispose (bool disposing) { }
 
-		public virtual int GetHashCode2 () { return base.GetHashCode (); }
-		public override string ToString () { return base.ToString (); }
-
 		public static implicit operator Object (string value) { return value == null ? null : new JavaString (value); }
 		public static implicit operator Object (int value) { return new Integer (value); }
-		public static explicit operator string (Object value) { return value == null ? null : value.ToString (); }
 		public static explicit operator int (Object value) { return ((Integer)value).IntValue (); }
 	}
 
@@ -47,32 +40,20 @@ namespace Java.Lang
 		public override string ToString () { return value.ToString (); }
 	}
 
-	public class Class : Object
-	{
-		readonly Type type;
-		public Class (Type type) { this.type = type; }
-		public string Name { get { return type.FullName; } }
-		public string SimpleName { get { return type.Name; } }
-	}
-
 	public class Throwable : System.Exception, IJavaObject
 	{
-		public Throwable () { }
 		public Throwable (string message) : base (message) { }
-		public Throwable (string message, System.Exception inner) : base (message, inner) { }
 		public IntPtr Handle { get { return JNIEnv.HandleOf (this); } }
 		public Throwable Cause { get; set; }
 	}
 
 	public class Exception : Throwable
 	{
-		public Exception () { }
 		public Exception (string message) : base (message) { }
 	}
 
 	public class RuntimeException : Exception
 	{
-		public RuntimeException () { }
 		public RuntimeException (string message) : base (message) { }
 	}
 
@@ -80,7 +61,6 @@ namespace Java.Lang
 	public class IllegalStateException : RuntimeException { public IllegalStateException (string message) : base (message) { } }
 	public class IllegalArgumentException : RuntimeException { public IllegalArgumentException (string message) : base (message) { } }
 	public class UnsupportedOperationException : RuntimeException { public UnsupportedOperationException (string message) : base (message) { } }
-	public class IndexOutOfBoundsException : RuntimeException { public IndexOutOfBoundsException (string message) : base (message) { } }
 	public class Error : Throwable { public Error (string message) : base (message) { } }
 	public class NoSuchFieldError : Error { public NoSuchFieldError (string message) : base (message) { } }
 	public class NoSuchMethodError : Error { public NoSuchMethodError (string message) : base (message) { } }
@@ -98,14 +78,6 @@ namespace Java.Lang
 
 	public class ClassLoader : Object
 	{
-	}
-
-	public class Float : Object
-	{
-		readonly float value;
-		public Float (float value) { this.value = value; }
-		public float FloatValue () { return value; }
-		public override string ToString () { return value.ToString (System.Globalization.CultureInfo.InvariantCulture); }
 	}
 
 	public interface IRunnable : IJavaObject
