@@ -2,7 +2,6 @@
 // out by a simple pass over the device screen; nothing is drawn.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -13,41 +12,28 @@ using Android.Util;
 namespace Android.Views
 {
 	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
-	public enum TextAlignment { Inherit = 0, Gravity = 1, TextStart = 2, TextEnd = 3, Center = 4, ViewStart = 5, ViewEnd = 6 }
-	public enum OverScrollMode { Always = 0, IfContentScrolls = 1, Never = 2 }
-	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, Outside = 4, PointerDown = 5, PointerUp = 6, Mask = 255 }
-	public enum MetaKeyStates { None = 0 }
+	public enum TextAlignment { Center = 4 }
+	public enum OverScrollMode { Never = 2 }
+	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, PointerDown = 5, PointerUp = 6, Mask = 255 }
 
 	[Flags]
 	public enum GravityFlags
 	{
 		NoGravity = 0, CenterHorizontal = 1, Left = 3, Right = 5, CenterVertical = 16, Center = 17, Top = 48, Bottom = 80,
-		FillVertical = 112, FillHorizontal = 7, Fill = 119, Start = 8388611, End = 8388613
+		Start = 8388611, End = 8388613
 	}
 
 	public partial class View : Java.Lang.Object
 	{
-		public interface IOnClickListener : IJavaObject { void OnClick (View v); }
 		public interface IOnTouchListener : IJavaObject { bool OnTouch (View v, MotionEvent e); }
-		public interface IOnLongClickListener : IJavaObject { bool OnLongClick (View v); }
-
-		public class TouchEventArgs : EventArgs
-		{
-			public TouchEventArgs (bool handled, MotionEvent e) { Handled = handled; Event = e; }
-			public bool Handled { get; set; }
-			public MotionEvent Event { get; }
-		}
 
 		ViewGroup.LayoutParams layoutParams;
 		ViewStates visibility = ViewStates.Visible;
-		IOnClickListener clickListener;
 		IOnTouchListener touchListener;
 		EventHandler click;
-		EventHandler<TouchEventArgs> touch;
 
 		public View (Context context) { Context = context; }
 		public View (Context context, IAttributeSet attrs) : this (context) { }
-		public View (Context context, IAttributeSet attrs, int defStyleAttr) : this (context) { }
 		protected View (IntPtr javaReference, JniHandleOwnership transfer) { }
 
 		public Context Context { get; private set; }
@@ -55,7 +41,6 @@ namespace Android.Views
 		public Java.Lang.Object Tag { get; set; }
 		public bool Enabled { get; set; } = true;
 		public bool Clickable { get; set; }
-		public bool Focusable { get; set; }
 		public float Alpha { get; set; } = 1f;
 		public float ScaleX { get; set; } = 1f;
 		public float ScaleY { get; set; } = 1f;
@@ -63,13 +48,10 @@ namespace Android.Views
 		public float TranslationY { get; set; }
 		public float PivotX { get; set; }
 		public float PivotY { get; set; }
-		public float Rotation { get; set; }
 		public OverScrollMode OverScrollMode { get; set; }
 		public TextAlignment TextAlignment { get; set; }
 		public int ScrollX { get; set; }
-		public int ScrollY { get; set; }
 		public bool VerticalFadingEdgeEnabled { get; set; }
-		public bool HorizontalFadingEdgeEnabled { get; set; }
 		public bool ScrollbarFadingEnabled { get; set; }
 		public int ScrollBarFadeDuration { get; set; }
 		public void SetFadingEdgeLength (int length) { }
@@ -97,55 +79,32 @@ namespace Android.Views
 		public int Width { get; private set; }
 		public int Height { get; private set; }
 		public int MeasuredWidth { get; private set; }
-		public int MeasuredHeight { get; private set; }
 
 		public View RootView { get { View v = this; while (v.Parent is View) v = (View)v.Parent; return v; } }
 
-		public Android.Content.Res.Resources Resources { get { return Context.Resources; } }
-
 		public void SetBackgroundColor (Color color) { Background = new ColorDrawable (color); }
-		public void SetBackgroundResource (int resid) { Background = resid == 0 ? null : Context.Resources.GetDrawable (resid); }
-		public void SetBackgroundDrawable (Drawable d) { Background = d; }
 		public void SetPadding (int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; RequestLayout (); }
-
-		public virtual void SetTag (int key, Java.Lang.Object tag) { tags [key] = tag; }
-		public virtual Java.Lang.Object GetTag (int key) { Java.Lang.Object t; return tags.TryGetValue (key, out t) ? t : null; }
-		readonly Dictionary<int, Java.Lang.Object> tags = new Dictionary<int, Java.Lang.Object> ();
 
 		public event EventHandler Click {
 			add { click += value; Clickable = true; }
 			remove { click -= value; }
 		}
 
-		public event EventHandler<TouchEventArgs> Touch {
-			add { touch += value; }
-			remove { touch -= value; }
-		}
-
-		public void SetOnClickListener (IOnClickListener l) { clickListener = l; Clickable = l != null || click != null; }
 		public void SetOnTouchListener (IOnTouchListener l) { touchListener = l; }
 
 		/// <summary>Whether a tap on this view does something.</summary>
-		public bool HasOnClickListeners { get { return click != null || clickListener != null; } }
+		public bool HasOnClickListeners { get { return click != null; } }
 
 		public virtual bool PerformClick ()
 		{
-			if (clickListener != null) clickListener.OnClick (this);
 			if (click != null) click (this, EventArgs.Empty);
 			return HasOnClickListeners;
 		}
-
-		public bool CallOnClick () { return PerformClick (); }
 
 		/// <summary>The touch listeners first, then OnTouchEvent.</summary>
 		public virtual bool DispatchTouchEvent (MotionEvent e)
 		{
 			if (Enabled && touchListener != null && touchListener.OnTouch (this, e)) return true;
-			if (Enabled && touch != null) {
-				var args = new TouchEventArgs (true, e);
-				touch (this, args);
-				if (args.Handled) return true;
-			}
 			return OnTouchEvent (e);
 		}
 
@@ -163,7 +122,6 @@ namespace Android.Views
 		}
 
 		public T FindViewById<T> (int id) where T : View { return FindViewById (id) as T; }
-		public View FindViewWithTag (Java.Lang.Object tag) { return Walk ().FirstOrDefault (v => v.Tag != null && v.Tag.Equals (tag)); }
 
 		/// <summary>This view and every view under it.</summary>
 		public IEnumerable<View> Walk ()
@@ -192,29 +150,14 @@ namespace Android.Views
 			location [1] = y;
 		}
 
-		public void GetLocationInWindow (int [] location) { GetLocationOnScreen (location); }
-
-		public void GetHitRect (Rect outRect) { outRect.Left = Left; outRect.Top = Top; outRect.Right = Right; outRect.Bottom = Bottom; }
-
 		public virtual void RequestLayout () { LayoutRequested = true; }
 		public bool IsLayoutRequested { get { return LayoutRequested; } }
 		internal bool LayoutRequested;
-		public void Invalidate () { }
-		public void PostInvalidate () { }
-		public void ForceLayout () { RequestLayout (); }
 
-		public bool Post (Action action) { UiThread.Post (action); return true; }
 		public bool PostDelayed (Action action, long delayMillis) { UiThread.Post (action, delayMillis); return true; }
-		public bool RemoveCallbacks (Action action) { UiThread.Remove (action); return true; }
 
 		protected virtual void OnLayout (bool changed, int left, int top, int right, int bottom) { }
 		protected virtual void OnDraw (Canvas canvas) { }
-		protected virtual void OnSizeChanged (int w, int h, int oldw, int oldh) { }
-		protected virtual void OnMeasure (int widthMeasureSpec, int heightMeasureSpec) { SetMeasuredDimension (MeasureSpec.GetSize (widthMeasureSpec), MeasureSpec.GetSize (heightMeasureSpec)); }
-		protected void SetMeasuredDimension (int measuredWidth, int measuredHeight) { MeasuredWidth = measuredWidth; MeasuredHeight = measuredHeight; }
-		public virtual void Draw (Canvas canvas) { OnDraw (canvas); }
-
-		public void Measure (int widthMeasureSpec, int heightMeasureSpec) { OnMeasure (widthMeasureSpec, heightMeasureSpec); }
 
 		/// <summary>Host layout pass: the view's size along one axis for the room it is given.</summary>
 		internal int SizeIn (bool horizontal, int room)
@@ -239,10 +182,8 @@ namespace Android.Views
 		public void LayoutAt (int left, int top, int width, int height)
 		{
 			bool changed = left != Left || top != Top || width != Width || height != Height;
-			int ow = Width, oh = Height;
-			Left = left; Top = top; Width = MeasuredWidth = width; Height = MeasuredHeight = height;
+			Left = left; Top = top; Width = MeasuredWidth = width; Height = height;
 			LayoutRequested = false;
-			if (changed && (ow != width || oh != height)) OnSizeChanged (width, height, ow, oh);
 			LayoutChildren ();
 			OnLayout (changed, left, top, left + width, top + height);
 		}
@@ -257,20 +198,10 @@ namespace Android.Views
 			var g = this as ViewGroup;
 			if (g != null) foreach (var c in g.Children) c.DrawTree (canvas);
 		}
-
-		public static class MeasureSpec
-		{
-			public static int GetSize (int measureSpec) { return measureSpec & 0x3FFFFFFF; }
-			public static MeasureSpecMode GetMode (int measureSpec) { return (MeasureSpecMode)(measureSpec & unchecked((int)0xC0000000)); }
-			public static int MakeMeasureSpec (int size, MeasureSpecMode mode) { return (size & 0x3FFFFFFF) | (int)mode; }
-		}
 	}
-
-	public enum MeasureSpecMode { Unspecified = 0, Exactly = 1073741824, AtMost = -2147483648 }
 
 	public interface IViewParent : IJavaObject
 	{
-		void RequestDisallowInterceptTouchEvent (bool disallowIntercept);
 	}
 
 	public class ViewGroup : View, IViewParent
@@ -283,14 +214,12 @@ namespace Android.Views
 
 		public int ChildCount { get { return children.Count; } }
 		public View GetChildAt (int index) { return index >= 0 && index < children.Count ? children [index] : null; }
-		public int IndexOfChild (View child) { return children.IndexOf (child); }
 		internal List<View> Children { get { return children; } }
 		public bool DisallowIntercept { get; private set; }
 
 		public virtual void AddView (View child) { AddView (child, -1); }
 		public virtual void AddView (View child, int index) { AddView (child, index, child.LayoutParameters); }
 		public virtual void AddView (View child, ViewGroup.LayoutParams @params) { AddView (child, -1, @params); }
-		public virtual void AddView (View child, int width, int height) { AddView (child, -1, GenerateLayoutParams (new LayoutParams (width, height))); }
 
 		public virtual void AddView (View child, int index, ViewGroup.LayoutParams @params)
 		{
@@ -307,8 +236,6 @@ namespace Android.Views
 		{
 			if (children.Remove (child)) { child.Parent = null; RequestLayout (); }
 		}
-
-		public virtual void RemoveViewAt (int index) { RemoveView (GetChildAt (index)); }
 
 		public virtual void RemoveAllViews ()
 		{
@@ -328,9 +255,6 @@ namespace Android.Views
 		}
 
 		public virtual bool OnInterceptTouchEvent (MotionEvent ev) { return false; }
-		public virtual void RequestDisallowInterceptTouchEvent (bool disallowIntercept) { DisallowIntercept = disallowIntercept; if (Parent != null) Parent.RequestDisallowInterceptTouchEvent (disallowIntercept); }
-		public void SetClipChildren (bool clipChildren) { }
-		public void SetClipToPadding (bool clipToPadding) { }
 
 		protected virtual LayoutParams GenerateDefaultLayoutParams () { return new LayoutParams (LayoutParams.WrapContent, LayoutParams.WrapContent); }
 		protected virtual bool CheckLayoutParams (LayoutParams p) { return p != null; }
@@ -378,7 +302,6 @@ namespace Android.Views
 		public class LayoutParams : Java.Lang.Object
 		{
 			public const int MatchParent = -1;
-			public const int FillParent = -1;
 			public const int WrapContent = -2;
 
 			public LayoutParams (int width, int height) { Width = width; Height = height; }
@@ -399,43 +322,26 @@ namespace Android.Views
 			public int TopMargin { get; set; }
 			public int RightMargin { get; set; }
 			public int BottomMargin { get; set; }
-			public int MarginStart { get { return LeftMargin; } set { LeftMargin = value; } }
-			public int MarginEnd { get { return RightMargin; } set { RightMargin = value; } }
 			public void SetMargins (int left, int top, int right, int bottom) { LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom; }
 		}
 	}
 
 	public class MotionEvent : Java.Lang.Object
 	{
-		MotionEvent (long downTime, long eventTime, MotionEventActions action, float x, float y)
+		MotionEvent (MotionEventActions action, float x, float y)
 		{
-			DownTime = downTime; EventTime = eventTime; Action = action; x0 = x; y0 = y;
+			Action = action; x0 = x; y0 = y;
 		}
 
 		float x0, y0;
 
-		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, MetaKeyStates metaState)
-		{
-			return new MotionEvent (downTime, eventTime, action, x, y);
-		}
-
 		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
 		{
-			return new MotionEvent (downTime, eventTime, action, x, y);
+			return new MotionEvent (action, x, y);
 		}
 
-		public static MotionEvent Obtain (MotionEvent other)
-		{
-			var e = new MotionEvent (other.DownTime, other.EventTime, other.Action, other.x0, other.y0);
-			e.RawX = other.RawX; e.RawY = other.RawY;
-			return e;
-		}
-
-		public long DownTime { get; }
-		public long EventTime { get; }
 		public MotionEventActions Action { get; set; }
 		public MotionEventActions ActionMasked { get { return Action & MotionEventActions.Mask; } }
-		public int ActionIndex { get { return 0; } }
 		public int PointerCount { get { return 1; } }
 		public float RawX { get; set; }
 		public float RawY { get; set; }
@@ -443,11 +349,6 @@ namespace Android.Views
 		public float GetY () { return y0; }
 		public float GetX (int pointerIndex) { return x0; }
 		public float GetY (int pointerIndex) { return y0; }
-		public int GetPointerId (int pointerIndex) { return 0; }
-		public int FindPointerIndex (int pointerId) { return pointerId == 0 ? 0 : -1; }
-		public void SetLocation (float x, float y) { x0 = x; y0 = y; }
-		public void OffsetLocation (float deltaX, float deltaY) { x0 += deltaX; y0 += deltaY; }
-		public void Recycle () { }
 	}
 
 	/// <summary>Builds views from the app's Resources/layout/*.axml.</summary>
@@ -471,52 +372,25 @@ namespace Android.Views
 		public ContextThemeWrapper (Context context, int themeResId) { }
 	}
 
-	[Flags]
-	public enum WindowManagerFlags { Fullscreen = 1024, KeepScreenOn = 128, DimBehind = 2, NotTouchModal = 32 }
 	public enum WindowFeatures { NoTitle = 1, ActionBar = 8 }
-	[Flags]
-	public enum SoftInput { AdjustResize = 16, AdjustPan = 32, StateHidden = 2 }
 
 	/// <summary>The window of an activity or a dialog: its decor view holds the content.</summary>
 	public class Window : Java.Lang.Object
 	{
 		public Window (Context context) { DecorView = new Android.Widget.FrameLayout (context); }
 		public View DecorView { get; }
-		public WindowManagerFlags Flags { get; private set; }
-		public int LayoutWidth { get; private set; } = -1;
-		public int LayoutHeight { get; private set; } = -1;
-		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams ();
-		public void AddFlags (WindowManagerFlags flags) { Flags |= flags; }
-		public void ClearFlags (WindowManagerFlags flags) { Flags &= ~flags; }
-		public void SetFlags (WindowManagerFlags flags, WindowManagerFlags mask) { Flags = (Flags & ~mask) | (flags & mask); }
-		public bool RequestFeature (WindowFeatures featureId) { return true; }
 		public void SetBackgroundDrawable (Drawable drawable) { }
-		public void SetBackgroundDrawableResource (int resId) { }
-		public void SetLayout (int width, int height) { LayoutWidth = width; LayoutHeight = height; }
-		public void SetSoftInputMode (SoftInput mode) { }
-		public void SetGravity (GravityFlags gravity) { }
-	}
-
-	public class WindowManagerLayoutParams : ViewGroup.LayoutParams
-	{
-		public WindowManagerLayoutParams () : base (MatchParent, MatchParent) { }
-		public GravityFlags Gravity { get; set; }
-		public float DimAmount { get; set; }
-		public WindowManagerFlags Flags { get; set; }
+		public void SetLayout (int width, int height) { }
 	}
 }
 
 namespace Android.Views.Animations
 {
-	public interface IInterpolator : IJavaObject { float GetInterpolation (float input); }
+	public interface IInterpolator : IJavaObject { }
 	public class DecelerateInterpolator : Java.Lang.Object, IInterpolator
 	{
 		public DecelerateInterpolator () { }
-		public DecelerateInterpolator (float factor) { }
-		public float GetInterpolation (float input) { return 1f - (1f - input) * (1f - input); }
 	}
-	public class LinearInterpolator : Java.Lang.Object, IInterpolator { public float GetInterpolation (float input) { return input; } }
-	public class AccelerateInterpolator : Java.Lang.Object, IInterpolator { public float GetInterpolation (float input) { return input * input; } }
 }
 
 namespace Android.Views
@@ -528,9 +402,6 @@ namespace Android.Views
 			outSize.X = HostEnvironment.ScreenWidthPx;
 			outSize.Y = HostEnvironment.ScreenHeightPx;
 		}
-
-		public int Width { get { return HostEnvironment.ScreenWidthPx; } }
-		public int Height { get { return HostEnvironment.ScreenHeightPx; } }
 	}
 
 	public interface IWindowManager : Android.Runtime.IJavaObject

@@ -6,8 +6,6 @@ using Android.Database;
 using Android.Graphics;
 using Android.Util;
 using Android.Views;
-using Android.Runtime;
-using Android.Text;
 using Android.Graphics.Drawables;
 using System.Linq;
 
@@ -16,7 +14,6 @@ namespace Android.Database
 	public abstract class DataSetObserver : Java.Lang.Object
 	{
 		public virtual void OnChanged () { }
-		public virtual void OnInvalidated () { }
 	}
 }
 
@@ -28,30 +25,18 @@ namespace Android.Widget
 	{
 		public TextView (Context context) : base (context) { }
 		public TextView (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected TextView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		string text = "";
 		public string Text { get { return text; } set { text = value ?? ""; RequestLayout (); } }
-		public Java.Lang.ICharSequence TextFormatted { get { return new Java.Lang.JavaString (text); } set { Text = value == null ? null : value.ToString (); } }
 		public float TextSize { get; set; } = 14 * Android.Host.HostEnvironment.Density;
 		public Typeface Typeface { get; set; }
 		public TypefaceStyle TypefaceStyle { get; private set; }
-		public Color CurrentTextColor { get; private set; } = Color.Black;
 		public GravityFlags Gravity { get; set; } = GravityFlags.Top | GravityFlags.Left;
 		public int MaxLines { get; private set; } = int.MaxValue;
-		public TextUtils.TruncateAt Ellipsize { get; set; }
 
-		public void SetText (int resid) { Text = Context.Resources.GetString (resid); }
-		public void SetTextColor (Color color) { CurrentTextColor = color; }
-		public void SetTextColor (int color) { CurrentTextColor = new Color (color); }
+		public void SetTextColor (Color color) { }
 		public void SetMaxLines (int maxLines) { MaxLines = maxLines; }
-		public void SetLines (int lines) { MaxLines = lines; }
-		public void SetSingleLine (bool singleLine) { MaxLines = singleLine ? 1 : int.MaxValue; }
-		public void SetAllCaps (bool allCaps) { }
-		public void SetIncludeFontPadding (bool includepad) { }
-		public void SetLineSpacing (float add, float mult) { }
 
-		public void SetTypeface (Typeface tf) { Typeface = tf; }
 		public void SetTypeface (Typeface tf, TypefaceStyle style)
 		{
 			Typeface = tf;
@@ -71,24 +56,14 @@ namespace Android.Widget
 		}
 	}
 
-	public class Button : TextView
-	{
-		public Button (Context context) : base (context) { Clickable = true; }
-		public Button (Context context, IAttributeSet attrs) : base (context, attrs) { Clickable = true; }
-	}
-
 	public class ImageView : View
 	{
-		public enum ScaleType { Matrix, FitXy, FitStart, FitCenter, FitEnd, Center, CenterCrop, CenterInside }
+		public enum ScaleType { FitXy, FitCenter }
 
 		public ImageView (Context context) : base (context) { }
 		public ImageView (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected ImageView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		public Drawable Drawable { get; private set; }
-		public ScaleType Scale { get; private set; } = ScaleType.FitCenter;
-		public bool AdjustViewBounds { get; set; }
-		public Matrix ImageMatrix { get; set; } = new Matrix ();
 
 		/// <summary>The bitmap shown, if any.</summary>
 		public Bitmap Bitmap { get { var b = Drawable as BitmapDrawable; return b == null ? null : b.Bitmap; } }
@@ -96,8 +71,7 @@ namespace Android.Widget
 		public void SetImageBitmap (Bitmap bm) { SetImageDrawable (bm == null ? null : new BitmapDrawable (bm)); }
 		public void SetImageResource (int resId) { SetImageDrawable (resId == 0 ? null : Context.Resources.GetDrawable (resId)); }
 		public virtual void SetImageDrawable (Drawable drawable) { Drawable = drawable; RequestLayout (); }
-		public void SetScaleType (ScaleType scaleType) { Scale = scaleType; }
-		public void SetColorFilter (Color color) { }
+		public void SetScaleType (ScaleType scaleType) { }
 
 		internal override int ContentSize (bool horizontal, int room)
 		{
@@ -106,17 +80,10 @@ namespace Android.Widget
 		}
 	}
 
-	public class ImageButton : ImageView
-	{
-		public ImageButton (Context context) : base (context) { Clickable = true; }
-		public ImageButton (Context context, IAttributeSet attrs) : base (context, attrs) { Clickable = true; }
-	}
-
 	public class FrameLayout : ViewGroup
 	{
 		public FrameLayout (Context context) : base (context) { }
 		public FrameLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected FrameLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams () { return new LayoutParams (LayoutParams.MatchParent, LayoutParams.MatchParent); }
 		protected override bool CheckLayoutParams (ViewGroup.LayoutParams p) { return p is LayoutParams; }
@@ -126,31 +93,15 @@ namespace Android.Widget
 		public new class LayoutParams : MarginLayoutParams
 		{
 			public LayoutParams (int width, int height) : base (width, height) { }
-			public LayoutParams (int width, int height, GravityFlags gravity) : base (width, height) { Gravity = gravity; }
 			public LayoutParams (ViewGroup.LayoutParams source) : base (source) { var f = source as LayoutParams; if (f != null) Gravity = f.Gravity; }
 			public GravityFlags Gravity { get; set; } = GravityFlags.NoGravity;
 		}
-	}
-
-	public class ScrollView : FrameLayout
-	{
-		public ScrollView (Context context) : base (context) { }
-		public ScrollView (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		public void ScrollTo (int x, int y) { }
-		public void SmoothScrollTo (int x, int y) { }
-	}
-
-	public class HorizontalScrollView : ScrollView
-	{
-		public HorizontalScrollView (Context context) : base (context) { }
-		public HorizontalScrollView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 	}
 
 	public class LinearLayout : ViewGroup
 	{
 		public LinearLayout (Context context) : base (context) { }
 		public LinearLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected LinearLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		Orientation orientation = Orientation.Horizontal;
 		public Orientation Orientation { get { return orientation; } set { orientation = value; RequestLayout (); } }
@@ -226,19 +177,14 @@ namespace Android.Widget
 
 	public enum LayoutRules
 	{
-		LeftOf = 0, RightOf = 1, Above = 2, Below = 3, AlignBaseline = 4, AlignLeft = 5, AlignTop = 6, AlignRight = 7, AlignBottom = 8,
+		LeftOf = 0, RightOf = 1, Above = 2, Below = 3,
 		AlignParentLeft = 9, AlignParentTop = 10, AlignParentRight = 11, AlignParentBottom = 12, CenterInParent = 13, CenterHorizontal = 14, CenterVertical = 15,
-		AlignParentStart = 20, AlignParentEnd = 21
+		AlignParentEnd = 21
 	}
 
 	public class RelativeLayout : ViewGroup
 	{
-		public RelativeLayout (Context context) : base (context) { }
 		public RelativeLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		protected RelativeLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-
-		public GravityFlags Gravity { get; set; }
-		public void SetGravity (GravityFlags gravity) { Gravity = gravity; }
 
 		protected override bool CheckLayoutParams (ViewGroup.LayoutParams p) { return p is LayoutParams; }
 		protected override ViewGroup.LayoutParams GenerateLayoutParams (ViewGroup.LayoutParams p) { return new LayoutParams (p); }
@@ -275,58 +221,24 @@ namespace Android.Widget
 			public LayoutParams (ViewGroup.LayoutParams source) : base (source) { var r = source as LayoutParams; if (r != null) Array.Copy (r.rules, rules, rules.Length); }
 			public void AddRule (LayoutRules verb) { rules [(int)verb] = -1; }
 			public void AddRule (LayoutRules verb, int subject) { rules [(int)verb] = subject == 0 ? 0 : subject; }
-			public void RemoveRule (LayoutRules verb) { rules [(int)verb] = 0; }
-			public int [] GetRules () { return (int [])rules.Clone (); }
 			internal bool Has (LayoutRules verb) { return rules [(int)verb] != 0; }
 		}
 	}
 
-	/// <summary>A scroller: the scroll runs to its end at once.</summary>
+	/// <summary>A scroller: nothing is animated; the pager places its pages itself.</summary>
 	public class Scroller : Java.Lang.Object
 	{
 		public Scroller (Context context) : this (context, null) { }
-		public Scroller (Context context, Android.Views.Animations.IInterpolator interpolator) { Interpolator = interpolator; }
-		protected Scroller (IntPtr javaReference, JniHandleOwnership transfer) { }
-
-		public Android.Views.Animations.IInterpolator Interpolator { get; }
-		public int CurrX { get; private set; }
-		public int CurrY { get; private set; }
-		public int FinalX { get; private set; }
-		public int FinalY { get; private set; }
-		public int Duration { get; private set; }
-		public bool IsFinished { get; private set; } = true;
+		public Scroller (Context context, Android.Views.Animations.IInterpolator interpolator) { }
 
 		public virtual void StartScroll (int startX, int startY, int dx, int dy) { StartScroll (startX, startY, dx, dy, 250); }
 
-		public virtual void StartScroll (int startX, int startY, int dx, int dy, int duration)
-		{
-			Duration = duration;
-			CurrX = FinalX = startX + dx;
-			CurrY = FinalY = startY + dy;
-			IsFinished = true;
-		}
-
-		public bool ComputeScrollOffset () { return false; }
-		public void ForceFinished (bool finished) { IsFinished = finished; }
-		public void AbortAnimation () { IsFinished = true; }
-	}
-
-	public enum ToastLength { Short = 0, Long = 1 }
-
-	/// <summary>A short message; the host lists the last one shown.</summary>
-	public class Toast : Java.Lang.Object
-	{
-		public static string LastText { get; set; }
-		string text;
-		public static Toast MakeText (Context context, string text, ToastLength duration) { return new Toast { text = text }; }
-		public void Show () { LastText = text; }
+		public virtual void StartScroll (int startX, int startY, int dx, int dy, int duration) { }
 	}
 
 	public interface IAdapter : Android.Runtime.IJavaObject
 	{
 		int Count { get; }
-		Java.Lang.Object GetItem (int position);
-		long GetItemId (int position);
 		View GetView (int position, View convertView, ViewGroup parent);
 	}
 
@@ -336,7 +248,6 @@ namespace Android.Widget
 
 	public interface ISpinnerAdapter : IAdapter
 	{
-		View GetDropDownView (int position, View convertView, ViewGroup parent);
 	}
 
 	public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
@@ -366,7 +277,6 @@ namespace Android.Widget
 	public abstract class AdapterView : ViewGroup
 	{
 		protected AdapterView (Context context) : base (context) { }
-		protected AdapterView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 
 		public int FirstVisiblePosition { get; protected set; }
 
@@ -397,7 +307,6 @@ namespace Android.Widget
 		readonly Observer observer;
 
 		protected AbsListView (Context context) : base (context) { observer = new Observer (this); }
-		protected AbsListView (Context context, IAttributeSet attrs) : this (context) { }
 
 		/// <summary>Items go down one column (or NumColumns of a grid), each as wide as its column.</summary>
 		internal override void LayoutChildren ()
@@ -451,13 +360,11 @@ namespace Android.Widget
 	public class GridView : AbsListView
 	{
 		public GridView (Context context) : base (context) { }
-		public GridView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public int NumColumns { get; set; } = 1;
 	}
 
 	public class ListView : AbsListView
 	{
 		public ListView (Context context) : base (context) { }
-		public ListView (Context context, IAttributeSet attrs) : base (context, attrs) { }
 	}
 }

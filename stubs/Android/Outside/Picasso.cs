@@ -9,7 +9,6 @@ using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading.Tasks;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
@@ -26,19 +25,12 @@ namespace Square.Picasso
 	}
 
 	public interface IDownloader : IJavaObject { }
-	public interface ICache : IJavaObject { void Clear (); }
 
 	[Flags]
-	public enum MemoryPolicy { NoCache = 1, NoStore = 2 }
-	[Flags]
-	public enum NetworkPolicy { NoCache = 1, NoStore = 2, Offline = 4 }
+	public enum MemoryPolicy { NoCache = 1 }
 
-	public class LruCache : Java.Lang.Object, ICache
+	public class LruCache : Java.Lang.Object
 	{
-		public LruCache (Context context) { }
-		public LruCache (int maxSize) { MaxSize = maxSize; }
-		public int MaxSize { get; }
-		public void Clear () { }
 	}
 
 	/// <summary>Fetches URLs into an on-disk cache: two files per URL, named by the MD5 of the URL as OkHttp names them, .0 with the URL and .1 with the body.</summary>
@@ -46,7 +38,6 @@ namespace Square.Picasso
 	{
 		public OkHttpDownloader (Context context) : this (context, 50L * 1024 * 1024) { }
 		public OkHttpDownloader (Context context, long maxSize) : this (new Java.IO.File (context.CacheDir, "picasso-cache"), maxSize) { }
-		public OkHttpDownloader (Java.IO.File cacheDir) : this (cacheDir, 50L * 1024 * 1024) { }
 		public OkHttpDownloader (Java.IO.File cacheDir, long maxSize) { CacheDirectory = cacheDir; cacheDir.Mkdirs (); }
 
 		Java.IO.File CacheDirectory { get; }
@@ -61,10 +52,10 @@ namespace Square.Picasso
 		string CacheFileFor (string url) { return System.IO.Path.Combine (CacheDirectory.AbsolutePath, KeyFor (url) + ".1"); }
 
 		/// <summary>The body of the URL: from the cache, else from the network (and then cached).</summary>
-		public byte [] Load (string url, bool useCache)
+		public byte [] Load (string url)
 		{
 			string file = CacheFileFor (url);
-			if (useCache && File.Exists (file)) return File.ReadAllBytes (file);
+			if (File.Exists (file)) return File.ReadAllBytes (file);
 			if (!HostEnvironment.NetworkConnected) throw new Java.IO.IOException ("No network: " + url);
 			var request = (HttpWebRequest)WebRequest.Create (url);
 			request.Timeout = 15000;
@@ -80,8 +71,6 @@ namespace Square.Picasso
 			File.WriteAllBytes (file, body);
 			return body;
 		}
-
-		public void Shutdown () { }
 	}
 
 	public class Picasso : Java.Lang.Object
@@ -107,12 +96,9 @@ namespace Square.Picasso
 
 		public RequestCreator Load (int resourceId) { return new RequestCreator (this, null, resourceId); }
 		public RequestCreator Load (string path) { return new RequestCreator (this, path, 0); }
-		public RequestCreator Load (Java.IO.File file) { return new RequestCreator (this, file == null ? null : "file://" + file.AbsolutePath, 0); }
-		public RequestCreator Load (Android.Net.Uri uri) { return new RequestCreator (this, uri == null ? null : uri.ToString (), 0); }
 
 		public void CancelRequest (ImageView view) { Cancel (r => r.Target == view); }
 		public void CancelTag (Java.Lang.Object tag) { Cancel (r => r.TagValue != null && r.TagValue.Equals (tag)); }
-		public void Invalidate (string path) { }
 
 		internal void Cancel (Func<RequestCreator, bool> which)
 		{
@@ -125,9 +111,6 @@ namespace Square.Picasso
 			OkHttpDownloader downloader;
 			public Builder (Context context) { this.context = context.ApplicationContext ?? context; }
 			public Builder Downloader (IDownloader downloader) { this.downloader = downloader as OkHttpDownloader; return this; }
-			public Builder MemoryCache (ICache memoryCache) { return this; }
-			public Builder IndicatorsEnabled (bool enabled) { return this; }
-			public Builder LoggingEnabled (bool enabled) { return this; }
 			public Picasso Build () { return new Picasso (context, downloader); }
 		}
 	}
@@ -138,24 +121,17 @@ namespace Square.Picasso
 		readonly Picasso picasso;
 		readonly string url;
 		readonly int resourceId;
-		NetworkPolicy networkPolicy;
 		internal ImageView Target;
 		internal Java.Lang.Object TagValue;
 		internal volatile bool Cancelled;
-		int placeholder, error;
 
 		internal RequestCreator (Picasso picasso, string url, int resourceId) { this.picasso = picasso; this.url = url; this.resourceId = resourceId; }
 
 		public RequestCreator NoFade () { return this; }
 		public RequestCreator Fit () { return this; }
 		public RequestCreator CenterCrop () { return this; }
-		public RequestCreator CenterInside () { return this; }
-		public RequestCreator Resize (int targetWidth, int targetHeight) { return this; }
-		public RequestCreator Placeholder (int placeholderResId) { placeholder = placeholderResId; return this; }
-		public RequestCreator Error (int errorResId) { error = errorResId; return this; }
 		public RequestCreator Tag (Java.Lang.Object tag) { TagValue = tag; return this; }
 		public RequestCreator MemoryPolicy (MemoryPolicy policy, params MemoryPolicy [] additional) { return this; }
-		public RequestCreator NetworkPolicy (NetworkPolicy policy, params NetworkPolicy [] additional) { networkPolicy = policy; foreach (var p in additional) networkPolicy |= p; return this; }
 
 		public void Into (ImageView target) { Into (target, null); }
 
@@ -163,13 +139,11 @@ namespace Square.Picasso
 		{
 			if (target == null) throw new Java.Lang.IllegalArgumentException ("Target must not be null.");
 			picasso.CancelRequest (target);
-			if (url == null && resourceId == 0) { target.SetImageDrawable (placeholder == 0 ? null : target.Context.Resources.GetDrawable (placeholder)); return; }
-			if (placeholder != 0) target.SetImageResource (placeholder);
+			if (url == null && resourceId == 0) { target.SetImageDrawable (null); return; }
 			Target = target;
 			Run (callback);
 		}
 
-		public void Fetch () { Fetch (null); }
 		public void Fetch (ICallback callback) { Run (callback); }
 
 		void Run (ICallback callback)
@@ -200,7 +174,7 @@ namespace Square.Picasso
 		{
 			if (url.StartsWith ("file://")) return File.ReadAllBytes (url.Substring (7));
 			if (url.StartsWith ("/")) return File.ReadAllBytes (url);
-			return picasso.Downloader.Load (url, (networkPolicy & Square.Picasso.NetworkPolicy.NoCache) == 0);
+			return picasso.Downloader.Load (url);
 		}
 
 		void Deliver (Func<Drawable> image, ICallback callback)
@@ -213,7 +187,6 @@ namespace Square.Picasso
 			try {
 				d = image ();
 			} catch (System.Exception) {
-				if (Target != null && error != 0) Target.SetImageResource (error);
 				if (callback != null) callback.OnError ();
 				return;
 			}
