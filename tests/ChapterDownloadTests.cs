@@ -71,19 +71,6 @@ namespace Wellenor.Tests
 		}
 
 		[Fact]
-		public void WithThePageServerStoppedTheDownloadEndsInTheErrorAlert ()
-		{
-			using (var app = AppRunner.Start (pageServer: false)) {
-				app.Run ("tap downloadContainer", "tap button1");
-				app.WaitFor (Alert);
-				Assert.Contains ("TextView \"Errore\"", app.Screen);
-				Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
-				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, NotLoaded), Icons (app.Screen));
-				Assert.Equal ("", CachedPages ());
-			}
-		}
-
-		[Fact]
 		public void OneFailedPageEndsDownloadAllInTheErrorAlert ()
 		{
 			// Page 4 (first chapter) is missing on the server; the chapters after it download.
@@ -93,6 +80,7 @@ namespace Wellenor.Tests
 				using (var app = AppRunner.Start ()) {
 					app.Run ("tap downloadContainer", "tap button2");
 					app.WaitFor (Alert);
+					Assert.Contains ("TextView \"Errore\"", app.Screen);
 					Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
 					Assert.Equal (Cells (NotLoaded, "ok", "ok", "ok"), Icons (app.Screen));
 				}

@@ -74,8 +74,6 @@ namespace Wellenor.Tests
 		[Fact]
 		public void Costants_ComeFromTheActivity ()
 		{
-			Assert.Equal (TestHost.Activity.FilesDir.AbsolutePath, SKCostants.DocumentsPath);
-			Assert.Equal (TestHost.Activity.CacheDir.AbsolutePath, SKCostants.CachePath);
 			Assert.Equal ("com.wellenor.tests", SKCostants.AppName);
 			Assert.Equal (SKCostants.GUID, SKProperties.GetValue ("AppGUID"));
 

@@ -32,7 +32,7 @@ namespace Wellenor.Tests
 				app.Run ("page magazineViewPager 3");
 				app.WaitFor (s => s.Contains (Page + "007.jpg]"));
 				Assert.Contains ("#scuba " + Page + "007.jpg]", app.Screen);
-				app.Run ("tap leftButton", "wait 1000");
+				app.Run ("tap leftButton");
 				Assert.Contains ("page 2/8", app.Screen);
 				// Printed pages 1 to 12 are magazine pages 3 to 14: page 14 alone on the last spread.
 				app.Run ("page magazineViewPager 99");
@@ -57,22 +57,24 @@ namespace Wellenor.Tests
 		{
 			using (var app = AppRunner.Start ()) {
 				// Spread 4-5 is printed pages 2-3: chapter "Soggiorno", products of pages 2 and 3.
-				app.Run ("tap recycler_view 0", "wait 300", "tap rightButton", "wait 2500");
+				app.Run ("tap recycler_view 0");
+				app.WaitFor (s => s.Contains (Page + "003.jpg]"));
+				app.Run ("tap rightButton", "wait 2500");
 				Assert.Contains ("TextView #textViewSliderNavigator \"Soggiorno\"", app.Screen);
 				// Page 4 of 14 on a 1152 px line: (4 - 1) / 14.
 				Assert.Contains ("FrameLayout #framelayoutIndexLine @247,", app.Screen);
 				Assert.Contains ("\"Scopri Aria sofa\"", app.Screen);
 				Assert.Contains ("\"Scopri Nodo table\"", app.Screen);
 				// Spread 8-9 (printed 6-7): the marker at (8 - 1) / 14 lies on the kitchen's segment (408 to 630 px).
-				app.Run ("page magazineViewPager 4", "wait 300");
+				app.Run ("page magazineViewPager 4");
 				Assert.Contains ("TextView #textViewSliderNavigator \"Cucina\"", app.Screen);
 				Assert.Contains ("FrameLayout #framelayoutIndexLine @576,", app.Screen);
 			}
 			using (var app = AppRunner.Start (phone: true)) {
-				app.Run ("tap recycler_view 0", "wait 300");
+				app.Run ("tap recycler_view 0");
 				Assert.Contains ("TextView \"SOGGIORNO\"", app.Screen);
 				// Item 5 is magazine page 6, printed page 4: the kitchen.
-				app.Run ("page magazineViewPager 5", "wait 300");
+				app.Run ("page magazineViewPager 5");
 				Assert.Contains ("TextView \"CUCINA\"", app.Screen);
 			}
 		}
@@ -81,11 +83,11 @@ namespace Wellenor.Tests
 		public void TheSliderPreviewsAPageAndJumpsToIt ()
 		{
 			using (var app = AppRunner.Start ()) {
-				app.Run ("tap recycler_view 0", "wait 300", "down linearLayoutIndexContainer 600", "move linearLayoutIndexContainer 700");
+				app.Run ("tap recycler_view 0", "down linearLayoutIndexContainer 600", "move linearLayoutIndexContainer 700");
 				// 700 of 1152 px is magazine page 9, printed page 7.
 				Assert.Contains ("ImageView #touchView [drawable/thumb_pdf_page_009]", app.Screen);
 				Assert.Contains ("TextView #textViewSliderPreview \"Pagina 7\"", app.Screen);
-				app.Run ("up linearLayoutIndexContainer 700", "wait 300");
+				app.Run ("up linearLayoutIndexContainer 700");
 				Assert.DoesNotContain ("touchView", app.Screen);
 				Assert.Contains ("ViewPager #magazineViewPager page 4/8", app.Screen);
 				Assert.Contains ("TextView #textViewSliderNavigator \"Cucina\"", app.Screen);
@@ -93,7 +95,7 @@ namespace Wellenor.Tests
 				app.Run ("down linearLayoutIndexContainer 1152");
 				Assert.Contains ("ImageView #touchView [drawable/thumb_pdf_page_014]", app.Screen);
 				Assert.Contains ("TextView #textViewSliderPreview \"Pagina 12\"", app.Screen);
-				app.Run ("up linearLayoutIndexContainer 1152", "wait 300");
+				app.Run ("up linearLayoutIndexContainer 1152");
 				Assert.Contains ("ViewPager #magazineViewPager page 7/8", app.Screen);
 			}
 		}
@@ -102,7 +104,9 @@ namespace Wellenor.Tests
 		public void RibbonTabsShowAfterTheDelayAndOpenTheProduct ()
 		{
 			using (var app = AppRunner.Start ()) {
-				app.Run ("tap recycler_view 0", "wait 300", "tap rightButton");
+				app.Run ("tap recycler_view 0");
+				app.WaitFor (s => s.Contains (Page + "003.jpg]"));
+				app.Run ("tap rightButton");
 				Assert.DoesNotContain ("Scopri", app.Screen);
 				app.Run ("wait 2500", "tap \"Scopri Nodo table\"");
 				Assert.StartsWith ("WebViewActivity", app.Screen);
@@ -120,7 +124,7 @@ namespace Wellenor.Tests
 					// Chapter 4 starts at printed page 10, magazine page 12: the spread 12-13.
 					app.Run ("tap recycler_view 3");
 					app.WaitFor (s => s.Contains ("dialog ScInfoDialog"));
-					app.Run ("wait 1000");
+					app.WaitFor (s => s.Contains (Page + "013.jpg]"));
 					Assert.Contains ("page 6/8", app.Screen);
 					Assert.Single (Regex.Matches (app.Screen, "dialog ScInfoDialog"));
 					Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);

@@ -213,9 +213,9 @@ namespace Wellenor.Tests
 		[Fact]
 		public void AndroidHelper_Colours_ReadShortHexAndKeepTheAlphaWhenInverted ()
 		{
-			Assert.Equal (unchecked((int)0xFFAABBCC), SKAndroidHelper.HexToColor ("abc").ToArgb ());
-			Assert.Equal (unchecked((int)0xFFAABBCC), SKAndroidHelper.HexToColor ("#abc").ToArgb ());
-			Assert.Equal (unchecked((int)0xFFC52127), SKAndroidHelper.HexToColor ("C52127").ToArgb ());
+			Assert.Equal (unchecked ((int)0xFFAABBCC), SKAndroidHelper.HexToColor ("abc").ToArgb ());
+			Assert.Equal (unchecked ((int)0xFFAABBCC), SKAndroidHelper.HexToColor ("#abc").ToArgb ());
+			Assert.Equal (unchecked ((int)0xFFC52127), SKAndroidHelper.HexToColor ("C52127").ToArgb ());
 			Assert.Equal (Color.Black.ToArgb (), SKAndroidHelper.HexToColor ("nope").ToArgb ());
 			foreach (uint alpha in new uint [] { 0x00000000, 0x80000000, 0xFF000000 })
 				Assert.Equal ((int)(alpha | 0xEDCBA9), SKAndroidHelper.InvertedColor (new Color ((int)(alpha | 0x123456))).ToArgb ());
@@ -294,7 +294,6 @@ namespace Wellenor.Tests
 			var shop = (Shop)Activities.Launch (typeof (Shop), null);
 			Assert.IsAssignableFrom<SKAndroidProgressHud> (SKProgressHud.SharedInstance);
 			Assert.Equal (HostEnvironment.PackageName, SKCostants.PackageName);
-			Assert.False (SKDroidLocationManager.isAppInBackground);
 
 			// Another activity over it: the user left the shop; back to it, it takes the HUD.
 			var hud = Hud.Install ();

@@ -10,11 +10,6 @@ namespace Com.Eltarel.Transitions.Core {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.eltarel.transitions.core']/class[@name='MoveData']/field[@name='duration']"
 		[Register ("duration")]
 		public int Duration {
-			get {
-				if (duration_jfieldId == IntPtr.Zero)
-					duration_jfieldId = JNIEnv.GetFieldID (class_ref, "duration", "I");
-				return JNIEnv.GetIntField (Handle, duration_jfieldId);
-			} 
 			set {
 				if (duration_jfieldId == IntPtr.Zero)
 					duration_jfieldId = JNIEnv.GetFieldID (class_ref, "duration", "I");
@@ -27,11 +22,6 @@ namespace Com.Eltarel.Transitions.Core {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.eltarel.transitions.core']/class[@name='MoveData']/field[@name='height']"
 		[Register ("height")]
 		public int Height {
-			get {
-				if (height_jfieldId == IntPtr.Zero)
-					height_jfieldId = JNIEnv.GetFieldID (class_ref, "height", "I");
-				return JNIEnv.GetIntField (Handle, height_jfieldId);
-			} 
 			set {
 				if (height_jfieldId == IntPtr.Zero)
 					height_jfieldId = JNIEnv.GetFieldID (class_ref, "height", "I");
@@ -44,11 +34,6 @@ namespace Com.Eltarel.Transitions.Core {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.eltarel.transitions.core']/class[@name='MoveData']/field[@name='left']"
 		[Register ("left")]
 		public int Left {
-			get {
-				if (left_jfieldId == IntPtr.Zero)
-					left_jfieldId = JNIEnv.GetFieldID (class_ref, "left", "I");
-				return JNIEnv.GetIntField (Handle, left_jfieldId);
-			} 
 			set {
 				if (left_jfieldId == IntPtr.Zero)
 					left_jfieldId = JNIEnv.GetFieldID (class_ref, "left", "I");
@@ -61,12 +46,6 @@ namespace Com.Eltarel.Transitions.Core {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.eltarel.transitions.core']/class[@name='MoveData']/field[@name='toView']"
 		[Register ("toView")]
 		public unsafe global::Android.Views.View ToView {
-			get {
-				if (toView_jfieldId == IntPtr.Zero)
-					toView_jfieldId = JNIEnv.GetFieldID (class_ref, "toView", "Landroid/view/View;");
-				IntPtr __ret = JNIEnv.GetObjectField (Handle, toView_jfieldId);
-				return global::Java.Lang.Object.GetObject<global::Android.Views.View> (__ret, JniHandleOwnership.TransferLocalRef);
-			} 
 			set {
 				if (toView_jfieldId == IntPtr.Zero)
 					toView_jfieldId = JNIEnv.GetFieldID (class_ref, "toView", "Landroid/view/View;");
@@ -84,11 +63,6 @@ namespace Com.Eltarel.Transitions.Core {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.eltarel.transitions.core']/class[@name='MoveData']/field[@name='top']"
 		[Register ("top")]
 		public int Top {
-			get {
-				if (top_jfieldId == IntPtr.Zero)
-					top_jfieldId = JNIEnv.GetFieldID (class_ref, "top", "I");
-				return JNIEnv.GetIntField (Handle, top_jfieldId);
-			} 
 			set {
 				if (top_jfieldId == IntPtr.Zero)
 					top_jfieldId = JNIEnv.GetFieldID (class_ref, "top", "I");
@@ -101,11 +75,6 @@ namespace Com.Eltarel.Transitions.Core {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.eltarel.transitions.core']/class[@name='MoveData']/field[@name='width']"
 		[Register ("width")]
 		public int Width {
-			get {
-				if (width_jfieldId == IntPtr.Zero)
-					width_jfieldId = JNIEnv.GetFieldID (class_ref, "width", "I");
-				return JNIEnv.GetIntField (Handle, width_jfieldId);
-			} 
 			set {
 				if (width_jfieldId == IntPtr.Zero)
 					width_jfieldId = JNIEnv.GetFieldID (class_ref, "width", "I");
