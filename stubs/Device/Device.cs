@@ -172,7 +172,7 @@ namespace Android.Host
 			};
 			for (int i = 0; i < path.Count - 1; i++) {
 				var g = path [i] as ViewGroup;
-				if (g != null && !g.DisallowIntercept && g.OnInterceptTouchEvent (eventFor (g))) {
+				if (g != null && g.OnInterceptTouchEvent (eventFor (g))) {
 					g.DispatchTouchEvent (eventFor (g));
 					return;
 				}

@@ -268,12 +268,10 @@ namespace Android.OS
 
 		public void PutString (string key, string value) { values [key] = value; }
 		public void PutInt (string key, int value) { values [key] = value; }
-		public void PutBoolean (string key, bool value) { values [key] = value; }
 		public void PutParcelable (string key, IParcelable value) { values [key] = value; }
 		public IParcelable GetParcelable (string key) { object v; return values.TryGetValue (key, out v) ? v as IParcelable : null; }
 		public string GetString (string key) { object v; return values.TryGetValue (key, out v) ? v as string : null; }
 		public int GetInt (string key, int defaultValue = 0) { object v; return values.TryGetValue (key, out v) && v is int ? (int)v : defaultValue; }
-		public bool GetBoolean (string key, bool defaultValue = false) { object v; return values.TryGetValue (key, out v) && v is bool ? (bool)v : defaultValue; }
 		public ICollection<string> KeySet () { return values.Keys; }
 	}
 

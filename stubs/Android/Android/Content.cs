@@ -78,10 +78,6 @@ namespace Android.Content
 namespace Android.Content.PM
 {
 	[Flags]
-	public enum ConfigChanges { Orientation = 128 }
-	public enum ScreenOrientation { }
-	public enum LaunchMode { }
-	[Flags]
 	public enum PackageInfoFlags { }
 
 	public class PackageManager : Java.Lang.Object
@@ -211,7 +207,6 @@ namespace Android.Content.Res
 		}
 
 		public Android.Graphics.Drawables.Drawable GetDrawable (int id) { var n = NameOf (id); return Android.Host.Inflater.DrawableOf (n.Key, n.Value); }
-		public Android.Graphics.Color GetColor (int id) { return Android.Host.Inflater.ColorOf ("@color/" + NameOf (id).Value); }
 		public bool GetBoolean (int id) { return ValueOf ("bool", NameOf (id).Value).Trim () == "true"; }
 	}
 }

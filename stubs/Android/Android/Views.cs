@@ -215,7 +215,6 @@ namespace Android.Views
 		public int ChildCount { get { return children.Count; } }
 		public View GetChildAt (int index) { return index >= 0 && index < children.Count ? children [index] : null; }
 		internal List<View> Children { get { return children; } }
-		public bool DisallowIntercept { get; private set; }
 
 		public virtual void AddView (View child) { AddView (child, -1); }
 		public virtual void AddView (View child, int index) { AddView (child, index, child.LayoutParameters); }
@@ -371,8 +370,6 @@ namespace Android.Views
 	{
 		public ContextThemeWrapper (Context context, int themeResId) { }
 	}
-
-	public enum WindowFeatures { NoTitle = 1, ActionBar = 8 }
 
 	/// <summary>The window of an activity or a dialog: its decor view holds the content.</summary>
 	public class Window : Java.Lang.Object
