@@ -12,8 +12,8 @@ namespace TaltaDexExample
 	{
 		public static void Run (string dbFolder)
 		{
-			// The first insert into an empty table logs a notice; keep the output to what the example prints.
-			SKLog.level = SKLOGLEVEL.SKLOGLEVEL_ERROR;
+			// The library logs its queries and notices on the standard error; keep the output to what the example prints.
+			Console.SetError (TextWriter.Null);
 			Directory.CreateDirectory (dbFolder);
 			var settings = new SKAppSettings { dbBasePath = dbFolder, cmsDbName = "TaltaDexExample.db" };
 			File.Delete (Path.Combine (dbFolder, settings.cmsDbName));

@@ -10,7 +10,6 @@ namespace SymeNia
 	public class SKAndroidProgressHud : SKProgressHud
 	{
 		protected Activity context;
-		protected Dialog dialog;
 
 		protected SKAndroidProgressHud (Activity context)
 		{
@@ -25,17 +24,11 @@ namespace SymeNia
 
 		public override void ChangeContext (object context)
 		{
-			// A HUD on screen belongs to the old activity, so it goes with it.
-			this.Hide (false);
 			this.context = context as Activity;
 		}
 
 		public override void Hide (bool animated)
 		{
-			if (this.dialog != null) {
-				this.dialog.Dismiss ();
-				this.dialog = null;
-			}
 		}
 	}
 }

@@ -3,12 +3,10 @@ using System;
 namespace TaltaDex
 {
 	/// <summary>
-	/// Writes log lines to the standard error; lines below level are dropped.
+	/// Writes log lines to the standard error.
 	/// </summary>
 	public class SKLog
 	{
-		public static SKLOGLEVEL level { get; set; } = SKLOGLEVEL.SKLOGLEVEL_WARNING;
-
 		protected string owner;
 
 		public SKLog (object owner)
@@ -18,9 +16,7 @@ namespace TaltaDex
 
 		public static void log (SKLOGLEVEL logLevel, string message)
 		{
-			if (logLevel >= level) {
-				Console.Error.WriteLine ("[" + logLevel.ToString ().Substring (9) + "] " + message);
-			}
+			Console.Error.WriteLine ("[" + logLevel.ToString ().Substring (9) + "] " + message);
 		}
 
 		public static void log (Exception ex) { log (SKLOGLEVEL.SKLOGLEVEL_ERROR, ex == null ? "" : ex.ToString ()); }

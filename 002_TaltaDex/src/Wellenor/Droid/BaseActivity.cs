@@ -13,33 +13,33 @@ namespace Wellenor.Droid
 		protected WellenorDroidSingleton singleton;
 		protected SKLocalization skLocalization;
 
-		protected override void createInitalContext ()
+		protected override void createInitalContext()
 		{
 			bool firstCreation = !SKActivity.initialContextIsCreated;
-			base.createInitalContext ();
+			base.createInitalContext();
 			if (firstCreation) {
-				SKLocalization.initSharedInstance (Global.LangResourcePathFormat, Global.AvailableLocales, Global.DefaultLocale);
-				WellenorDroidSingleton.initSharedInstance ();
+				SKLocalization.initSharedInstance(Global.LangResourcePathFormat, Global.AvailableLocales, Global.DefaultLocale);
+				WellenorDroidSingleton.initSharedInstance();
 			}
 		}
 
-		protected override void OnCreate (Bundle savedInstanceState)
+		protected override void OnCreate(Bundle savedInstanceState)
 		{
 			WellenorDroidSingleton.lastVisibleActivity = this;
-			base.OnCreate (savedInstanceState);
+			base.OnCreate(savedInstanceState);
 			skLocalization = SKLocalization.Instance;
 			singleton = WellenorDroidSingleton.Instance;
 		}
 
-		protected override void OnResume ()
+		protected override void OnResume()
 		{
-			base.OnResume ();
+			base.OnResume();
 			WellenorDroidSingleton.lastVisibleActivity = this;
 		}
 
-		public string localize (string key)
+		public string localize(string key)
 		{
-			return skLocalization.localizedString (key);
+			return skLocalization.localizedString(key);
 		}
 	}
 }

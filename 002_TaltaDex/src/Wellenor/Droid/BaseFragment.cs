@@ -15,24 +15,24 @@ namespace Wellenor.Droid
 			get { return WellenorDroidSingleton.Instance; }
 		}
 
-		public BaseFragment ()
+		public BaseFragment()
 		{
-			log = new SKLog (this);
+			log = new SKLog(this);
 		}
 
-		protected BaseFragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		protected BaseFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
-			log = new SKLog (this);
+			log = new SKLog(this);
 		}
 
-		public virtual string GetFragmentName ()
+		public virtual string GetFragmentName()
 		{
-			return GetType ().Name;
+			return GetType().Name;
 		}
 
-		protected string localize (string key)
+		protected string localize(string key)
 		{
-			return SKLocalization.Instance.localizedString (key);
+			return SKLocalization.Instance.localizedString(key);
 		}
 	}
 }

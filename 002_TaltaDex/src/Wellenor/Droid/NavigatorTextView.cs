@@ -11,14 +11,14 @@ namespace Wellenor.Droid
 	{
 		public TextView navigatorText;
 
-		public NavigatorTextView (Context context) : base (context)
+		public NavigatorTextView(Context context) : base(context)
 		{
-			SetGravity (GravityFlags.Center);
-			navigatorText = new TextView (context);
+			SetGravity(GravityFlags.Center);
+			navigatorText = new TextView(context);
 			navigatorText.Gravity = GravityFlags.Center;
-			navigatorText.SetTextColor (WellenorDroidSingleton.TextColor);
-			WellenorDroidSingleton.FontMedium20.applyToTextView (navigatorText);
-			AddView (navigatorText, new LinearLayout.LayoutParams (ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent));
+			navigatorText.SetTextColor(WellenorDroidSingleton.TextColor);
+			WellenorDroidSingleton.FontMedium20.applyToTextView(navigatorText);
+			AddView(navigatorText, new LinearLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent));
 		}
 	}
 }

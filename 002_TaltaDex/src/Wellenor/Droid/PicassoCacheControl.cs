@@ -18,38 +18,38 @@ namespace Wellenor.Droid
 		/// The folder Picasso's downloader caches into: picasso-cache in the app's cache folder.
 		/// </summary>
 		static string CacheFolder {
-			get { return Path.Combine (Application.Context.CacheDir.AbsolutePath, "picasso-cache"); }
+			get { return Path.Combine(Application.Context.CacheDir.AbsolutePath, "picasso-cache"); }
 		}
 
 		/// <summary>
 		/// OkHttp names a URL's cache files by the MD5 of the URL: .0 holds its headers, .1 its body.
 		/// </summary>
-		static string CacheFile (string url, int part)
+		static string CacheFile(string url, int part)
 		{
-			using (var md5 = MD5.Create ())
-				return Path.Combine (CacheFolder, string.Concat (md5.ComputeHash (Encoding.UTF8.GetBytes (url)).Select (b => b.ToString ("x2"))) + "." + part);
+			using (var md5 = MD5.Create())
+				return Path.Combine(CacheFolder, string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(url)).Select(b => b.ToString("x2"))) + "." + part);
 		}
 
-		public static RequestCreator CachedRequestFor (Context context, string url)
+		public static RequestCreator CachedRequestFor(Context context, string url)
 		{
-			return WellenorDroidSingleton.Instance.GetPicasso (context).Load (url);
+			return WellenorDroidSingleton.Instance.GetPicasso(context).Load(url);
 		}
 
-		public static bool ExistsForUrl (string url)
+		public static bool ExistsForUrl(string url)
 		{
-			return File.Exists (CacheFile (url, 1));
+			return File.Exists(CacheFile(url, 1));
 		}
 
-		public static void RemoveForUrl (string url)
+		public static void RemoveForUrl(string url)
 		{
-			File.Delete (CacheFile (url, 1));
-			File.Delete (CacheFile (url, 0));
+			File.Delete(CacheFile(url, 1));
+			File.Delete(CacheFile(url, 0));
 		}
 
-		public static void Purge ()
+		public static void Purge()
 		{
-			foreach (string file in Directory.GetFiles (CacheFolder)) {
-				File.Delete (file);
+			foreach (string file in Directory.GetFiles(CacheFolder)) {
+				File.Delete(file);
 			}
 		}
 	}

@@ -10,19 +10,19 @@ namespace Wellenor.Droid
 	{
 		protected EventHandler<bool> finished;
 
-		public PicassoCallback (EventHandler<bool> finished)
+		public PicassoCallback(EventHandler<bool> finished)
 		{
 			this.finished = finished;
 		}
 
-		public void OnSuccess ()
+		public void OnSuccess()
 		{
-			finished (this, true);
+			finished(this, true);
 		}
 
-		public void OnError ()
+		public void OnError()
 		{
-			finished (this, false);
+			finished(this, false);
 		}
 	}
 }

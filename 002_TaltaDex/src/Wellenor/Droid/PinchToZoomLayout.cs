@@ -23,51 +23,51 @@ namespace Wellenor.Droid
 		protected float lastX;
 		protected float lastY;
 
-		public PinchToZoomLayout (Context context) : base (context)
+		public PinchToZoomLayout(Context context) : base(context)
 		{
 		}
 
-		public override bool OnInterceptTouchEvent (MotionEvent ev)
+		public override bool OnInterceptTouchEvent(MotionEvent ev)
 		{
 			// A zoomed page takes the finger for itself; otherwise only a second finger is taken.
 			return ev.PointerCount > 1 || zoom > MinZoom;
 		}
 
-		public override bool OnTouchEvent (MotionEvent ev)
+		public override bool OnTouchEvent(MotionEvent ev)
 		{
 			switch (ev.ActionMasked) {
 			case MotionEventActions.Down:
-				lastX = ev.GetX ();
-				lastY = ev.GetY ();
+				lastX = ev.GetX();
+				lastY = ev.GetY();
 				mode = zoom > MinZoom ? ZoomMode.DRAG : ZoomMode.NONE;
 				break;
 			case MotionEventActions.PointerDown:
 				if (ev.PointerCount == 2) {
-					startDistance = spacing (ev);
+					startDistance = spacing(ev);
 					startZoom = zoom;
 					mode = ZoomMode.ZOOM;
-					if (listener != null) listener.onZoomStarted (zoom, ev.GetX (), ev.GetY ());
+					if (listener != null) listener.onZoomStarted(zoom, ev.GetX(), ev.GetY());
 				}
 				break;
 			case MotionEventActions.Move:
 				if (mode == ZoomMode.ZOOM && startDistance > 0) {
-					zoom = Math.Max (MinZoom, Math.Min (MaxZoom, startZoom * spacing (ev) / startDistance));
-					applyZoom ();
-					if (listener != null) listener.onZooming (zoom, ev.GetX (), ev.GetY ());
+					zoom = Math.Max(MinZoom, Math.Min(MaxZoom, startZoom * spacing(ev) / startDistance));
+					applyZoom();
+					if (listener != null) listener.onZooming(zoom, ev.GetX(), ev.GetY());
 				} else if (mode == ZoomMode.DRAG) {
-					View child = GetChildAt (0);
+					View child = GetChildAt(0);
 					if (child != null) {
-						child.TranslationX += ev.GetX () - lastX;
-						child.TranslationY += ev.GetY () - lastY;
+						child.TranslationX += ev.GetX() - lastX;
+						child.TranslationY += ev.GetY() - lastY;
 					}
-					lastX = ev.GetX ();
-					lastY = ev.GetY ();
+					lastX = ev.GetX();
+					lastY = ev.GetY();
 				}
 				break;
 			case MotionEventActions.PointerUp:
 			case MotionEventActions.Up:
 			case MotionEventActions.Cancel:
-				if (mode == ZoomMode.ZOOM && listener != null) listener.onZoomEnded (zoom, ev.GetX (), ev.GetY ());
+				if (mode == ZoomMode.ZOOM && listener != null) listener.onZoomEnded(zoom, ev.GetX(), ev.GetY());
 				mode = ZoomMode.NONE;
 				break;
 			}
@@ -77,16 +77,16 @@ namespace Wellenor.Droid
 		/// <summary>
 		/// Back to the whole page, unzoomed and in place.
 		/// </summary>
-		public void resetZoom ()
+		public void resetZoom()
 		{
 			zoom = MinZoom;
 			mode = ZoomMode.NONE;
-			applyZoom ();
+			applyZoom();
 		}
 
-		protected void applyZoom ()
+		protected void applyZoom()
 		{
-			View child = GetChildAt (0);
+			View child = GetChildAt(0);
 			if (child != null) {
 				child.ScaleX = zoom;
 				child.ScaleY = zoom;
@@ -97,11 +97,11 @@ namespace Wellenor.Droid
 			}
 		}
 
-		protected static float spacing (MotionEvent ev)
+		protected static float spacing(MotionEvent ev)
 		{
-			float x = ev.GetX (0) - ev.GetX (1);
-			float y = ev.GetY (0) - ev.GetY (1);
-			return (float)Math.Sqrt (x * x + y * y);
+			float x = ev.GetX(0) - ev.GetX(1);
+			float y = ev.GetY(0) - ev.GetY(1);
+			return (float)Math.Sqrt(x * x + y * y);
 		}
 	}
 }

@@ -9,38 +9,34 @@ namespace Wellenor.Droid
 	/// </summary>
 	public class ScInfoDialog : Dialog
 	{
-		public ImageView closeButton { get; protected set; }
-		public TextView titleText { get; protected set; }
-		public TextView messageText { get; protected set; }
-
-		public ScInfoDialog (Activity ownerActivity, string title, string text) : base (ownerActivity)
+		public ScInfoDialog(Activity ownerActivity, string title, string text) : base(ownerActivity)
 		{
-			LinearLayout mainLayout = new LinearLayout (ownerActivity);
+			LinearLayout mainLayout = new LinearLayout(ownerActivity);
 			mainLayout.Orientation = Orientation.Vertical;
-			mainLayout.SetBackgroundColor (WellenorDroidSingleton.BackgroundColor);
+			mainLayout.SetBackgroundColor(WellenorDroidSingleton.BackgroundColor);
 
-			LinearLayout line1 = new LinearLayout (ownerActivity);
-			line1.SetGravity (GravityFlags.Right);
-			closeButton = new ImageView (ownerActivity);
+			LinearLayout line1 = new LinearLayout(ownerActivity);
+			line1.SetGravity(GravityFlags.Right);
+			ImageView closeButton = new ImageView(ownerActivity);
 			closeButton.Id = Resource.Id.closeButton;
-			closeButton.SetImageResource (Resource.Drawable.ChapterListCloseRed);
-			closeButton.SetBackgroundColor (WellenorDroidSingleton.RedColor);
-			closeButton.Click += (sender, e) => Dismiss ();
-			line1.AddView (closeButton);
+			closeButton.SetImageResource(Resource.Drawable.ChapterListCloseRed);
+			closeButton.SetBackgroundColor(WellenorDroidSingleton.RedColor);
+			closeButton.Click += (sender, e) => Dismiss();
+			line1.AddView(closeButton);
 
-			titleText = new TextView (ownerActivity);
+			TextView titleText = new TextView(ownerActivity);
 			titleText.Text = title;
-			titleText.SetTextColor (WellenorDroidSingleton.RedColor);
-			WellenorDroidSingleton.FontMedium32.applyToTextView (titleText);
-			messageText = new TextView (ownerActivity);
+			titleText.SetTextColor(WellenorDroidSingleton.RedColor);
+			WellenorDroidSingleton.FontMedium32.applyToTextView(titleText);
+			TextView messageText = new TextView(ownerActivity);
 			messageText.Text = text;
-			messageText.SetTextColor (WellenorDroidSingleton.TextColor);
-			WellenorDroidSingleton.FontNormal30.applyToTextView (messageText);
+			messageText.SetTextColor(WellenorDroidSingleton.TextColor);
+			WellenorDroidSingleton.FontNormal30.applyToTextView(messageText);
 
-			mainLayout.AddView (line1);
-			mainLayout.AddView (titleText);
-			mainLayout.AddView (messageText);
-			SetContentView (mainLayout);
+			mainLayout.AddView(line1);
+			mainLayout.AddView(titleText);
+			mainLayout.AddView(messageText);
+			SetContentView(mainLayout);
 		}
 	}
 }

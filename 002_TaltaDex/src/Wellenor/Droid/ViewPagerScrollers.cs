@@ -11,13 +11,13 @@ namespace Wellenor.Droid
 	{
 		public const int ScrollDuration = 400;
 
-		public NoScrollViewPagerScroller (Context context, IInterpolator interpolator) : base (context, interpolator)
+		public NoScrollViewPagerScroller(Context context, IInterpolator interpolator) : base(context, interpolator)
 		{
 		}
 
-		public override void StartScroll (int startX, int startY, int dx, int dy, int duration)
+		public override void StartScroll(int startX, int startY, int dx, int dy, int duration)
 		{
-			base.StartScroll (startX, startY, dx, dy, ScrollDuration);
+			base.StartScroll(startX, startY, dx, dy, ScrollDuration);
 		}
 	}
 
@@ -28,13 +28,13 @@ namespace Wellenor.Droid
 	{
 		public const int ScrollDuration = 1000;
 
-		public ViewPagerDelayedScroller (Context context, IInterpolator interpolator) : base (context, interpolator)
+		public ViewPagerDelayedScroller(Context context, IInterpolator interpolator) : base(context, interpolator)
 		{
 		}
 
-		public override void StartScroll (int startX, int startY, int dx, int dy, int duration)
+		public override void StartScroll(int startX, int startY, int dx, int dy, int duration)
 		{
-			base.StartScroll (startX, startY, dx, dy, ScrollDuration);
+			base.StartScroll(startX, startY, dx, dy, ScrollDuration);
 		}
 	}
 }

@@ -13,15 +13,15 @@ namespace Wellenor.Droid
 	{
 		public WebView webView { get; protected set; }
 
-		protected override void OnCreate (Bundle savedInstanceState)
+		protected override void OnCreate(Bundle savedInstanceState)
 		{
-			base.OnCreate (savedInstanceState);
-			webView = new WebView (this);
+			base.OnCreate(savedInstanceState);
+			webView = new WebView(this);
 			webView.Settings.JavaScriptEnabled = true;
-			webView.SetWebViewClient (new SKWebViewClient (null));
-			webView.SetWebChromeClient (new SKWebChromeClient (null));
-			SetContentView (webView);
-			webView.LoadUrl (Intent.GetStringExtra ("urlToOpen"));
+			webView.SetWebViewClient(new SKWebViewClient(null));
+			webView.SetWebChromeClient(new SKWebChromeClient(null));
+			SetContentView(webView);
+			webView.LoadUrl(Intent.GetStringExtra("urlToOpen"));
 		}
 	}
 }

@@ -12,16 +12,16 @@ namespace Wellenor.Droid
 	{
 		protected View _view;
 
-		public WellenorSimpleFragment (View view)
+		public WellenorSimpleFragment(View view)
 		{
 			_view = view;
 		}
 
-		protected WellenorSimpleFragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		protected WellenorSimpleFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 		}
 
-		public override View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			return _view;
 		}
