@@ -12,8 +12,6 @@ namespace TaltaDexExample
 	{
 		public static void Run (string dbFolder)
 		{
-			// The library logs its queries and notices on the standard error; keep the output to what the example prints.
-			Console.SetError (TextWriter.Null);
 			Directory.CreateDirectory (dbFolder);
 			var settings = new SKAppSettings { dbBasePath = dbFolder, cmsDbName = "TaltaDexExample.db" };
 			File.Delete (Path.Combine (dbFolder, settings.cmsDbName));

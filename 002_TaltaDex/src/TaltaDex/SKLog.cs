@@ -16,7 +16,7 @@ namespace TaltaDex
 
 		public static void log (SKLOGLEVEL logLevel, string message)
 		{
-			Console.Error.WriteLine ("[" + logLevel.ToString ().Substring (9) + "] " + message);
+			Console.Error.WriteLine ("[" + logLevel.ToString ().Substring (11) + "] " + message);
 		}
 
 		public static void log (Exception ex) { log (SKLOGLEVEL.SKLOGLEVEL_ERROR, ex == null ? "" : ex.ToString ()); }
