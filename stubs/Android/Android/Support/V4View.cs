@@ -1,5 +1,5 @@
-// Stand-in for Xamarin's Android.Support.V4.View, .V4.Widget and .V4.Content bindings (support
-// library v4): ViewPager with its adapters and listeners, DrawerLayout, ContextCompat.
+// Stand-in for Xamarin's Android.Support.V4.View and .V4.Widget bindings (support
+// library v4): ViewPager with its adapters and listeners, DrawerLayout.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -258,13 +258,5 @@ namespace Android.Support.V4.Widget
 			public LayoutParams (ViewGroup.LayoutParams source) : base (source) { var d = source as LayoutParams; if (d != null) Gravity = d.Gravity; }
 			public GravityFlags Gravity { get; set; }
 		}
-	}
-}
-
-namespace Android.Support.V4.Content
-{
-	/// <summary>Holds the namespace, which the app names in a using directive.</summary>
-	public static class ContextCompat
-	{
 	}
 }

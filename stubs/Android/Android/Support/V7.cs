@@ -1,5 +1,4 @@
-// Stand-in for Xamarin's Android.Support.V7.App (AppCompat) and Android.Support.V7.Widget
-// (RecyclerView) bindings: a recycler view binds every item and lays them out by its manager.
+// Stand-in for Xamarin's Android.Support.V7.Widget (RecyclerView) binding: a recycler view binds every item and lays them out by its manager.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,14 +6,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Util;
 using Android.Views;
-
-namespace Android.Support.V7.App
-{
-	/// <summary>Holds the namespace, which the app names in a using directive.</summary>
-	public class AppCompatActivity : Android.Support.V4.App.FragmentActivity
-	{
-	}
-}
 
 namespace Android.Support.V7.Widget
 {
