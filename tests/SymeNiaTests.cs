@@ -117,12 +117,12 @@ namespace Wellenor.Tests
 			Assert.Equal ("Seven", drop.Text);
 			Assert.Equal (new [] { false, false, true }, styler.Styled);
 
-			// One observer is kept: the last list attached is the one told of new data.
+			// Every list attached is told of new data.
 			var other = new ListView (TestHost.Activity);
 			other.Adapter = adapter;
 			adapter.dataSource = new List<SKValuePickerItem> { new SKValuePickerItem (1, "One") };
 			Assert.Equal (1, other.ChildCount);
-			Assert.Equal (2, list.ChildCount);
+			Assert.Equal (1, list.ChildCount);
 
 			// Without a delegate the views are plain text views.
 			var plain = new SKValuePickerAdapter (TestHost.Activity) { dataSource = adapter.dataSource };
@@ -177,7 +177,7 @@ namespace Wellenor.Tests
 			Assert.Equal ("http://a", answer.Allowed);
 			Assert.Equal (new [] { "started http://a/1", "finished http://a/1", "ask tel:123", "ask http://a/2", "ssl https://b/", "HostLookup http://c/", "where http://a" }, browser.Calls);
 
-			// A listener that does not decide: the client loads the URL itself and an SSL error waits unanswered.
+			// A listener that does not decide, or none: the client loads the URL itself and an SSL error is cancelled.
 			var pages = new Pages ();
 			web.SetWebViewClient (new SKWebViewClient (pages));
 			Assert.True (web.WebViewClient.ShouldOverrideUrlLoading (web, "http://a/3"));
@@ -185,7 +185,10 @@ namespace Wellenor.Tests
 			Assert.Equal (new [] { "started http://a/3", "finished http://a/3" }, pages.Calls);
 			handler = new SslErrorHandler ();
 			web.WebViewClient.OnReceivedSslError (web, handler, new SslError (3, "https://b/"));
-			Assert.Null (handler.Proceeded);
+			Assert.False (handler.Proceeded);
+			handler = new SslErrorHandler ();
+			new SKWebViewClient (null).OnReceivedSslError (web, handler, new SslError (3, "https://b/"));
+			Assert.False (handler.Proceeded);
 		}
 
 		[Fact]
@@ -277,6 +280,11 @@ namespace Wellenor.Tests
 			alert.Click ((int)Android.Content.DialogButtonType.Neutral);
 			UiThread.RunDue ();
 			Assert.True (shop.IsDestroyed);
+
+			// The application context has no window for a dialog: the error is logged instead.
+			int shown = Dialog.Showing.Count;
+			SKAndroidHelper.manageException (new InvalidOperationException ("disk full"), Application.Context, true);
+			Assert.Equal (shown, Dialog.Showing.Count);
 		}
 
 		class Shop : SKActivity { }

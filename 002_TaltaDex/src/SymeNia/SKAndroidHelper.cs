@@ -162,9 +162,10 @@ namespace SymeNia{
 								break;
 							}
 							if (needChange) {
-								// Rotating makes a new bitmap; the unrotated one is not recycled
-								// here.
-								bitmap = Bitmap.CreateBitmap (bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, true);
+								// Rotating makes a new bitmap; the unrotated one is recycled.
+								Bitmap rotated = Bitmap.CreateBitmap (bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, true);
+								bitmap.Recycle ();
+								bitmap = rotated;
 							}
 
 						}
@@ -354,13 +355,14 @@ namespace SymeNia{
 				});
 
 				// The dialog is shown on the UI thread when an activity is at hand, so this may be
-				// called from a background thread.
+				// called from a background thread; without an activity there is no window for it,
+				// so the error is logged.
 				if (activity != null) {
 					activity.RunOnUiThread (() => {
 						alert.Show ();
 					});
 				} else {
-					alert.Show ();
+					SKLog.error (err);
 				}
 			} else {
 				SKLog.error (err);

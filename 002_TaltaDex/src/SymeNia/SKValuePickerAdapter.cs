@@ -42,7 +42,7 @@ namespace SymeNia{
 
 		protected List<SKValuePickerItem> _dataSource;
 		protected Context _ctx;
-		protected DataSetObserver _observer;
+		protected List<DataSetObserver> _observers = new List<DataSetObserver> ();
 
 		protected WeakReference weakDelegate;
 		public SKValuePickerAdapterDelegate layoutDelegate {
@@ -64,11 +64,11 @@ namespace SymeNia{
 				return this._dataSource;
 			}
 			set {
-				// Setting a new list tells the single registered observer so the spinner
-				// refreshes.
+				// Setting a new list tells every registered observer so the spinner and its
+				// drop-down refresh.
 				this._dataSource = value;
-				if (this._observer != null) {
-					this._observer.OnChanged ();
+				foreach (DataSetObserver observer in this._observers) {
+					observer.OnChanged ();
 				}
 			}
 		}
@@ -150,15 +150,12 @@ namespace SymeNia{
 
 		public override void RegisterDataSetObserver (DataSetObserver observer)
 		{
-			// Only one observer is kept; registering another replaces the previous one.
-			this._observer = observer;
+			this._observers.Add (observer);
 		}
 
 		public override void UnregisterDataSetObserver (DataSetObserver observer)
 		{
-			if (this._observer == observer) {
-				this._observer = null;
-			}
+			this._observers.Remove (observer);
 		}
 
 		public override bool HasStableIds {

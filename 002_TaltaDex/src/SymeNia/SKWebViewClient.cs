@@ -73,9 +73,11 @@ namespace SymeNia{
 
 		public override void OnReceivedSslError(WebView view, SslErrorHandler handler, Android.Net.Http.SslError error)
 		{
-			// With no suitable delegate the handler is never called, so the page load waits.
+			// With no suitable delegate the base method cancels the page load.
 			if (this.ActionDelegate != null && this.ActionDelegate is SKWebViewClientDelegate) {
 				((SKWebViewClientDelegate)this.ActionDelegate).OnReceivedSslError (view, handler, error);
+			} else {
+				base.OnReceivedSslError (view, handler, error);
 			}
 		}
 

@@ -181,8 +181,10 @@ namespace Android.App
 		public void SetCancelable (bool flag) { Cancelable = flag; }
 		public void SetCanceledOnTouchOutside (bool cancel) { }
 
+		/// <summary>As on Android, a dialog needs an activity's window: any other context throws.</summary>
 		public virtual void Show ()
 		{
+			if (!(Context is Activity)) throw new Android.Views.WindowManagerBadTokenException ("Unable to add window -- token null is not for an application");
 			if (IsShowing) return;
 			IsShowing = true;
 			Showing.Add (this);

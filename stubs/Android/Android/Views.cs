@@ -14,6 +14,8 @@ namespace Android.Views
 	public enum ViewStates { Visible = 0, Invisible = 4, Gone = 8 }
 	public enum TextAlignment { Center = 4 }
 	public enum OverScrollMode { Never = 2 }
+	public class WindowManagerBadTokenException : Java.Lang.RuntimeException { public WindowManagerBadTokenException (string message) : base (message) { } }
+
 	public enum MotionEventActions { Down = 0, Up = 1, Move = 2, Cancel = 3, PointerDown = 5, PointerUp = 6, Mask = 255 }
 
 	[Flags]
