@@ -69,6 +69,16 @@ namespace Wellenor.Tests
 			Assert.Equal (date, SKProperties.GetDate ("when"));
 			Assert.Null (SKProperties.GetValue ("gone"));
 			Assert.Equal (7, SKProperties.GetInt ("name", 7));
+
+			// A truncated file is deleted, so the next call starts afresh.
+			string broken = path + ".broken";
+			File.WriteAllText (broken, "<DataSet><appDataTable");
+			Properties.Reload (broken);
+			Assert.Equal ("-", SKProperties.GetValue ("name", "-"));
+			Assert.False (File.Exists (broken));
+			Assert.True (SKProperties.SetValue ("name", "again"));
+			Assert.Equal ("again", SKProperties.GetValue ("name"));
+			Properties.Reload (path);
 		}
 
 		[Fact]
@@ -93,6 +103,11 @@ namespace Wellenor.Tests
 			Assert.Equal ("1", SKUtils.booleanToSql (true));
 			Assert.Equal ("3.5", SKUtils.doubleToSql (3.5));
 			Assert.Equal ("'2024-05-06 07:08:09'", SKUtils.dateTimeToSQL (new DateTime (2024, 5, 6, 7, 8, 9)));
+			CultureInfo.CurrentCulture = new CultureInfo ("nb-NO");
+			string norwegian = SKUtils.dateTimeToSQL (new DateTime (2024, 5, 6, 7, 8, 9));
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+			Assert.Equal ("'2024-05-06 07:08:09'", norwegian);
+			Assert.Equal ("'2000'", SKUtils.stringToSql (TimeSpan.FromSeconds (2)));
 			Assert.Equal ("null", SKUtils.dateToSQL (null));
 			Assert.Equal (3.5, SKUtils.stringToDouble ("3,5"));
 			Assert.Equal (0, SKUtils.stringToDouble ("x"));

@@ -17,25 +17,30 @@ namespace TaltaDex
 
 			lock (dbConn) {
 				DbCommand sqlQuery;
+				DbDataReader rs = null;
 				
 				sqlQuery = dbConn.CreateCommand();
-				sqlQuery.CommandText = sql_str;
-				sw.Stop();
-				long preparedQuery = sw.ElapsedMilliseconds;
-				SKLog.debug(sql_str);
-				
-				SKLog.debug("Query executed in "+preparedQuery + " ms");
-				
-				DbDataReader rs = sqlQuery.ExecuteReader();
-				
-				if (rs.Read()){
-					result.setFields(rs);
+				try {
+					sqlQuery.CommandText = sql_str;
+					sw.Stop();
+					long preparedQuery = sw.ElapsedMilliseconds;
+					SKLog.debug(sql_str);
+					
+					SKLog.debug("Query executed in "+preparedQuery + " ms");
+					
+					rs = sqlQuery.ExecuteReader();
+					
+					if (rs.Read()){
+						result.setFields(rs);
+					}
+				} finally {
+					if (rs != null) {
+						rs.Close();
+						rs = null;
+					}
+					
+					((IDisposable)sqlQuery).Dispose();
 				}
-
-				rs.Close();
-				rs = null;
-				
-				((IDisposable)sqlQuery).Dispose();
 			}
 			
 			start.Stop();
@@ -54,27 +59,33 @@ namespace TaltaDex
 			DbConnection dbConn = (DbConnection)conn.getSysConn();
 			lock (dbConn) {
 				DbCommand sqlQuery;
+				DbDataReader rs = null;
 				
 				sqlQuery = getCommand(dbConn, sql_str, values);
-				sw.Stop();
-				long preparedQuery = sw.ElapsedMilliseconds;
-				
-				SKLog.debug("Query executed in "+preparedQuery + " ms");
-				
-				DbDataReader rs = sqlQuery.ExecuteReader();
-				
-				while(rs.Read())
-				{
-					SKBeanInterface obj_i = (SKBeanInterface)System.Activator.CreateInstance(obj.GetType());
-					obj_i.setFields(rs); 
-					result.Add(obj_i);
+				try {
+					sw.Stop();
+					long preparedQuery = sw.ElapsedMilliseconds;
+					
+					SKLog.debug("Query executed in "+preparedQuery + " ms");
+					
+					rs = sqlQuery.ExecuteReader();
+					
+					while(rs.Read())
+					{
+						SKBeanInterface obj_i = (SKBeanInterface)System.Activator.CreateInstance(obj.GetType());
+						obj_i.setFields(rs); 
+						result.Add(obj_i);
 
+					}
+				} finally {
+					if (rs != null) {
+						rs.Close();
+						rs = null;
+					}
+					
+					((IDisposable)sqlQuery).Dispose();
+					sqlQuery = null;
 				}
-				rs.Close();
-				rs = null;
-				
-				((IDisposable)sqlQuery).Dispose();
-				sqlQuery = null;
 			}
 			
 			start.Stop();

@@ -47,7 +47,8 @@ namespace TaltaDex
 
 		public bool loadDb ()
 		{
-			if (sysConn != null && isOpen) {
+			// A connection left open by a failed updateDb is closed too.
+			if (sysConn != null) {
 				sysConn.Close ();
 			}
 			isOpen = false;
@@ -71,7 +72,7 @@ namespace TaltaDex
 
 		public bool unloadDb ()
 		{
-			if (sysConn != null && isOpen) {
+			if (sysConn != null) {
 				sysConn.Close ();
 			}
 			isOpen = false;
@@ -125,13 +126,19 @@ namespace TaltaDex
 			String sql = "SELECT name FROM main.sqlite_master WHERE type='table' ORDER BY name;";
 
 			DbCommand cmd = (DbCommand)sysConn.CreateCommand();
-			cmd.CommandText = sql;
-			rs = cmd.ExecuteReader();
-			while (rs.Read())
-			{
-				lstTables.Add(rs.GetString(0));
+			try {
+				cmd.CommandText = sql;
+				rs = cmd.ExecuteReader();
+				while (rs.Read())
+				{
+					lstTables.Add(rs.GetString(0));
+				}
+			} finally {
+				if (rs != null) {
+					rs.Close();
+				}
+				((IDisposable)cmd).Dispose();
 			}
-			rs.Close();
 			return lstTables;
 		}
 
@@ -166,26 +173,31 @@ namespace TaltaDex
 			lock (dbConn) {
 				
 				DbCommand sqlQuery = dbConn.CreateCommand();
-				sqlQuery.CommandText = sql_str;
-				
-				sw.Stop();
-				long preparedQuery = sw.ElapsedMilliseconds;
-				
-				SKLog.debug(sql_str);
-				
-				SKLog.debug("Query executed in "+preparedQuery + " ms");
-				
-				rs = sqlQuery.ExecuteReader();
-				
-				while(rs.Read())
-				{
-					DelegateAction (rs);
+				try {
+					sqlQuery.CommandText = sql_str;
+					
+					sw.Stop();
+					long preparedQuery = sw.ElapsedMilliseconds;
+					
+					SKLog.debug(sql_str);
+					
+					SKLog.debug("Query executed in "+preparedQuery + " ms");
+					
+					rs = sqlQuery.ExecuteReader();
+					
+					while(rs.Read())
+					{
+						DelegateAction (rs);
+					}
+				} finally {
+					if (rs != null) {
+						rs.Close();
+						rs = null;
+					}
+					
+					((IDisposable)sqlQuery).Dispose();
+					sqlQuery = null;
 				}
-				rs.Close();
-				rs = null;
-				
-				((IDisposable)sqlQuery).Dispose();
-				sqlQuery = null;
 			}
 
 			start.Stop();

@@ -250,7 +250,7 @@ namespace TaltaDex
         {
 			string ret = "";
 			if (value.HasValue)
-				ret = String.Format("'{0}'", value.Value.Milliseconds);
+				ret = String.Format("'{0}'", (long)value.Value.TotalMilliseconds);
 			return ret;
 		}
         
@@ -294,9 +294,10 @@ namespace TaltaDex
 			if (!datetime.HasValue)
 				return "null";
 
-			// Formats with the current culture, and the value is wrapped in quotes. A missing date
-			// gives the unquoted literal null.
-			return "'" + datetime.Value.ToString(format) + "'";
+			// Formats with the invariant culture, so the calendar and separators do not follow the
+			// device's language, and the value is wrapped in quotes. A missing date gives the
+			// unquoted literal null.
+			return "'" + datetime.Value.ToString(format, CultureInfo.InvariantCulture) + "'";
 		}
         
         public static object notNullObject(object obj, object defaultValue)
@@ -503,7 +504,7 @@ namespace TaltaDex
 				return false;
 				
 			//Assign regular expression to a string for evaluation
-			String strRegex = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"; 
+			String strRegex = @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$"; 
 			
 			//Create a Regex object and include the right expression for evaluation
 			Regex re = new Regex(strRegex); 

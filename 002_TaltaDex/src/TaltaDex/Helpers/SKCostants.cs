@@ -113,11 +113,9 @@ namespace TaltaDex.Helpers
 		/// </summary>
 		public static bool copyFileFromResource(string resourcePath, string destPath) {
 			try {
-				var input = Application.Context.Assets.Open (resourcePath);
-				var dst = System.IO.File.Create(destPath);
-				input.CopyTo(dst);
-				dst.Close();
-				input.Close();
+				using (var input = Application.Context.Assets.Open (resourcePath))
+				using (var dst = System.IO.File.Create(destPath))
+					input.CopyTo(dst);
 				return true;
 			}
 			catch (Exception e) {

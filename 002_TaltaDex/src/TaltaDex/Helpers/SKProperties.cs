@@ -76,8 +76,8 @@ namespace TaltaDex.Helpers
 			try {
 				SKLog.debug("[SKProperties] Adding xml from file: "+xmlPath);
 				if (SKFSUtils.FileExistsAtPath (xmlPath)) {
-					var reader = new StreamReader(xmlPath);
-					return addFromXmlStreamReader (reader);
+					using (var reader = new StreamReader(xmlPath))
+						return addFromXmlStreamReader (reader);
 				}
 			}
 			catch(Exception) {
@@ -109,11 +109,11 @@ namespace TaltaDex.Helpers
 				lock(ser) {
 
 					if(SKFSUtils.FileExistsAtPath (filePath)) {
-						var reader = new StreamReader(filePath);
-						// load properties
-						dataSet = (DataSet) ser.Deserialize(XmlReader.Create(reader, safeXmlSettings));
-						dataTable =((DataSet)dataSet).Tables["appDataTable"];
-						reader.Close();
+						using (var reader = new StreamReader(filePath)) {
+							// load properties
+							dataSet = (DataSet) ser.Deserialize(XmlReader.Create(reader, safeXmlSettings));
+							dataTable =((DataSet)dataSet).Tables["appDataTable"];
+						}
 					}
 					else {
 						// First run: builds an empty table with a unique "key" primary key, plus
@@ -149,8 +149,8 @@ namespace TaltaDex.Helpers
 			}
 			catch(Exception exc) {
 				// A file that cannot be parsed as a DataSet is deleted so the next call starts
-				// afresh.
-				if(exc is DataException)
+				// afresh; the serializer reports parse errors as InvalidOperationException.
+				if(exc is DataException || exc is InvalidOperationException)
 					SKFSUtils.DeleteFileAtPath (filePath);
 				return false;
 			}
@@ -270,9 +270,8 @@ namespace TaltaDex.Helpers
 		{
 			try {
 				lock(ser) {
-					var writer = new StreamWriter(filePath);
-					ser.Serialize(writer, dataSet);
-					writer.Close();
+					using (var writer = new StreamWriter(filePath))
+						ser.Serialize(writer, dataSet);
 				}
 			}
 			catch (Exception ex) { // error can't create/write file!
