@@ -18,6 +18,19 @@ namespace Wellenor.Tests
 		}
 	}
 
+	/// <summary>An app's own action that answers a colour without a name with an error instead of inserting it.</summary>
+	public class NamedColorsAction : Sk_colors_Action
+	{
+		public override SKResponseInterface execute (SKRequestInterface request)
+		{
+			if (!string.IsNullOrEmpty (((Sk_colors_Request)request).getItemTable ().pantone))
+				return base.execute (request);
+			var resp = new Sk_colors_Response ();
+			resp.addException (new ArgumentException ("A colour needs a name"));
+			return resp;
+		}
+	}
+
 	public class DataLayerTests : DataLayerTestBase
 	{
 		[Fact]
@@ -43,6 +56,15 @@ namespace Wellenor.Tests
 			var remapped = new SKAppSingletonBase (settings);
 			var byName = Send<Sk_colors_Response> (remapped, new Sk_colors_Request (), SKRequestBase.getList).getItemList ();
 			Assert.Equal (new [] { "Blue", "Red" }, byName.Select (c => c.pantone));
+
+			settings.Actions.Request [0].ActionClass_name = "NamedColorsAction, Wellenor.Tests";
+			var reporting = new SKAppSingletonBase (settings);
+			reporting.GetFacade ().EnableErrorList = true;
+			var unnamed = new Sk_colors_Request ();
+			unnamed.setMethod (SKRequestBase.insert);
+			unnamed.setUser (reporting.getUser ());
+			Assert.Equal ("A colour needs a name", reporting.GetFacade ().execute (unnamed).getExceptions ().Single ().Message);
+			Assert.Equal (new [] { "A colour needs a name" }, reporting.GetFacade ().popErrorList ().Select (e => e.Message));
 		}
 
 		[Fact]
@@ -126,8 +148,7 @@ namespace Wellenor.Tests
 		[Fact]
 		public void Cms_pages_crud_and_translated_menu_and_search_reads ()
 		{
-			var app = NewApp (Cms_pageDAO.getTableCreateString (), "alter table cms_page add column lang_id character varying",
-				Com_partnerDAO.getTableCreateString (), ShlcliDAO.getTableCreateString ());
+			var app = NewApp (Cms_pageDAO.getTableCreateString (), Com_partnerDAO.getTableCreateString (), ShlcliDAO.getTableCreateString ());
 			var conn = app.getUser ().conn;
 			Com_partnerDAO.insert (conn, new Com_partner { id = 3, name = "Bar Sport", city = "Milano", customer = true });
 			ShlcliDAO.insert (conn, new Shlcli { cliente = 3, geocor_x = 45.5, geocor_y = 9.25 });
@@ -177,6 +198,8 @@ namespace Wellenor.Tests
 			var all = new Cms_page_Request ();
 			all.setSqlOptions (Options ("and [tb:cms_page]id_cms_menu = 1", "[tb:cms_page]title desc"));
 			Assert.Equal (new [] { "C:3", "B:2", "A:1" }, Send<Cms_page_Response> (app, all, SKRequestBase.getList).getItemList ().Select (p => p.title + ":" + p.id));
+			all.setSqlOptions (Options ("and [tb:cms_page][fd:id_cms_menu] = 1 and [fd:title] != 'B'", "[tb:cms_page][fd:title]"));
+			Assert.Equal (new [] { "A", "C" }, Send<Cms_page_Response> (app, all, SKRequestBase.getList).getItemList ().Select (p => p.title));
 		}
 
 		[Fact]
@@ -366,6 +389,9 @@ namespace Wellenor.Tests
 			var catList = new Com_partner_event_category_name_Request ();
 			catList.setSqlOptions (Options ("", "[tb:com_partner_event_category_name]sortby"));
 			Assert.Equal (new [] { "Fairs & markets", "Music" }, Send<Com_partner_event_category_name_Response> (app, catList, SKRequestBase.getList).getItemList ().Select (c => c.title));
+			catList.setSqlOptions (new SKSqlOptions { sqlFilter = "and [tb:com_partner_event_category_name][fd:sortby] < 3", sqlGroupBy = "[tb:com_partner_event_category_name][fd:id]",
+				sqlOrderBy = "[tb:com_partner_event_category_name][fd:title] desc" });
+			Assert.Equal (new [] { "Music", "Fairs & markets" }, Send<Com_partner_event_category_name_Response> (app, catList, SKRequestBase.getList).getItemList ().Select (c => c.title));
 			Assert.Equal ("Music", Com_partner_event_category_nameDAO.getList_id (conn, 1).Single ().title);
 		}
 

@@ -64,6 +64,7 @@ id integer primary key not null
 , direct_link character varying
 , direct_link_type character varying
 , json_params character varying
+, lang_id character varying
 )";
             return result;
         }
@@ -167,26 +168,25 @@ id integer primary key not null
  where 1=1";
             // The filter is appended right after "where 1=1" with only a newline, so each
             // condition must begin with its own "and" or "or". Placeholders "[tb:cms_page]" become
-            // "tbl." and "[fd:" is dropped; for example "and [tb:cms_page][fd:title] = 'x'"
-            // becomes "and tbl.title] = 'x'", so any closing bracket left in the text reaches the
-            // SQL as written.
+            // "tbl." and "[fd:title]" becomes "title"; for example "and [tb:cms_page][fd:title] = 'x'"
+            // becomes "and tbl.title = 'x'".
             if (!sqlOptions.sqlFilter.Trim().Equals("")) {
                 string sqlFilter = sqlOptions.sqlFilter;
                 sqlFilter = sqlFilter.Replace("[tb:cms_page]", "tbl.");
-                sqlFilter = sqlFilter.Replace("[fd:", "");
+                sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
                 sqlCommand = sqlCommand + "\n" + sqlFilter;
             }
 
             if (!sqlOptions.sqlGroupBy.Trim().Equals("")) {
                 string sqlGroupBy = sqlOptions.sqlGroupBy;
                 sqlGroupBy = sqlGroupBy.Replace("[tb:cms_page]", "tbl.");
-                sqlGroupBy = sqlGroupBy.Replace("[fd:", "");
+                sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
                 sqlCommand = sqlCommand + "\ngroup by " + sqlGroupBy;
             }
             if (!sqlOptions.sqlOrderBy.Trim().Equals("")) {
                 string sqlOrderBy = sqlOptions.sqlOrderBy;
                 sqlOrderBy = sqlOrderBy.Replace("[tb:cms_page]", "tbl.");
-                sqlOrderBy = sqlOrderBy.Replace("[fd:", "");
+                sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
                 sqlCommand = sqlCommand + "\norder by " + sqlOrderBy;
             } else {
                 // Without a caller's ordering the rows are sorted by id, so results keep a stable
@@ -254,20 +254,20 @@ id integer primary key not null
             if (!sqlOptions.sqlFilter.Trim().Equals("")) {
                 string sqlFilter = sqlOptions.sqlFilter;
                 sqlFilter = sqlFilter.Replace("[tb:cms_page]", "tbl.");
-                sqlFilter = sqlFilter.Replace("[fd:", "");
+                sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
                 sqlCommand = sqlCommand + "\n" + sqlFilter;
             }
 
             if (!sqlOptions.sqlGroupBy.Trim().Equals("")) {
                 string sqlGroupBy = sqlOptions.sqlGroupBy;
                 sqlGroupBy = sqlGroupBy.Replace("[tb:cms_page]", "tbl.");
-                sqlGroupBy = sqlGroupBy.Replace("[fd:", "");
+                sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
                 sqlCommand = sqlCommand + "\ngroup by " + sqlGroupBy;
             }
             if (!sqlOptions.sqlOrderBy.Trim().Equals("")) {
                 string sqlOrderBy = sqlOptions.sqlOrderBy;
                 sqlOrderBy = sqlOrderBy.Replace("[tb:cms_page]", "tbl.");
-                sqlOrderBy = sqlOrderBy.Replace("[fd:", "");
+                sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
                 sqlCommand = sqlCommand + "\norder by " + sqlOrderBy;
             } else {
                 sqlCommand += "\norder by tbl.id";

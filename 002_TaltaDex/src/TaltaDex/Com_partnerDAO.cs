@@ -147,21 +147,21 @@ namespace TaltaDex
             {
                 String sqlFilter = sqlOptions.sqlFilter;
                 sqlFilter = sqlFilter.Replace("[tb:com_partner]", "tbl.");
-                sqlFilter = sqlFilter.Replace("[fd:", "");
+                sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
                 sql = sql + "\n" + sqlFilter;
             }
             if (!(sqlOptions.sqlGroupBy.Trim().Equals("")))
             {
                 String sqlGroupBy = sqlOptions.sqlGroupBy;
                 sqlGroupBy = sqlGroupBy.Replace("[tb:com_partner]", "tbl.");
-                sqlGroupBy = sqlGroupBy.Replace("[fd:", "");
+                sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
                 sql = sql + "\ngroup by " + sqlGroupBy;
             }
             if (!(sqlOptions.sqlOrderBy.Trim().Equals("")))
             {
                 String sqlOrderBy = sqlOptions.sqlOrderBy;
                 sqlOrderBy = sqlOrderBy.Replace("[tb:com_partner]", "tbl.");
-                sqlOrderBy = sqlOrderBy.Replace("[fd:", "");
+                sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
                 sql = sql + "\norder by " + sqlOrderBy;
             }
             else
@@ -584,6 +584,7 @@ namespace TaltaDex
                 last = SKUtils.getDBInteger(reader, "ultimo", last);
             }
             reader.Close();
+            command.Dispose();
             if (last <= 0)
             {
                 return 1;

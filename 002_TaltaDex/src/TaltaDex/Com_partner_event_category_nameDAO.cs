@@ -54,10 +54,9 @@ id integer primary key not null
 		    {
                 string sqlFilter = sqlOptions.sqlFilter;
                 // Placeholders like "[tb:com_partner_event_category_name][fd:title]" become
-                // "tbl.title]"; only the opening parts are removed here, so the trailing bracket
-                // stays in the text.
+                // "tbl.title".
                 sqlFilter = sqlFilter.Replace("[tb:com_partner_event_category_name]", "tbl.");
-                sqlFilter = sqlFilter.Replace("[fd:", "");
+                sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
 				sql += "\n" + sqlFilter;
 			}
 
@@ -66,7 +65,7 @@ id integer primary key not null
 		    {
                 string sqlGroupBy = sqlOptions.sqlGroupBy;
                 sqlGroupBy = sqlGroupBy.Replace("[tb:com_partner_event_category_name]", "tbl.");
-                sqlGroupBy = sqlGroupBy.Replace("[fd:", "");
+                sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
                 sql += "\ngroup by " + sqlGroupBy;
 
             }
@@ -76,7 +75,7 @@ id integer primary key not null
 		    {
                 string sqlOrderBy = sqlOptions.sqlOrderBy;
                 sqlOrderBy = sqlOrderBy.Replace("[tb:com_partner_event_category_name]", "tbl.");
-                sqlOrderBy = sqlOrderBy.Replace("[fd:", "");
+                sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
                 sql += "\norder by " + sqlOrderBy;
 
             }else{

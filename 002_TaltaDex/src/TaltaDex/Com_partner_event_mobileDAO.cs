@@ -200,13 +200,12 @@ public class Com_partner_event_mobileDAO : SKDAOBase, SKDAOInterface
 
     //Filtro di Selezione.
    if(!sqlOptions.sqlFilter.Trim().Equals("")) {
-     // Filters may use the placeholders "[tb:com_partner_event_mobile]" and "[fd:"; the first
-     // becomes the "tbl." alias and the second is dropped. Nothing removes a closing bracket, so
-     // only the text left after these two replacements reaches SQL.
+     // Filters may use the placeholders "[tb:com_partner_event_mobile]" and "[fd:name]"; the first
+     // becomes the "tbl." alias and the second the bare field name.
      string sqlFilter = sqlOptions.sqlFilter;
 
      sqlFilter = sqlFilter.Replace("[tb:com_partner_event_mobile]","tbl.");
-     sqlFilter = sqlFilter.Replace("[fd:","");
+     sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter,@"\[fd:(\w+)\]","$1");
      
      // The filter is pasted in as raw SQL, so any user value inside it must already be escaped by
      // the caller, as the search methods do by doubling quotes.
@@ -217,14 +216,14 @@ public class Com_partner_event_mobileDAO : SKDAOBase, SKDAOInterface
      string sqlGroupBy = sqlOptions.sqlGroupBy;
 
      sqlGroupBy = sqlGroupBy.Replace("[tb:com_partner_event_mobile]","tbl.");
-    sqlGroupBy = sqlGroupBy.Replace("[fd:","");
+    sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy,@"\[fd:(\w+)\]","$1");
     
     sql_inner += "\ngroup by "+sqlGroupBy;
    }
    if(!sqlOptions.sqlOrderBy.Trim().Equals("")) {
      string sqlOrderBy = sqlOptions.sqlOrderBy;
     sqlOrderBy = sqlOrderBy.Replace ("[tb:com_partner_event_mobile]","tbl.");
-    sqlOrderBy = sqlOrderBy.Replace ("[fd:","");
+    sqlOrderBy = System.Text.RegularExpressions.Regex.Replace (sqlOrderBy,@"\[fd:(\w+)\]","$1");
     sql_inner += "\norder by "+sqlOrderBy;
    }else
    {
@@ -819,7 +818,7 @@ public class Com_partner_event_mobileDAO : SKDAOBase, SKDAOInterface
   /// </summary>
   public static Com_partner_event_mobile getItemInRilievo(SKDBManagerInterface conn)
   {
-    var sqlOptions = new SKSqlOptions{sqlFilter = " and date(date_end) > date('now')"};
+    var sqlOptions = new SKSqlOptions{sqlFilter = " and date(date_end) >= date('now')"};
     sqlOptions.sqlFilter += " and tbl.sticky = 1";    
     // sqlOrderBy starts empty, so "+=" works here as plain assignment.
     sqlOptions.sqlOrderBy += "date(date_start) DESC";

@@ -34,8 +34,8 @@ namespace TaltaDex
         }
         
         /// <summary>
-        /// Callers write column references as "[tb:com_partner_shop_mobile]" and "[fd:"; both are
-        /// rewritten to the "tbl" alias before the text is appended, so a filter, group by or order
+        /// Callers write column references as "[tb:com_partner_shop_mobile]" and "[fd:name]"; they are
+        /// rewritten to the "tbl" alias and the field name before the text is appended, so a filter, group by or order
         /// by must use those markers or the alias directly.
         /// </summary>
         public static string getTableSelectString(SKSqlOptions sqlOptions)
@@ -80,14 +80,14 @@ where 1=1";
             {
                 String customSqlFilter = sqlOptions.sqlFilter;
                 customSqlFilter = customSqlFilter.Replace("[tb:com_partner_shop_mobile]", "tbl.");
-                customSqlFilter = customSqlFilter.Replace("[fd:", "");
+                customSqlFilter = System.Text.RegularExpressions.Regex.Replace(customSqlFilter, @"\[fd:(\w+)\]", "$1");
                 res += "\n" + customSqlFilter;
             }
             if (!sqlOptions.sqlGroupBy.Trim().Equals(""))
             {
                 String customSqlGroupBy = sqlOptions.sqlGroupBy;
                 customSqlGroupBy = customSqlGroupBy.Replace("[tb:com_partner_shop_mobile]", "tbl.");
-                customSqlGroupBy = customSqlGroupBy.Replace("[fd:", "");
+                customSqlGroupBy = System.Text.RegularExpressions.Regex.Replace(customSqlGroupBy, @"\[fd:(\w+)\]", "$1");
                 res += "\ngroup by " + customSqlGroupBy;
             }
 
@@ -95,7 +95,7 @@ where 1=1";
             {
                 String customSqlOrderBy = sqlOptions.sqlOrderBy;
                 customSqlOrderBy = customSqlOrderBy.Replace("[tb:com_partner_shop_mobile]", "tbl.");
-                customSqlOrderBy = customSqlOrderBy.Replace("[fd:", "");
+                customSqlOrderBy = System.Text.RegularExpressions.Regex.Replace(customSqlOrderBy, @"\[fd:(\w+)\]", "$1");
                 res += "\norder by " + customSqlOrderBy;
             }
             else

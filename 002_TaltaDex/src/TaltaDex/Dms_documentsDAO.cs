@@ -47,19 +47,19 @@ namespace TaltaDex
             if (!sqlOptions.sqlFilter.Trim().Equals("")) {
                 String aux = sqlOptions.sqlFilter;
                 aux = aux.Replace("[tb:dms_documents]", "tbl.");
-                aux = aux.Replace("[fd:", "");
+                aux = System.Text.RegularExpressions.Regex.Replace(aux, @"\[fd:(\w+)\]", "$1");
                 select = select + "\n" + aux;
             }
             if (!sqlOptions.sqlGroupBy.Trim().Equals("")) {
                 String aux = sqlOptions.sqlGroupBy;
                 aux = aux.Replace("[tb:dms_documents]", "tbl.");
-                aux = aux.Replace("[fd:", "");
+                aux = System.Text.RegularExpressions.Regex.Replace(aux, @"\[fd:(\w+)\]", "$1");
                 select = select + "\ngroup by " + aux;
             }
             if (!sqlOptions.sqlOrderBy.Trim().Equals("")) {
                 String aux = sqlOptions.sqlOrderBy;
                 aux = aux.Replace("[tb:dms_documents]", "tbl.");
-                aux = aux.Replace("[fd:", "");
+                aux = System.Text.RegularExpressions.Regex.Replace(aux, @"\[fd:(\w+)\]", "$1");
                 select = select + "\norder by " + aux;
             } else {
                 select = select + "\norder by tbl.id";
@@ -297,6 +297,7 @@ namespace TaltaDex
                 id = SKUtils.getDBInteger(reader, "ultimo", id);
             }
             reader.Close();
+            cmd.Dispose();
             if (id <= 0)
             {
                 return 1;

@@ -36,7 +36,7 @@ namespace TaltaDex
 					System.Type.GetType(requestClassPath + "." + requestClassName));
 				action.setConn(request.getUser().conn);
 				response = action.execute(request);
-				if (response.getExceptions().Count > 0) {
+				if (response.getExceptions().Count > 0 && !EnableErrorList) {
 					return response;
 				}
 			} catch (Exception ex) {

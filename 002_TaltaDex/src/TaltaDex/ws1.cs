@@ -176,7 +176,7 @@ namespace TaltaDex{
             int bigiterator = 0;
 			while (remainsList.Count > 0) {
 				
-				if(bigiterator>10000){
+				if(bigiterator>remainsList.Count){
 					SKLog.error("Generazione lista dms interrotta per possibile LOOP !!!!"); 
 					throw new Exception("Generazione lista dms interrotta per possibile LOOP !!!!");
 				}
@@ -204,6 +204,7 @@ namespace TaltaDex{
 						
 						// Remove the item from my remaining list
 						remainsList.Remove(child);
+						bigiterator = 0;
 
 					}else{
 						
@@ -213,6 +214,7 @@ namespace TaltaDex{
 							// Parent still waiting in the remaining list: move the item to the end
 							remainsList.Remove(child);
 							remainsList.Add(child);
+							bigiterator++;
 							
 						}else{
                             SKTreeNode<Cms_menu> newTreeNodeItem = new SKTreeNode<Cms_menu>(child,root);
@@ -223,10 +225,10 @@ namespace TaltaDex{
 								
 							// Remove the item from my remaining list
 							remainsList.Remove(child);								
+							bigiterator = 0;
 						}//fine lookup
 					}
 					
-					bigiterator++;
 					break;
 				}
 			}
@@ -769,21 +771,21 @@ company_id character varying primary key not null
 			if(!sqlOptions.sqlFilter.Trim().Equals("")){
 				string mySql = sqlOptions.sqlFilter;
 				mySql = mySql.Replace("[tb:cms_config]","tbl.");
-				mySql = mySql.Replace("[fd:","");
+				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
 				buff += "\n"+mySql;
 			}
 
 			if(!sqlOptions.sqlGroupBy.Trim().Equals("")){
 				string mySql = sqlOptions.sqlGroupBy;
 				mySql = mySql.Replace("[tb:cms_config]","tbl.");
-				mySql = mySql.Replace("[fd:","");
+				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
 				buff += "\ngroup by "+mySql;
 			}
 
 			if(!sqlOptions.sqlOrderBy.Trim().Equals("")){
 				string mySql = sqlOptions.sqlOrderBy;
 				mySql = mySql.Replace("[tb:cms_config]","tbl.");
-				mySql = mySql.Replace("[fd:","");
+				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
 				buff += "\norder by "+mySql;
 			}else {
 				buff += "\norder by tbl.company_id";
@@ -965,21 +967,21 @@ id integer primary key not null
 			if(!sqlOptions.sqlFilter.Trim().Equals("")){
 				string mySql = sqlOptions.sqlFilter;
 				mySql = mySql.Replace("[tb:cms_menu_application]","tbl.");
-				mySql = mySql.Replace("[fd:","");
+				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
 				buff += "\n"+mySql;
 			}
 
 			if(!sqlOptions.sqlGroupBy.Trim().Equals("")){
 				string mySql = sqlOptions.sqlGroupBy;
 				mySql = mySql.Replace("[tb:cms_menu_application]","tbl.");
-				mySql = mySql.Replace("[fd:","");
+				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
 				buff += "\ngroup by "+mySql;
 			}
 
 			if(!sqlOptions.sqlOrderBy.Trim().Equals("")){
 				string mySql = sqlOptions.sqlOrderBy;
 				mySql = mySql.Replace("[tb:cms_menu_application]","tbl.");
-				mySql = mySql.Replace("[fd:","");
+				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
 				buff += "\norder by "+mySql;
 			}else {
 				buff += "\norder by tbl.id";
@@ -1115,7 +1117,7 @@ id
 			int options = 0;
 			int results = 0;
 			foreach(Cms_menu_application beanItem in itemList){
-				// SOVRASCRIVO L'ID SE STARTINDEX DIVERSO DA 1
+				// The id is always overwritten with startIndex plus the item's position, as in the other DAOs
 				beanItem.id = startIndex + options;
 				
 				if (options % 500 == 0) {
