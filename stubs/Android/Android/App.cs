@@ -92,7 +92,8 @@ namespace Android.App
 		protected virtual void OnResume () { }
 		protected virtual void OnPause () { }
 		protected virtual void OnUserLeaveHint () { }
-		protected virtual void OnSaveInstanceState (Bundle outState) { }
+		/// <summary>As Android's: the views of the window save their state.</summary>
+		protected virtual void OnSaveInstanceState (Bundle outState) { Window.DecorView.SaveHierarchyState (); }
 		public virtual void OnConfigurationChanged (Android.Content.Res.Configuration newConfig) { }
 		public virtual void OnWindowFocusChanged (bool hasFocus) { }
 
@@ -319,7 +320,8 @@ namespace Android.Host
 			a.PerformCreate (null);
 			a.PerformStart ();
 			a.PerformResume ();
-			if (below != null && below.State == 2) below.PerformStop ();
+			// The activity below saves its state as it stops, as on Android (not when it is finishing).
+			if (below != null && below.State == 2) { if (!below.IsFinishing) below.PerformSave (); below.PerformStop (); }
 			return a;
 		}
 

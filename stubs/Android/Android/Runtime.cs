@@ -97,6 +97,10 @@ namespace Android.Runtime
 			return Keep (t);
 		}
 
+		/// <summary>Ends a reference that FindClass gave; a handle here stands for its object itself, so the
+		/// class stays reachable through other references.</summary>
+		public static void DeleteGlobalRef (IntPtr jobject) { }
+
 		static Type TypeOf (IntPtr jclass)
 		{
 			var t = ObjectOf (jclass) as Type;

@@ -190,6 +190,9 @@ namespace Android.Views
 
 		internal virtual void LayoutChildren () { }
 
+		/// <summary>The activity saving its state: as on Android, each view with an id saves its own.</summary>
+		internal virtual void SaveHierarchyState () { }
+
 		/// <summary>Host draw pass: OnDraw on every shown view.</summary>
 		public void DrawTree (Canvas canvas)
 		{
@@ -297,6 +300,11 @@ namespace Android.Views
 		}
 
 		internal virtual GravityFlags GravityOf (LayoutParams p) { return GravityFlags.NoGravity; }
+
+		internal override void SaveHierarchyState ()
+		{
+			foreach (var c in children) c.SaveHierarchyState ();
+		}
 
 		public class LayoutParams : Java.Lang.Object
 		{

@@ -174,6 +174,13 @@ namespace Android.Support.V4.View
 		protected override bool CheckLayoutParams (ViewGroup.LayoutParams p) { return p is LayoutParams; }
 		protected override ViewGroup.LayoutParams GenerateLayoutParams (ViewGroup.LayoutParams p) { return new LayoutParams (); }
 
+		/// <summary>A pager with an id saves its adapter's state (PagerAdapter.SaveState), as Android's.</summary>
+		internal override void SaveHierarchyState ()
+		{
+			base.SaveHierarchyState ();
+			if (Id != -1 && adapter != null) adapter.SaveState ();
+		}
+
 		/// <summary>Takes a horizontal drag away from the children.</summary>
 		public override bool OnInterceptTouchEvent (MotionEvent ev)
 		{
