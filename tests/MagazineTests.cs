@@ -39,6 +39,10 @@ namespace Wellenor.Tests
 				app.WaitFor (s => s.Contains (Page + "014.jpg]"));
 				Assert.Contains ("page 7/8", app.Screen);
 				Assert.Contains ("ImageView #scula " + Page + "014.jpg]", app.Screen);
+				// Back two spreads and on one: the spread 12-13, kept beside the pager's page, is still filled.
+				app.Run ("page magazineViewPager 5", "tap rightButton");
+				app.WaitFor (s => s.Contains (Page + "013.jpg]"));
+				Assert.Contains ("#scula " + Page + "012.jpg]", app.Screen);
 			}
 			using (var app = AppRunner.Start (phone: true)) {
 				app.Run ("tap recycler_view 0");
@@ -108,9 +112,30 @@ namespace Wellenor.Tests
 				app.WaitFor (s => s.Contains (Page + "003.jpg]"));
 				app.Run ("tap rightButton");
 				Assert.DoesNotContain ("Scopri", app.Screen);
-				app.Run ("wait 2500", "tap \"Scopri Nodo table\"");
+				// Pages turned a second later: the tabs wait 2 seconds from the last turn.
+				app.Run ("wait 1000", "tap leftButton", "tap rightButton", "wait 1200");
+				Assert.DoesNotContain ("Scopri", app.Screen);
+				app.Run ("wait 1500", "tap \"Scopri Nodo table\"");
 				Assert.StartsWith ("WebViewActivity", app.Screen);
 				Assert.Contains ("WebView url=http://magazine.example/products/table-nodo", app.Screen);
+				// Back from the web page the spread 4-5 is still shown.
+				app.Run ("back");
+				app.WaitFor (s => s.Contains (Page + "005.jpg]"));
+				Assert.Contains ("#scula " + Page + "004.jpg]", app.Screen);
+			}
+		}
+
+		[Fact]
+		public void BackFromAProductShowsTheMagazinePagesAgain ()
+		{
+			using (var app = AppRunner.Start ()) {
+				// Chapter 2 starts at magazine page 6: the spread 6-7.
+				app.Run ("tap recycler_view 1");
+				app.WaitFor (s => s.Contains (Page + "007.jpg]"));
+				app.Run ("tap menuButton", "tap ndTab2", "tap menuFragmentRightRecyclerView 0", "back");
+				app.WaitFor (s => s.Contains (Page + "007.jpg]"));
+				Assert.Contains ("ViewPager #magazineViewPager page 3/8", app.Screen);
+				Assert.Contains ("#scula " + Page + "006.jpg]", app.Screen);
 			}
 		}
 

@@ -693,10 +693,12 @@ namespace Wellenor.Droid
 		#region - fragments manager -
 		public void goToMagazinePage(int pageIndex)
 		{
-			// A magazine that is already on screen is kept, so only the page changes. Otherwise a
-			// fresh fragment is built before it is pushed.
+			// A magazine that is already on screen is kept, so only the page changes. Otherwise its
+			// entry, with the screens above it, is popped before initMagazineFragment cleans and
+			// disposes its fragment, and a fresh fragment is built before it is pushed.
 			if (!magazineFragment.IsVisible)
 			{
+				SupportFragmentManager.PopBackStackImmediate(singleton.magazineFragmentTag, FragmentManager.PopBackStackInclusive);
 				initMagazineFragment();
 			}
 
@@ -709,6 +711,7 @@ namespace Wellenor.Droid
         {
             if (!magazineFragment.IsVisible)
             {
+                SupportFragmentManager.PopBackStackImmediate(singleton.magazineFragmentTag, FragmentManager.PopBackStackInclusive);
                 initMagazineFragment();
             }
             magazineFragment.GoToChapterAtIndex(chapterIndex);
@@ -717,10 +720,10 @@ namespace Wellenor.Droid
 
         protected void addMagazineFragment()
 		{
-			// An existing magazine entry holds a fragment that initMagazineFragment has cleaned and
-			// replaced, so it is popped too and the current fragment pushed. Exceptions from the
-			// pop or commit are only logged, and the bottom bar is switched to the navigator even
-			// when the magazine is already shown.
+			// An existing magazine entry is popped too (the goTo methods pop it before
+			// initMagazineFragment replaces its fragment) and the current fragment pushed.
+			// Exceptions from the pop or commit are only logged, and the bottom bar is switched to
+			// the navigator even when the magazine is already shown.
 			if (!magazineFragment.IsVisible)
 			{
 				string fragmentTag = singleton.magazineFragmentTag;

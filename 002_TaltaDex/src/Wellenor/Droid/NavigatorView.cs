@@ -168,7 +168,7 @@ namespace Wellenor.Droid
         public void setPositionsForPages()
         {
             float widthSigleCarretBar = (float)indexLineContainer.Width / (float)totalWeightSum;
-            // One chapter step is two weight units; within a chapter, pages step one unit each.
+            // A page's segment is two weight units wide; within a chapter, pages step one unit each.
             float widthContainer = ((float)indexLineContainer.Width / (float)totalWeightSum) * 2;
 
             float accumulator = 0;
@@ -178,7 +178,9 @@ namespace Wellenor.Droid
                 {
                     positionsForPages.Add(((float)i * widthSigleCarretBar) + accumulator);
                 }
-                accumulator = accumulator + widthContainer;
+                // The next chapter starts after this chapter's whole segment (two pages more for the
+                // first, as in setupNavigatorLine) and the one-unit gap.
+                accumulator = accumulator + widthContainer * (chapter.TotalPages + ((chapter == WellenorDroidSingleton.Instance.dataSource.Magazine.Chapters[0]) ? 2 : 0)) + widthSigleCarretBar;
             }
         }
 

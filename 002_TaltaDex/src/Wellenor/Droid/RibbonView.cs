@@ -20,6 +20,7 @@ namespace Wellenor.Droid
     {
         Context context;
         public LinearLayout ribbonContainer;
+        Timer revealTimer;
 
         public RibbonView(Context context) : base(context)
         {
@@ -145,14 +146,16 @@ namespace Wellenor.Droid
             }
 
 
-            // Each call starts a new repeating timer that is never stopped, so the reveal keeps
-            // firing every 2 seconds.
-            Timer t = new Timer
+            // Each call stops the previous call's timer and starts one that fires once, so only the
+            // last rebuild reveals the ribbon, 2 seconds after it.
+            revealTimer?.Dispose();
+            revealTimer = new Timer
             {
-                Interval = 2000
+                Interval = 2000,
+                AutoReset = false
             };
-            t.Elapsed += new ElapsedEventHandler(T_Elapsed);
-            t.Start();
+            revealTimer.Elapsed += new ElapsedEventHandler(T_Elapsed);
+            revealTimer.Start();
         }
 
         public void resetRibbons()

@@ -45,10 +45,10 @@ namespace Wellenor.Droid
 
 		public override void UpdateDatas()
 		{
-			// With two pages per item the first item shows page 1 alone, so an even total needs
-			// one extra item: 10 pages give 10 / 2 + 1 = 6 items.
+			// With two pages per item the first item shows page 1 alone, so the total needs one
+			// extra item: 10 pages give 10 / 2 + 1 = 6 items, 11 pages 11 / 2 + 1 = 6.
 			_pages = _totalPages / _pagesPerFragment;
-			if ((PagesPerFragment % 2 == 0) && (_totalPages % 2 == 0))
+			if (PagesPerFragment % 2 == 0)
 			{
 				_pages++;
 			}

@@ -58,11 +58,9 @@ namespace Wellenor.Droid
 			RightRelativeLayout = v.FindViewById<RelativeLayout>(Resource.Id.rhs_relative);
 
 
-			// Pages requested before the views existed were stored by LoadPages and are loaded
-			// here, once the image views are found.
-			if(!_arePagesLoaded){
-				DoLoadPages(tmpPageNumber, tmpLeftImgUrl, tmpRightImageUrl, tmpIsSinglePage);
-			}
+			// The pages stored by LoadPages are loaded here into the new image views: pages
+			// requested before the views existed, and pages shown in views made before.
+			DoLoadPages(tmpPageNumber, tmpLeftImgUrl, tmpRightImageUrl, tmpIsSinglePage);
 
 			_view = new PinchToZoomLayout(Context);
 			((PinchToZoomLayout)_view).AddView(v);
@@ -79,17 +77,17 @@ namespace Wellenor.Droid
 		}
 
 		/// <summary>
-		/// If the views do not exist yet, the arguments are kept for OnCreateView and true is
-		/// returned although nothing has loaded.
+		/// The arguments are kept for OnCreateView, which loads them into views made later. If the
+		/// views do not exist yet, true is returned although nothing has loaded.
 		/// </summary>
 		public bool LoadPages(int pageNumber, string leftImgUrl, string rightImageUrl, bool isSinglePage){
+			tmpPageNumber = pageNumber;
+			tmpLeftImgUrl = leftImgUrl;
+			tmpRightImageUrl = rightImageUrl;
+			tmpIsSinglePage = isSinglePage;
 			if (LeftImageView == null)
 			{
 				_arePagesLoaded = false;
-				tmpPageNumber = pageNumber;
-				tmpLeftImgUrl = leftImgUrl;
-				tmpRightImageUrl = rightImageUrl;
-				tmpIsSinglePage = isSinglePage;
 				return true;
 			}
 

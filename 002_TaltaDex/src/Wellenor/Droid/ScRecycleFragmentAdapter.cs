@@ -112,17 +112,27 @@ namespace Wellenor.Droid
 		public override void DestroyItem(Android.Views.ViewGroup container, int position, Object objectValue)
 		{
 			T fragment = objectValue as T;
-            InvalidateFragment(fragment, true);
+            // The base class takes the fragment off while its peer is still alive, and the fragment
+            // leaves the pool, so it is not released a second time when the pool overflows.
             base.DestroyItem(container, position, objectValue);
+            lock (_fragmentQueue)
+            {
+                for (int i = _fragmentQueue.Count; i > 0; i--)
+                {
+                    T queued = _fragmentQueue.Dequeue();
+                    if (queued != fragment) _fragmentQueue.Enqueue(queued);
+                }
+            }
+            InvalidateFragment(fragment, true);
 		}
 
 
 
 		public override IParcelable SaveState()
 		{
-			// No state is saved: all pooled fragments are released and null is returned, so pages
-			// are rebuilt from the adapter after restore.
-			InvalidateAllFragments();
+			// No state is saved: null is returned, so pages are rebuilt from the adapter after
+			// restore. The pooled fragments are kept, as the pager still shows them when the
+			// activity only stops; Reset releases them when the pages are let go.
 			return null;
 		}
 

@@ -35,6 +35,7 @@ namespace Wellenor.Droid
             // This replaces the private mScroller field. _scroller keeps the managed object
             // referenced for as long as the pager lives.
             JNIEnv.SetField(Handle, mScroller, _scroller.Handle);
+            JNIEnv.DeleteGlobalRef(javaClass);
         }
 	}
 }
