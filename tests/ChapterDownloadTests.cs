@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -132,6 +134,37 @@ namespace Wellenor.Tests
 				app.Run ("tap button2");
 				Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, NotLoaded), Icons (app.Screen));
 				Assert.Equal ("", CachedPages ());
+			}
+			// A download running while it is asked for again, or while another chapter is cleared,
+			// goes on to its end; one cancelled by clearing all is over. Its page requests wait on
+			// a server that answers none, until released closes them and they fail.
+			using (var app = AppRunner.Start ()) {
+				app.Run ("tap downloadContainer 2", "tap button1");
+				app.WaitFor (Downloaded);
+				app.Run ("tap downloadContainer", "tap button1");
+				app.WaitFor (Downloaded);
+			}
+			var held = new TcpListener (IPAddress.Loopback, 0);
+			held.Start ();
+			Func<string, bool> released = s => { while (held.Pending ()) held.AcceptTcpClient ().Close (); return Alert (s); };
+			string proxy = Environment.GetEnvironmentVariable ("http_proxy");
+			Environment.SetEnvironmentVariable ("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)held.LocalEndpoint).Port);
+			try {
+				using (var app = AppRunner.Start (keepData: true)) {
+					app.Run ("tap downloadContainer 1", "tap button1", "tap downloadContainer 1", "tap button1", "tap downloadContainer", "tap button1");
+					Assert.Equal (Cells (NotLoaded, "wheel", "ok", NotLoaded), Icons (app.Screen));
+					app.WaitFor (released);
+					Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
+					Assert.Equal (Cells (NotLoaded, NotLoaded, "ok", NotLoaded), Icons (app.Screen));
+					app.Run ("tap closeButton", "tap downloadContainer 1", "tap button1", "tap downloadContainer 2", "tap button2");
+					Assert.Equal (Cells (NotLoaded, NotLoaded, NotLoaded, NotLoaded), Icons (app.Screen));
+					app.Run ("tap downloadContainer 1", "tap button1");
+					app.WaitFor (released);
+					Assert.Contains ("TextView \"Download non riuscito. Riprova.\"", app.Screen);
+				}
+			} finally {
+				held.Stop ();
+				Environment.SetEnvironmentVariable ("http_proxy", proxy);
 			}
 		}
 

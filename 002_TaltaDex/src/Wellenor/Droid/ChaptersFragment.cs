@@ -118,9 +118,11 @@ namespace Wellenor.Droid
 		}
 
 		private void setVerticalSpace(){
-			// Spacing times twice the number of rows of four products; with 1 px spacing and 9
-			// products: (9/4+1)*2 = 6, so 6 px. On phones the spacing is 0, giving 0.
-			verticalSpace = spacingInPixels*(((singleton.dataSource.MagazineProducts.Count +1-1)/4+1)*2);
+			// Spacing times twice the number of rows of chapters, 3 to a row in portrait and 4 in
+			// landscape; with 1 px spacing and 9 chapters in landscape: ((9-1)/4+1)*2 = 6, so
+			// 6 px. On phones the spacing is 0, giving 0.
+			int columns = base.Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait ? 3 : 4;
+			verticalSpace = spacingInPixels*(((_dataSource.Count-1)/columns+1)*2);
 		}
     
 		/// <summary>
@@ -220,9 +222,13 @@ namespace Wellenor.Droid
 
 		void Alert_ClearCacheAction(ScAlertDialog dialog, object sender, int chapterIndex)
 		{
-			// Stops pending page fetches first, so a running download cannot write pages back
-			// after the cache is cleared.
-			singleton.GetPicasso (Context).CancelTag (WellenorDroidSingleton.WellenorTag);
+			// First stops the pending page fetches of the chapters being cleared (each chapter's
+			// fetches carry its own tag), so a running download cannot write pages back after the
+			// cache is cleared; the downloads of the other chapters go on.
+			for (int i = 0; i < _dataSource.Count; i++) {
+				if (chapterIndex < 0 || i == chapterIndex)
+					singleton.GetPicasso (Context).CancelTag (WellenorDroidSingleton.WellenorTag + "_" + i);
+			}
 
 			if (chapterIndex >= 0) {
 				MagazineChapter ch = _dataSource [chapterIndex];
@@ -233,8 +239,12 @@ namespace Wellenor.Droid
 				UpdateCellForIndex (chapterIndex);
 			} else {
 				// Clearing everything empties the whole Picasso cache, then resets every chapter
-				// and cell.
+				// and cell; the cancelled downloads give no callbacks, so none is left running.
 				PicassoCacheControl.Purge ();
+				lock (downloadingChapters)
+					downloadingChapters.Clear ();
+				downloadErrors = 0;
+				isMassDownload = false;
 				int i = 0;
 				foreach (MagazineChapter ch in _dataSource) {
 					ch.ClearDownloadInfo ();
@@ -248,14 +258,20 @@ namespace Wellenor.Droid
 		{
 			for (int chapterIndex = 0; chapterIndex < _dataSource.Count; chapterIndex++) 
 				DownloadChapterAtIndex (chapterIndex);
-			// Set after all chapters are started; a chapter that ends at once inside the loop
-			// finishes before the flag is true.
-			isMassDownload = true;
+			// Set after all chapters are started, and only while some are still running: a chapter
+			// that ends at once inside the loop finishes before the flag is true, and when all do,
+			// none is left to reset it.
+			lock (downloadingChapters)
+				isMassDownload = downloadingChapters.Count > 0;
 		}
 
 		public void DownloadChapterAtIndex(int chapterIndex)
 		{
 			MagazineChapter ch = _dataSource[chapterIndex];
+			// A chapter already downloading is left to that download; fetching its pages again
+			// would count them twice, and the chapter would never end.
+			if (ch.IsInDownload)
+				return;
 			// Registered before any fetch starts so the running-chapter count cannot reach zero
 			// while pages are still pending.
 			ChapterDownloadStarted (ch);
@@ -274,7 +290,7 @@ namespace Wellenor.Droid
 					ch.IsInDownload = true;
 					singleton.GetPicasso(Context)
 						.Load(pageName)
-						.Tag(WellenorDroidSingleton.WellenorTag)
+						.Tag(WellenorDroidSingleton.WellenorTag + "_" + chapterIndex)
 						.MemoryPolicy(MemoryPolicy.NoCache)
 						.Fetch(new PicassoCallback((sender, e) => PageDownloadFinished(index, ch, chapterIndex, !e)));
 				}
@@ -352,6 +368,9 @@ namespace Wellenor.Droid
 		public override void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
 		{
 			base.OnConfigurationChanged(newConfig);
+
+			if (WellenorSingleton.isIdiomPhone)
+				return;
 
 			Android.Content.Res.Orientation orientation = base.Resources.Configuration.Orientation;
 
