@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Wellenor.Tests
@@ -118,6 +121,25 @@ namespace Wellenor.Tests
 			using (var app = AppRunner.Start (phone: true)) {
 				app.Run ("tap menuButton", "tap ndTab2", "tap menuFragmentRightRecyclerView 1", "tap menuButton", "tap menuFragmentRightRecyclerView 0");
 				Assert.Contains ("ImageView #imageViewSingleProductBackground [drawable/sofa_aria_phone]", app.Screen);
+			}
+			// A magazine of 18 products: the second column starts at the tenth, and each is listed once.
+			string config = Path.Combine (AppDomain.CurrentDomain.BaseDirectory, "Assets", "Config", "elements.json");
+			string sample = File.ReadAllText (config);
+			var json = JObject.Parse (sample);
+			var products = (JArray)json ["Products"] ["magazine"];
+			products.Last.Remove ();
+			products.Last.Remove ();
+			File.WriteAllText (config, json.ToString ());
+			try {
+				using (var app = AppRunner.Start ()) {
+					app.Run ("tap menuButton", "tap ndTab2");
+					foreach (var p in products)
+						Assert.Single (app.Screen.Split ('\n'), l => l.Contains ("#singleTextElementText \"" + p ["Title"] + "\""));
+					app.Run ("tap menuFragmentRightRecyclerView 1");
+					Assert.Contains ("#textViewTitleSingleProduct \"Nodo shelf\"", app.Screen);
+				}
+			} finally {
+				File.WriteAllText (config, sample);
 			}
 		}
 

@@ -136,15 +136,16 @@ namespace Wellenor.Droid
 				}
 				else
 				{
-					// Even positions hold the first products and odd positions those from index 10
-					// on, so position 3 opens product 11 and position 4 opens product 2.
+					// Even positions hold the first half of the products and odd positions the
+					// second half; with 20 products position 3 opens product 11 and position 4
+					// opens product 2.
 					if ((position % 2) == 0)
 					{
 						index = position / 2;
 					}
 					else
 					{
-						index = 10 + (position / 2);
+						index = (singleton.dataSource.MagazineProducts.Count + 1) / 2 + (position / 2);
 					}
 
 				}
@@ -239,8 +240,9 @@ namespace Wellenor.Droid
 		{
 
 			
-			// Left column shows products 0, 1, 2, ..., right column shows 10, 11, 12, ...;
-			// position 5 is row 2 of the right column and shows product 12.
+			// Left column shows the first half of the products (the larger one for an odd count),
+			// right column the rest; with 20 products the right column shows 10, 11, 12, ...,
+			// and position 5 is row 2 of the right column and shows product 12.
 			int index = 0;
 			if (!WellenorSingleton.isIdiomPhone)
 			{
@@ -256,7 +258,7 @@ namespace Wellenor.Droid
 					}
 					else
 					{
-						index = 10 + (position / 2);
+						index = (_dataSource.Count + 1) / 2 + (position / 2);
 					}
 				}
 			}
