@@ -45,9 +45,11 @@ namespace Wellenor
         {
             // Runs on every construction, so a missing or malformed elements.json fails startup
             // here.
-            StreamReader reader = SKFSUtils.OpenStreamFromResource("Config/elements.json");
-            JsonSerializer js = new JsonSerializer();
-            dataSource = (WellenorDataSource) js.Deserialize(reader, typeof(WellenorDataSource));
+            using (StreamReader reader = SKFSUtils.OpenStreamFromResource("Config/elements.json"))
+            {
+                JsonSerializer js = new JsonSerializer();
+                dataSource = (WellenorDataSource) js.Deserialize(reader, typeof(WellenorDataSource));
+            }
             // PostInit must follow deserialization, since it works on the fields the JSON just
             // filled.
             dataSource.PostInit();

@@ -116,10 +116,12 @@ namespace Wellenor.Droid
 
 		private void setVerticalSpace(){
 			
-			// Rows are ceil((n+1)/4), doubled, times the spacing; for example 7 products:
-			// (8-1)/4+1 = 2 rows, so 4 × spacing. On phones the spacing is 0, which makes the
-			// result 0.
-			verticalSpace = (spacingInPixels * ((((singleton.dataSource.MagazineProducts.Count + 1 ) - 1) / 4 + 1) * 2));
+			// Rows are ceil((n+1)/columns) for the n products of this list and its last item,
+			// doubled, times the spacing; for example 7 products in landscape (4 columns):
+			// (8-1)/4+1 = 2 rows, so 4 × spacing. Portrait has 3 columns. On phones the spacing
+			// is 0, which makes the result 0.
+			int columns = Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait ? 3 : 4;
+			verticalSpace = (spacingInPixels * (((_dataSource.Count - 1) / columns + 1) * 2));
 		}
 	}
 }
