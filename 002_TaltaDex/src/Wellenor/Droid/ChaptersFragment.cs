@@ -118,11 +118,9 @@ namespace Wellenor.Droid
 		}
 
 		private void setVerticalSpace(){
-			// Spacing times twice the number of rows of chapters, 3 to a row in portrait and 4 in
-			// landscape; with 1 px spacing and 9 chapters in landscape: ((9-1)/4+1)*2 = 6, so
-			// 6 px. On phones the spacing is 0, giving 0.
-			int columns = base.Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait ? 3 : 4;
-			verticalSpace = spacingInPixels*(((_dataSource.Count-1)/columns+1)*2);
+			// Spacing times twice the number of rows of four products; with 1 px spacing and 9
+			// products: (9/4+1)*2 = 6, so 6 px. On phones the spacing is 0, giving 0.
+			verticalSpace = spacingInPixels*(((singleton.dataSource.MagazineProducts.Count +1-1)/4+1)*2);
 		}
     
 		/// <summary>

@@ -59,6 +59,7 @@ namespace Wellenor.Droid
             // The scroller is kept in a field so its managed peer stays alive while Java holds the
             // handle.
             JNIEnv.SetField(Handle, mScroller, _scroller.Handle);
+            JNIEnv.DeleteGlobalRef(javaClass);
         }
     }
 }
