@@ -173,20 +173,20 @@ id integer primary key not null
             if (!sqlOptions.sqlFilter.Trim().Equals("")) {
                 string sqlFilter = sqlOptions.sqlFilter;
                 sqlFilter = sqlFilter.Replace("[tb:cms_page]", "tbl.");
-                sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
+                sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
                 sqlCommand = sqlCommand + "\n" + sqlFilter;
             }
 
             if (!sqlOptions.sqlGroupBy.Trim().Equals("")) {
                 string sqlGroupBy = sqlOptions.sqlGroupBy;
                 sqlGroupBy = sqlGroupBy.Replace("[tb:cms_page]", "tbl.");
-                sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
+                sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
                 sqlCommand = sqlCommand + "\ngroup by " + sqlGroupBy;
             }
             if (!sqlOptions.sqlOrderBy.Trim().Equals("")) {
                 string sqlOrderBy = sqlOptions.sqlOrderBy;
                 sqlOrderBy = sqlOrderBy.Replace("[tb:cms_page]", "tbl.");
-                sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
+                sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
                 sqlCommand = sqlCommand + "\norder by " + sqlOrderBy;
             } else {
                 // Without a caller's ordering the rows are sorted by id, so results keep a stable
@@ -254,20 +254,20 @@ id integer primary key not null
             if (!sqlOptions.sqlFilter.Trim().Equals("")) {
                 string sqlFilter = sqlOptions.sqlFilter;
                 sqlFilter = sqlFilter.Replace("[tb:cms_page]", "tbl.");
-                sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
+                sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
                 sqlCommand = sqlCommand + "\n" + sqlFilter;
             }
 
             if (!sqlOptions.sqlGroupBy.Trim().Equals("")) {
                 string sqlGroupBy = sqlOptions.sqlGroupBy;
                 sqlGroupBy = sqlGroupBy.Replace("[tb:cms_page]", "tbl.");
-                sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
+                sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
                 sqlCommand = sqlCommand + "\ngroup by " + sqlGroupBy;
             }
             if (!sqlOptions.sqlOrderBy.Trim().Equals("")) {
                 string sqlOrderBy = sqlOptions.sqlOrderBy;
                 sqlOrderBy = sqlOrderBy.Replace("[tb:cms_page]", "tbl.");
-                sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
+                sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
                 sqlCommand = sqlCommand + "\norder by " + sqlOrderBy;
             } else {
                 sqlCommand += "\norder by tbl.id";

@@ -40,7 +40,7 @@ id integer primary key not null
 			{ 
 				string sqlFilter = sqlOptions.sqlFilter;
 				sqlFilter = sqlFilter.Replace("[tb:cms_page_template_translation]","tbl."); 
-				sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter,@"\[fd:(\w+)\]","$1"); 
+				sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter); 
 				sql = sql + "\n" + sqlFilter;
 			}
 
@@ -48,7 +48,7 @@ id integer primary key not null
 			{
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				sqlGroupBy = sqlGroupBy.Replace("[tb:cms_page_template_translation]","tbl."); 
-				sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy,@"\[fd:(\w+)\]","$1"); 
+				sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy); 
 				sql = sql + "\ngroup by " + sqlGroupBy;
 			}
 
@@ -56,7 +56,7 @@ id integer primary key not null
 			{
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				sqlOrderBy = sqlOrderBy.Replace("[tb:cms_page_template_translation]","tbl."); 
-				sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy,@"\[fd:(\w+)\]","$1"); 
+				sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy); 
 				sql = sql + "\norder by " + sqlOrderBy;
 			}
 			else sql = sql + "\norder by tbl.id";

@@ -147,21 +147,21 @@ namespace TaltaDex
             {
                 String sqlFilter = sqlOptions.sqlFilter;
                 sqlFilter = sqlFilter.Replace("[tb:com_partner]", "tbl.");
-                sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
+                sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
                 sql = sql + "\n" + sqlFilter;
             }
             if (!(sqlOptions.sqlGroupBy.Trim().Equals("")))
             {
                 String sqlGroupBy = sqlOptions.sqlGroupBy;
                 sqlGroupBy = sqlGroupBy.Replace("[tb:com_partner]", "tbl.");
-                sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
+                sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
                 sql = sql + "\ngroup by " + sqlGroupBy;
             }
             if (!(sqlOptions.sqlOrderBy.Trim().Equals("")))
             {
                 String sqlOrderBy = sqlOptions.sqlOrderBy;
                 sqlOrderBy = sqlOrderBy.Replace("[tb:com_partner]", "tbl.");
-                sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
+                sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
                 sql = sql + "\norder by " + sqlOrderBy;
             }
             else

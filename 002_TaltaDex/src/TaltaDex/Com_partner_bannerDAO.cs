@@ -16,19 +16,19 @@ namespace TaltaDex
 			if (!sqlOptions.sqlFilter.Trim().Equals("")) {
 				string sqlFilter = sqlOptions.sqlFilter;
 				sqlFilter = sqlFilter.Replace("[tb:com_partner_banner]","tbl.");
-				sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter,@"\[fd:(\w+)\]","$1");
+				sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
 				sql += "\n" + sqlFilter;
 			} // if
 			if (!sqlOptions.sqlGroupBy.Trim().Equals("")) {
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				sqlGroupBy = sqlGroupBy.Replace("[tb:com_partner_banner]","tbl.");
-				sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy,@"\[fd:(\w+)\]","$1");
+				sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
 				sql += "\ngroup by " + sqlGroupBy;
 			} // if
 			if (!sqlOptions.sqlOrderBy.Trim().Equals("")) {
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				sqlOrderBy = sqlOrderBy.Replace("[tb:com_partner_banner]","tbl.");
-				sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy,@"\[fd:(\w+)\]","$1");
+				sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
 				sql += "\norder by " + sqlOrderBy;
 			} else {
 				sql += "\norder by tbl.id";

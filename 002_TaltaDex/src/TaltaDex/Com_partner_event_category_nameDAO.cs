@@ -56,7 +56,7 @@ id integer primary key not null
                 // Placeholders like "[tb:com_partner_event_category_name][fd:title]" become
                 // "tbl.title".
                 sqlFilter = sqlFilter.Replace("[tb:com_partner_event_category_name]", "tbl.");
-                sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
+                sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
 				sql += "\n" + sqlFilter;
 			}
 
@@ -65,7 +65,7 @@ id integer primary key not null
 		    {
                 string sqlGroupBy = sqlOptions.sqlGroupBy;
                 sqlGroupBy = sqlGroupBy.Replace("[tb:com_partner_event_category_name]", "tbl.");
-                sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
+                sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
                 sql += "\ngroup by " + sqlGroupBy;
 
             }
@@ -75,7 +75,7 @@ id integer primary key not null
 		    {
                 string sqlOrderBy = sqlOptions.sqlOrderBy;
                 sqlOrderBy = sqlOrderBy.Replace("[tb:com_partner_event_category_name]", "tbl.");
-                sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
+                sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
                 sql += "\norder by " + sqlOrderBy;
 
             }else{

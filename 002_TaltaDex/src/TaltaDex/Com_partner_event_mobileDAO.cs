@@ -205,7 +205,7 @@ public class Com_partner_event_mobileDAO : SKDAOBase, SKDAOInterface
      string sqlFilter = sqlOptions.sqlFilter;
 
      sqlFilter = sqlFilter.Replace("[tb:com_partner_event_mobile]","tbl.");
-     sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter,@"\[fd:(\w+)\]","$1");
+     sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
      
      // The filter is pasted in as raw SQL, so any user value inside it must already be escaped by
      // the caller, as the search methods do by doubling quotes.
@@ -216,14 +216,14 @@ public class Com_partner_event_mobileDAO : SKDAOBase, SKDAOInterface
      string sqlGroupBy = sqlOptions.sqlGroupBy;
 
      sqlGroupBy = sqlGroupBy.Replace("[tb:com_partner_event_mobile]","tbl.");
-    sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy,@"\[fd:(\w+)\]","$1");
+    sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
     
     sql_inner += "\ngroup by "+sqlGroupBy;
    }
    if(!sqlOptions.sqlOrderBy.Trim().Equals("")) {
      string sqlOrderBy = sqlOptions.sqlOrderBy;
     sqlOrderBy = sqlOrderBy.Replace ("[tb:com_partner_event_mobile]","tbl.");
-    sqlOrderBy = System.Text.RegularExpressions.Regex.Replace (sqlOrderBy,@"\[fd:(\w+)\]","$1");
+    sqlOrderBy = SKUtils.fieldPlaceholdersToSql (sqlOrderBy);
     sql_inner += "\norder by "+sqlOrderBy;
    }else
    {

@@ -80,14 +80,14 @@ where 1=1";
             {
                 String customSqlFilter = sqlOptions.sqlFilter;
                 customSqlFilter = customSqlFilter.Replace("[tb:com_partner_shop_mobile]", "tbl.");
-                customSqlFilter = System.Text.RegularExpressions.Regex.Replace(customSqlFilter, @"\[fd:(\w+)\]", "$1");
+                customSqlFilter = SKUtils.fieldPlaceholdersToSql(customSqlFilter);
                 res += "\n" + customSqlFilter;
             }
             if (!sqlOptions.sqlGroupBy.Trim().Equals(""))
             {
                 String customSqlGroupBy = sqlOptions.sqlGroupBy;
                 customSqlGroupBy = customSqlGroupBy.Replace("[tb:com_partner_shop_mobile]", "tbl.");
-                customSqlGroupBy = System.Text.RegularExpressions.Regex.Replace(customSqlGroupBy, @"\[fd:(\w+)\]", "$1");
+                customSqlGroupBy = SKUtils.fieldPlaceholdersToSql(customSqlGroupBy);
                 res += "\ngroup by " + customSqlGroupBy;
             }
 
@@ -95,7 +95,7 @@ where 1=1";
             {
                 String customSqlOrderBy = sqlOptions.sqlOrderBy;
                 customSqlOrderBy = customSqlOrderBy.Replace("[tb:com_partner_shop_mobile]", "tbl.");
-                customSqlOrderBy = System.Text.RegularExpressions.Regex.Replace(customSqlOrderBy, @"\[fd:(\w+)\]", "$1");
+                customSqlOrderBy = SKUtils.fieldPlaceholdersToSql(customSqlOrderBy);
                 res += "\norder by " + customSqlOrderBy;
             }
             else

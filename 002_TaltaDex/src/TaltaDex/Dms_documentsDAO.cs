@@ -47,19 +47,19 @@ namespace TaltaDex
             if (!sqlOptions.sqlFilter.Trim().Equals("")) {
                 String aux = sqlOptions.sqlFilter;
                 aux = aux.Replace("[tb:dms_documents]", "tbl.");
-                aux = System.Text.RegularExpressions.Regex.Replace(aux, @"\[fd:(\w+)\]", "$1");
+                aux = SKUtils.fieldPlaceholdersToSql(aux);
                 select = select + "\n" + aux;
             }
             if (!sqlOptions.sqlGroupBy.Trim().Equals("")) {
                 String aux = sqlOptions.sqlGroupBy;
                 aux = aux.Replace("[tb:dms_documents]", "tbl.");
-                aux = System.Text.RegularExpressions.Regex.Replace(aux, @"\[fd:(\w+)\]", "$1");
+                aux = SKUtils.fieldPlaceholdersToSql(aux);
                 select = select + "\ngroup by " + aux;
             }
             if (!sqlOptions.sqlOrderBy.Trim().Equals("")) {
                 String aux = sqlOptions.sqlOrderBy;
                 aux = aux.Replace("[tb:dms_documents]", "tbl.");
-                aux = System.Text.RegularExpressions.Regex.Replace(aux, @"\[fd:(\w+)\]", "$1");
+                aux = SKUtils.fieldPlaceholdersToSql(aux);
                 select = select + "\norder by " + aux;
             } else {
                 select = select + "\norder by tbl.id";

@@ -16,11 +16,7 @@ namespace TaltaDex
 			DbConnection dbConn = (DbConnection)conn.getSysConn();
 
 			lock (dbConn) {
-				DbCommand sqlQuery;
-				DbDataReader rs = null;
-				
-				sqlQuery = dbConn.CreateCommand();
-				try {
+				using (DbCommand sqlQuery = dbConn.CreateCommand()) {
 					sqlQuery.CommandText = sql_str;
 					sw.Stop();
 					long preparedQuery = sw.ElapsedMilliseconds;
@@ -28,18 +24,11 @@ namespace TaltaDex
 					
 					SKLog.debug("Query executed in "+preparedQuery + " ms");
 					
-					rs = sqlQuery.ExecuteReader();
-					
-					if (rs.Read()){
-						result.setFields(rs);
+					using (DbDataReader rs = sqlQuery.ExecuteReader()) {
+						if (rs.Read()){
+							result.setFields(rs);
+						}
 					}
-				} finally {
-					if (rs != null) {
-						rs.Close();
-						rs = null;
-					}
-					
-					((IDisposable)sqlQuery).Dispose();
 				}
 			}
 			
@@ -58,33 +47,21 @@ namespace TaltaDex
 			List<SKBeanInterface> result = new List<SKBeanInterface>();
 			DbConnection dbConn = (DbConnection)conn.getSysConn();
 			lock (dbConn) {
-				DbCommand sqlQuery;
-				DbDataReader rs = null;
-				
-				sqlQuery = getCommand(dbConn, sql_str, values);
-				try {
+				using (DbCommand sqlQuery = getCommand(dbConn, sql_str, values)) {
 					sw.Stop();
 					long preparedQuery = sw.ElapsedMilliseconds;
 					
 					SKLog.debug("Query executed in "+preparedQuery + " ms");
 					
-					rs = sqlQuery.ExecuteReader();
-					
-					while(rs.Read())
-					{
-						SKBeanInterface obj_i = (SKBeanInterface)System.Activator.CreateInstance(obj.GetType());
-						obj_i.setFields(rs); 
-						result.Add(obj_i);
+					using (DbDataReader rs = sqlQuery.ExecuteReader()) {
+						while(rs.Read())
+						{
+							SKBeanInterface obj_i = (SKBeanInterface)System.Activator.CreateInstance(obj.GetType());
+							obj_i.setFields(rs); 
+							result.Add(obj_i);
 
+						}
 					}
-				} finally {
-					if (rs != null) {
-						rs.Close();
-						rs = null;
-					}
-					
-					((IDisposable)sqlQuery).Dispose();
-					sqlQuery = null;
 				}
 			}
 			

@@ -121,23 +121,17 @@ namespace TaltaDex
 
 		virtual public List<String> GetAllTables(){
 			List<String> lstTables = new List<String>();
-			DbDataReader rs = null;
 
 			String sql = "SELECT name FROM main.sqlite_master WHERE type='table' ORDER BY name;";
 
-			DbCommand cmd = (DbCommand)sysConn.CreateCommand();
-			try {
+			using (DbCommand cmd = (DbCommand)sysConn.CreateCommand()) {
 				cmd.CommandText = sql;
-				rs = cmd.ExecuteReader();
-				while (rs.Read())
-				{
-					lstTables.Add(rs.GetString(0));
+				using (DbDataReader rs = cmd.ExecuteReader()) {
+					while (rs.Read())
+					{
+						lstTables.Add(rs.GetString(0));
+					}
 				}
-			} finally {
-				if (rs != null) {
-					rs.Close();
-				}
-				((IDisposable)cmd).Dispose();
 			}
 			return lstTables;
 		}
@@ -168,12 +162,10 @@ namespace TaltaDex
 			Stopwatch sw = Stopwatch.StartNew();
 
 			DbConnection dbConn = getSysConn();
-			DbDataReader rs = null;
 
 			lock (dbConn) {
 				
-				DbCommand sqlQuery = dbConn.CreateCommand();
-				try {
+				using (DbCommand sqlQuery = dbConn.CreateCommand()) {
 					sqlQuery.CommandText = sql_str;
 					
 					sw.Stop();
@@ -183,20 +175,12 @@ namespace TaltaDex
 					
 					SKLog.debug("Query executed in "+preparedQuery + " ms");
 					
-					rs = sqlQuery.ExecuteReader();
-					
-					while(rs.Read())
-					{
-						DelegateAction (rs);
+					using (DbDataReader rs = sqlQuery.ExecuteReader()) {
+						while(rs.Read())
+						{
+							DelegateAction (rs);
+						}
 					}
-				} finally {
-					if (rs != null) {
-						rs.Close();
-						rs = null;
-					}
-					
-					((IDisposable)sqlQuery).Dispose();
-					sqlQuery = null;
 				}
 			}
 

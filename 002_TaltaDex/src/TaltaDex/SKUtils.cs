@@ -246,6 +246,15 @@ namespace TaltaDex
 			return ret;
 		}
 
+        /// <summary>
+        /// The DAOs' field placeholders in a filter, group-by or order-by become the bare field
+        /// name: "[fd:title]" gives "title".
+        /// </summary>
+        public static string fieldPlaceholdersToSql(string sql)
+		{
+			return Regex.Replace(sql, @"\[fd:(\w+)\]", "$1");
+		}
+
         public static string stringToSql(TimeSpan? value)
         {
 			string ret = "";

@@ -59,7 +59,7 @@ cliente integer not null
 			{ 
 				string sqlFilter = sqlOptions.sqlFilter;
 				sqlFilter = sqlFilter.Replace("[tb:shlcli]","tbl."); 
-				sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter,@"\[fd:(\w+)\]","$1"); 
+				sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter); 
 				sql = sql + "\n" + sqlFilter;
 			}
 
@@ -67,7 +67,7 @@ cliente integer not null
 			{
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				sqlGroupBy = sqlGroupBy.Replace("[tb:shlcli]","tbl."); 
-				sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy,@"\[fd:(\w+)\]","$1"); 
+				sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy); 
 				sql = sql + "\ngroup by " + sqlGroupBy;
 			}
 
@@ -75,7 +75,7 @@ cliente integer not null
 			{
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				sqlOrderBy = sqlOrderBy.Replace("[tb:shlcli]","tbl."); 
-				sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy,@"\[fd:(\w+)\]","$1"); 
+				sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy); 
 				sql = sql + "\norder by " + sqlOrderBy;
 			}
 			else sql = sql + "\norder by tbl.cliente, tbl.geocor_x, tbl.geocor_y";

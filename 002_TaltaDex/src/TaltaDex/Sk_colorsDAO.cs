@@ -39,21 +39,21 @@ id integer primary key not null
 				string sqlFilter = sqlOptions.sqlFilter;
 				// interpreting placeholders
 				 sqlFilter = sqlFilter.Replace("["+("tb")+":"+("sk_colors")+"]","tbl.");
-				 sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter,@"\[fd:(\w+)\]","$1");
+				 sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
 				 sql += "\n" + sqlFilter;
 			} // if
 			if (!sqlOptions.sqlGroupBy.Trim().Equals("")) {
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				// interpreting placeholders
 				 sqlGroupBy = sqlGroupBy.Replace("["+("tb")+":"+("sk_colors")+"]","tbl.");
-				 sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy,@"\[fd:(\w+)\]","$1");
+				 sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
 				 sql += "\ngroup by " + sqlGroupBy;
 			} // if
 			if (!sqlOptions.sqlOrderBy.Trim().Equals("")) {
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				// interpreting placeholders
 				 sqlOrderBy = sqlOrderBy.Replace("["+("tb")+":"+("sk_colors")+"]","tbl.");
-				 sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy,@"\[fd:(\w+)\]","$1");
+				 sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
 				 sql += "\norder by " + sqlOrderBy;
 			} else {
 				sql +="\norder by tbl.id";

@@ -82,7 +82,7 @@ namespace TaltaDex
 			{
 				string sqlFilter = sqlOptions.sqlFilter;
 				sqlFilter = sqlFilter.Replace("[tb:cms_menu]", "tbl.");
-				sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
+				sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
 				sql += "\n" + sqlFilter;
 			}
 
@@ -90,7 +90,7 @@ namespace TaltaDex
 			{
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				sqlGroupBy = sqlGroupBy.Replace("[tb:cms_menu]", "tbl.");
-				sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
+				sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
 				sql += "\ngroup by " + sqlGroupBy;
 			}
 
@@ -98,7 +98,7 @@ namespace TaltaDex
 			{
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				sqlOrderBy = sqlOrderBy.Replace("[tb:cms_menu]", "tbl.");
-				sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
+				sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
 				sql += "\norder by " + sqlOrderBy;
 			}
 			else{
@@ -146,7 +146,7 @@ namespace TaltaDex
 				string sqlFilter = sqlOptions.sqlFilter;
 				sqlFilter = sqlFilter.Replace("[tb:cms_menu]", "tbl.");
 				sqlFilter = sqlFilter.Replace("[tb:cms_menu_translation]", "cmt.");
-				sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
+				sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
 				sql += "\n" + sqlFilter;
 			}
 
@@ -155,7 +155,7 @@ namespace TaltaDex
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				sqlGroupBy = sqlGroupBy.Replace("[tb:cms_menu]", "tbl.");
 				sqlGroupBy = sqlGroupBy.Replace("[tb:cms_menu_translation]", "cmt.");
-				sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
+				sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
 				sql += "\ngroup by " + sqlGroupBy;
 			}
 
@@ -164,7 +164,7 @@ namespace TaltaDex
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				sqlOrderBy = sqlOrderBy.Replace("[tb:cms_menu]", "tbl.");
 				sqlOrderBy = sqlOrderBy.Replace("[tb:cms_menu_translation]", "cmt.");
-				sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
+				sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
 				sql += "\norder by " + sqlOrderBy;
 			}
 			else{

@@ -54,7 +54,7 @@ namespace TaltaDex
 			{
 				string sqlFilter = sqlOptions.sqlFilter;
 				sqlFilter = sqlFilter.Replace("[tb:cms_menu_translation]", "tbl.");
-				sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
+				sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
 				sql += "\n" + sqlFilter;
 			}
 
@@ -62,7 +62,7 @@ namespace TaltaDex
 			{
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				sqlGroupBy = sqlGroupBy.Replace("[tb:cms_menu_translation]", "tbl.");
-				sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
+				sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
 				sql += "\ngroup by " + sqlGroupBy;
 			}
 
@@ -70,7 +70,7 @@ namespace TaltaDex
 			{
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				sqlOrderBy = sqlOrderBy.Replace("[tb:cms_menu_translation]", "tbl.");
-				sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
+				sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
 				sql += "\norder by " + sqlOrderBy;
 			}
 			else{

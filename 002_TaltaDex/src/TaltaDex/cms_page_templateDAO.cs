@@ -58,7 +58,7 @@ namespace TaltaDex
 			{
 				string sqlFilter = sqlOptions.sqlFilter;
 				sqlFilter = sqlFilter.Replace("[tb:cms_page_template]", "tbl.");
-				sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
+				sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
 				sql += "\n" + sqlFilter;
 			}
 
@@ -66,7 +66,7 @@ namespace TaltaDex
 			{
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				sqlGroupBy = sqlGroupBy.Replace("[tb:cms_page_template]", "tbl.");
-				sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
+				sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
 				sql += "\ngroup by " + sqlGroupBy;
 			}
 
@@ -74,7 +74,7 @@ namespace TaltaDex
 			{
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				sqlOrderBy = sqlOrderBy.Replace("[tb:cms_page_template]", "tbl.");
-				sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
+				sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
 				sql += "\norder by " + sqlOrderBy;
 			}
 			else{
@@ -108,7 +108,7 @@ namespace TaltaDex
 				string sqlFilter = sqlOptions.sqlFilter;
 				sqlFilter = sqlFilter.Replace("[tb:cms_page_template]", "tbl.");
 				sqlFilter = sqlFilter.Replace("[tb:cms_page_template_translation]", "cptt.");
-				sqlFilter = System.Text.RegularExpressions.Regex.Replace(sqlFilter, @"\[fd:(\w+)\]", "$1");
+				sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
 				sql += "\n" + sqlFilter;
 			}
 
@@ -117,7 +117,7 @@ namespace TaltaDex
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				sqlGroupBy = sqlGroupBy.Replace("[tb:cms_page_template]", "tbl.");
 				sqlGroupBy = sqlGroupBy.Replace("[tb:cms_page_template_translation]", "cptt.");
-				sqlGroupBy = System.Text.RegularExpressions.Regex.Replace(sqlGroupBy, @"\[fd:(\w+)\]", "$1");
+				sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
 				sql += "\ngroup by " + sqlGroupBy;
 			}
 
@@ -126,7 +126,7 @@ namespace TaltaDex
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				sqlOrderBy = sqlOrderBy.Replace("[tb:cms_page_template]", "tbl.");
 				sqlOrderBy = sqlOrderBy.Replace("[tb:cms_page_template_translation]", "cptt.");
-				sqlOrderBy = System.Text.RegularExpressions.Regex.Replace(sqlOrderBy, @"\[fd:(\w+)\]", "$1");
+				sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
 				sql += "\norder by " + sqlOrderBy;
 			}
 			else{

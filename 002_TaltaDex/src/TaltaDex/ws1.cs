@@ -771,21 +771,21 @@ company_id character varying primary key not null
 			if(!sqlOptions.sqlFilter.Trim().Equals("")){
 				string mySql = sqlOptions.sqlFilter;
 				mySql = mySql.Replace("[tb:cms_config]","tbl.");
-				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
+				mySql = SKUtils.fieldPlaceholdersToSql(mySql);
 				buff += "\n"+mySql;
 			}
 
 			if(!sqlOptions.sqlGroupBy.Trim().Equals("")){
 				string mySql = sqlOptions.sqlGroupBy;
 				mySql = mySql.Replace("[tb:cms_config]","tbl.");
-				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
+				mySql = SKUtils.fieldPlaceholdersToSql(mySql);
 				buff += "\ngroup by "+mySql;
 			}
 
 			if(!sqlOptions.sqlOrderBy.Trim().Equals("")){
 				string mySql = sqlOptions.sqlOrderBy;
 				mySql = mySql.Replace("[tb:cms_config]","tbl.");
-				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
+				mySql = SKUtils.fieldPlaceholdersToSql(mySql);
 				buff += "\norder by "+mySql;
 			}else {
 				buff += "\norder by tbl.company_id";
@@ -967,21 +967,21 @@ id integer primary key not null
 			if(!sqlOptions.sqlFilter.Trim().Equals("")){
 				string mySql = sqlOptions.sqlFilter;
 				mySql = mySql.Replace("[tb:cms_menu_application]","tbl.");
-				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
+				mySql = SKUtils.fieldPlaceholdersToSql(mySql);
 				buff += "\n"+mySql;
 			}
 
 			if(!sqlOptions.sqlGroupBy.Trim().Equals("")){
 				string mySql = sqlOptions.sqlGroupBy;
 				mySql = mySql.Replace("[tb:cms_menu_application]","tbl.");
-				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
+				mySql = SKUtils.fieldPlaceholdersToSql(mySql);
 				buff += "\ngroup by "+mySql;
 			}
 
 			if(!sqlOptions.sqlOrderBy.Trim().Equals("")){
 				string mySql = sqlOptions.sqlOrderBy;
 				mySql = mySql.Replace("[tb:cms_menu_application]","tbl.");
-				mySql = System.Text.RegularExpressions.Regex.Replace(mySql,@"\[fd:(\w+)\]","$1");
+				mySql = SKUtils.fieldPlaceholdersToSql(mySql);
 				buff += "\norder by "+mySql;
 			}else {
 				buff += "\norder by tbl.id";
