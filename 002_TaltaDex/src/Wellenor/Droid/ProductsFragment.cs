@@ -113,11 +113,11 @@ namespace Wellenor.Droid
 
 		private void setVerticalSpace()
 		{
-			// Adds 1 for the extra tile; the grid has 3 columns in portrait and 4 in landscape.
+			// Adds 1 for the extra tile; rows follow the grid's columns (3 in portrait, 4 in landscape).
 			// For example, 10 products in landscape gives 11 items and 3 rows. With 2px spacing
 			// that is 2 × 3 × 2 = 12px.
 			int itemCount = singleton.dataSource.MagazineProducts.Count + 1;
-			int columns = Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait ? 3 : 4;
+			int columns = (_layoutManager as GridLayoutManager)?.SpanCount ?? 1;
 			int rows = (itemCount - 1) / columns + 1;
 
 			verticalSpace = spacingInPixels * (rows * 2);

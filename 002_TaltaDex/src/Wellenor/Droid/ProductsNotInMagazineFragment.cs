@@ -120,7 +120,7 @@ namespace Wellenor.Droid
 			// doubled, times the spacing; for example 7 products in landscape (4 columns):
 			// (8-1)/4+1 = 2 rows, so 4 × spacing. Portrait has 3 columns. On phones the spacing
 			// is 0, which makes the result 0.
-			int columns = Resources.Configuration.Orientation == Android.Content.Res.Orientation.Portrait ? 3 : 4;
+			int columns = (_layoutManager as GridLayoutManager)?.SpanCount ?? 1;
 			verticalSpace = (spacingInPixels * (((_dataSource.Count - 1) / columns + 1) * 2));
 		}
 	}

@@ -18,7 +18,6 @@ namespace Wellenor.Droid
     public class ScMagazinePageFragment : WellenorSimpleFragment, ICallback
     {
 		protected bool _hasPresentedError = false;
-		protected bool _arePagesLoaded = false;
 
 		protected int tmpPageNumber;
 		protected string tmpLeftImgUrl;
@@ -87,7 +86,6 @@ namespace Wellenor.Droid
 			tmpIsSinglePage = isSinglePage;
 			if (LeftImageView == null)
 			{
-				_arePagesLoaded = false;
 				return true;
 			}
 
@@ -124,7 +122,6 @@ namespace Wellenor.Droid
 
 		protected bool DoLoadPages(int pageNumber, string leftImgUrl, string rightImageUrl, bool isSinglePage)
 		{
-			_arePagesLoaded = true;
 			try
 			{
 				PageNumber = pageNumber;
