@@ -9,4 +9,4 @@ coproc SERVER { exec mono stubs/PageServer/bin/PageServer/Debug/net48/PageServer
 trap 'kill $SERVER_PID 2>/dev/null' EXIT
 read -r port <&"${SERVER[0]}"
 http_proxy="http://127.0.0.1:$port" mono stubs/Device/bin/Device/Debug/net48/Device.exe \
-	002_TaltaDex/bin/Wellenor.Droid/Debug/net48/Wellenor.Droid.dll "$@"
+	TaltaDex/bin/Wellenor.Droid/Debug/net48/Wellenor.Droid.dll "$@"

@@ -15,7 +15,7 @@ using Fragment = Android.Support.V4.App.Fragment;
 
 namespace Wellenor.Tests
 {
-	/// <summary>The 001_Com binding as an app calls it, reaching the library's replacement through JNIEnv.</summary>
+	/// <summary>The Com.Eltarel.Transitions binding as an app calls it, reaching the library's replacement through JNIEnv.</summary>
 	public class TransitionsTests : IDisposable
 	{
 		ShelfActivity a;

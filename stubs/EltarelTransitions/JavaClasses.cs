@@ -6,7 +6,7 @@ namespace EltarelTransitions
 {
 	public static class JavaClasses
 	{
-		/// <summary>Makes the library's classes reachable by FindClass (call once before using the 001_Com binding).</summary>
+		/// <summary>Makes the library's classes reachable by FindClass (call once before using the Com.Eltarel.Transitions binding).</summary>
 		public static void Register ()
 		{
 			JNIEnv.RegisterClass ("com/eltarel/transitions/core/TransitionData", typeof (TransitionData));

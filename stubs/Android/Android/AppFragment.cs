@@ -1,5 +1,5 @@
 // Stand-in for Xamarin's Android.App.Fragment and FragmentManager (Mono.Android): only what the
-// 001_Com binding hands over (arguments, activity, back stack).
+// Com.Eltarel.Transitions binding hands over (arguments, activity, back stack).
 using Android.OS;
 
 namespace Android.App

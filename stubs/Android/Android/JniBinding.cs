@@ -1,6 +1,6 @@
 // Stand-in for the generated-binding parts of Xamarin's Android.Runtime, Java.Lang.Object and
 // Java.Interop (Mono.Android): wrappers bound to the handle of the object they stand for, made,
-// looked up and called as generated bindings (001_Com) do.
+// looked up and called as generated bindings (Com.Eltarel.Transitions) do.
 using System;
 using System.Collections.Generic;
 using System.Linq;
