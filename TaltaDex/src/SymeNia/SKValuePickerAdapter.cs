@@ -98,9 +98,7 @@ namespace SymeNia{
 			if (tv == null) {
 				tv = new TextView (this._ctx);
 
-				// -1 is MATCH_PARENT for both width and height.
-				AbsListView.LayoutParams layoutParams = new AbsListView.LayoutParams(-1, -1);
-				tv.LayoutParameters = layoutParams;
+				tv.LayoutParameters = new AbsListView.LayoutParams(AbsListView.LayoutParams.MatchParent, AbsListView.LayoutParams.MatchParent);
 
 				if (this.layoutDelegate != null) {
 					// The delegate styles only newly made views; reused ones keep their earlier
@@ -129,8 +127,7 @@ namespace SymeNia{
 			if (tv == null) {
 				tv = new TextView (this._ctx);
 
-				AbsListView.LayoutParams layoutParams = new AbsListView.LayoutParams(-1, -1);
-				tv.LayoutParameters = layoutParams;
+				tv.LayoutParameters = new AbsListView.LayoutParams(AbsListView.LayoutParams.MatchParent, AbsListView.LayoutParams.MatchParent);
 
 				if (this.layoutDelegate != null) {
 					this.layoutDelegate.valuePickerAdapterCustomizeTextView (this, tv, parent, true);
