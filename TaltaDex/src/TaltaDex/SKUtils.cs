@@ -206,7 +206,7 @@ namespace TaltaDex
             var inputBytes = System.Text.Encoding.UTF8.GetBytes(input);
             var hashBytes = hash.ComputeHash(inputBytes);
 
-            // step 2, convert byte array to hex string
+            // convert byte array to hex string
             var sb = new StringBuilder();
             for (var i = 0; i < hashBytes.Length; i++)
             {
@@ -229,7 +229,7 @@ namespace TaltaDex
             byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(input);
             byte[] hashBytes = sha256.ComputeHash(inputBytes);
 
-            // step 2, convert byte array to hex string
+            // convert byte array to hex string
             var sb = new StringBuilder();
             for (var i = 0; i < hashBytes.Length; i++)
             {
