@@ -13,7 +13,7 @@ namespace TaltaDex
 			Stopwatch sw = Stopwatch.StartNew();
 			SKBeanInterface result= (SKBeanInterface)System.Activator.CreateInstance(obj.GetType());
 
-			DbConnection dbConn = (DbConnection)conn.getSysConn();
+			DbConnection dbConn = conn.getSysConn();
 
 			lock (dbConn) {
 				using (DbCommand sqlQuery = dbConn.CreateCommand()) {
@@ -45,7 +45,7 @@ namespace TaltaDex
 			Stopwatch start = Stopwatch.StartNew();
 			Stopwatch sw = Stopwatch.StartNew();
 			List<SKBeanInterface> result = new List<SKBeanInterface>();
-			DbConnection dbConn = (DbConnection)conn.getSysConn();
+			DbConnection dbConn = conn.getSysConn();
 			lock (dbConn) {
 				using (DbCommand sqlQuery = getCommand(dbConn, sql_str, values)) {
 					sw.Stop();
@@ -87,7 +87,7 @@ namespace TaltaDex
 			return sqlQuery;
 		}
 		static public int executeUpdate (SKDBManagerInterface conn, String sql_str, params object[] values){
-			DbConnection dbConn = (DbConnection)conn.getSysConn();
+			DbConnection dbConn = conn.getSysConn();
 			lock (dbConn) {
 				using (DbCommand sqlQuery = getCommand(dbConn, sql_str, values)) {
 					return sqlQuery.ExecuteNonQuery();

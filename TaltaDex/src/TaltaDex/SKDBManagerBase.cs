@@ -111,7 +111,7 @@ namespace TaltaDex
 						rs = null;
 					}
 					if (sqlQuery != null) {
-						((IDisposable)sqlQuery).Dispose();
+						sqlQuery.Dispose();
 						sqlQuery = null;
 					}
 				}
@@ -124,7 +124,7 @@ namespace TaltaDex
 
 			String sql = "SELECT name FROM main.sqlite_master WHERE type='table' ORDER BY name;";
 
-			using (DbCommand cmd = (DbCommand)sysConn.CreateCommand()) {
+			using (DbCommand cmd = sysConn.CreateCommand()) {
 				cmd.CommandText = sql;
 				using (DbDataReader rs = cmd.ExecuteReader()) {
 					while (rs.Read())
@@ -151,7 +151,7 @@ namespace TaltaDex
 			sqlQuery = dbConn.CreateCommand();
 			sqlQuery.CommandText = sql_str;
 			int resPL = sqlQuery.ExecuteNonQuery();
-			((IDisposable)sqlQuery).Dispose();
+			sqlQuery.Dispose();
 			return resPL;
 		}
 

@@ -108,7 +108,7 @@ namespace TaltaDex
 
         protected bool getBooleanForKey (string key, bool defaultValue = false)
 		{
-       	 	return (getIntegerForKey(key,defaultValue ? (int)1:(int)0 ) == (int)1);
+       	 	return (getIntegerForKey(key,defaultValue ? 1:0 ) == 1);
         }
 
 		protected System.DateTime? getDateTimeForKey (string key, DateTime? defaultValue = null)

@@ -360,7 +360,7 @@ namespace TaltaDex
 		public static Double getDBDouble(DbDataReader rs, string key, Double defaultValue)
   		{
   			try {
-				return (Double)rs.GetDouble(rs.GetOrdinal(key));
+				return rs.GetDouble(rs.GetOrdinal(key));
   			} catch(Exception ex) {
 				SKLog.warning(ex);
 				return defaultValue;
@@ -442,7 +442,7 @@ namespace TaltaDex
 			try {
 				// Commas are treated as decimal points, so "3,5" gives 3.5. A null string or a
 				// parse failure gives 0.
-				d = (Double)Double.Parse(str.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+				d = Double.Parse(str.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 			} catch(Exception) {
 			}
 			return d;

@@ -47,7 +47,7 @@ namespace TaltaDex.Helpers
 			{
 				// load properties
 				DataSet ds = (DataSet) ser.Deserialize(XmlReader.Create(reader, safeXmlSettings));
-				DataTable tbl = ((DataSet)ds).Tables["appDataTable"];
+				DataTable tbl = ds.Tables["appDataTable"];
 				dataTable.Merge(tbl);
 				reader.Close();
 				return true;
@@ -112,7 +112,7 @@ namespace TaltaDex.Helpers
 						using (var reader = new StreamReader(filePath)) {
 							// load properties
 							dataSet = (DataSet) ser.Deserialize(XmlReader.Create(reader, safeXmlSettings));
-							dataTable =((DataSet)dataSet).Tables["appDataTable"];
+							dataTable =dataSet.Tables["appDataTable"];
 						}
 					}
 					else {
