@@ -33,8 +33,7 @@ namespace TaltaDex
 			}
 			
 			start.Stop();
-			long res = start.ElapsedMilliseconds;
-			SKLog.debug("getGenericItem executed in "+res + " ms");
+			SKLog.debug("getGenericItem executed in "+start.ElapsedMilliseconds + " ms");
 			return result;
 		}
 		/// <summary>
@@ -66,8 +65,7 @@ namespace TaltaDex
 			}
 			
 			start.Stop();
-			long res = start.ElapsedMilliseconds;
-			SKLog.debug("getGenericList executed in "+res + " ms");
+			SKLog.debug("getGenericList executed in "+start.ElapsedMilliseconds + " ms");
 			return result;
 		}
 

@@ -185,8 +185,7 @@ namespace TaltaDex
 			}
 
 			start.Stop();
-			long res = start.ElapsedMilliseconds;
-			SKLog.debug("executeQuery in "+res + " ms");
+			SKLog.debug("executeQuery in "+start.ElapsedMilliseconds + " ms");
 		}
 	}
 }

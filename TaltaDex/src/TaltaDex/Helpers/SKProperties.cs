@@ -47,8 +47,7 @@ namespace TaltaDex.Helpers
 			{
 				// load properties
 				DataSet ds = (DataSet) ser.Deserialize(XmlReader.Create(reader, safeXmlSettings));
-				DataTable tbl = ds.Tables["appDataTable"];
-				dataTable.Merge(tbl);
+				dataTable.Merge(ds.Tables["appDataTable"]);
 				reader.Close();
 				return true;
 			}
