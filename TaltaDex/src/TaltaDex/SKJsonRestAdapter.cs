@@ -27,22 +27,22 @@ namespace TaltaDex
             try
             {
                 string body = request.GetRequestJsonString();
-                var R = this.SendPostDatas(SKFSUtils.AppendPathComponent(this.Url, request.getEndpoint()), body);
+                var webResponse = this.SendPostDatas(SKFSUtils.AppendPathComponent(this.Url, request.getEndpoint()), body);
 
-                if (R.Response != null)
+                if (webResponse.Response != null)
                 {
                     // The body is read before the status check so an error reply's text is kept in
                     // the recorded exception.
-                    var Res = this.ReadPayloadFromResponse(R.Response, true);
+                    var payload = this.ReadPayloadFromResponse(webResponse.Response, true);
 
-                    if (R.Response.StatusCode == System.Net.HttpStatusCode.OK)
+                    if (webResponse.Response.StatusCode == System.Net.HttpStatusCode.OK)
                     {
-                        response.parseJsonResponse(Res);
+                        response.parseJsonResponse(payload);
                     }
                     else
                     {
                         response.addException(
-                                new ExceptionRes("ERROR", R.Response.StatusCode.ToString(), Res)
+                                new ExceptionRes("ERROR", webResponse.Response.StatusCode.ToString(), payload)
                                 );
                     }
                 }
@@ -50,7 +50,7 @@ namespace TaltaDex
                 {
                     // A missing response means the send failed, so its exception is recorded
                     // instead.
-                    response.addException(new ExceptionRes(R.Exception, "ERROR"));
+                    response.addException(new ExceptionRes(webResponse.Exception, "ERROR"));
                 }
 
             }

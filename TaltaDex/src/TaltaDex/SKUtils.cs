@@ -465,10 +465,10 @@ namespace TaltaDex
   	        {
 		        if(str.Contains("?"))
 			        str = str.Substring(0, str.LastIndexOf('?'));
-	          	string []qOuery = str.Split('/');
-	          	str = qOuery.LastOrDefault();
-	          	if(str=="" && qOuery.Length>1)
-		          	str = qOuery[qOuery.Length-2];
+	          	string []urlParts = str.Split('/');
+	          	str = urlParts.LastOrDefault();
+	          	if(str=="" && urlParts.Length>1)
+		          	str = urlParts[urlParts.Length-2];
   	        }
   	        return str;
         }
