@@ -42,7 +42,7 @@ namespace TaltaDex
                     else
                     {
                         response.addException(
-                                new ExceptionRes("ERROR", webResponse.Response.StatusCode.ToString(), payload)
+                                new ExceptionRes(ExceptionRes.TypeError, webResponse.Response.StatusCode.ToString(), payload)
                                 );
                     }
                 }
@@ -50,13 +50,13 @@ namespace TaltaDex
                 {
                     // A missing response means the send failed, so its exception is recorded
                     // instead.
-                    response.addException(new ExceptionRes(webResponse.Exception, "ERROR"));
+                    response.addException(new ExceptionRes(webResponse.Exception, ExceptionRes.TypeError));
                 }
 
             }
             catch (Exception ex)
             {
-                response.addException(new ExceptionRes(ex, "ERROR"));
+                response.addException(new ExceptionRes(ex, ExceptionRes.TypeError));
             }
 
 
