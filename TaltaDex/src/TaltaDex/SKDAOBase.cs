@@ -13,7 +13,7 @@ namespace TaltaDex
 			Stopwatch sw = Stopwatch.StartNew();
 			SKBeanInterface result= (SKBeanInterface)System.Activator.CreateInstance(obj.GetType());
 
-			DbConnection dbConn = (DbConnection)conn.getSysConn();
+			DbConnection dbConn = conn.getSysConn();
 
 			lock (dbConn) {
 				using (DbCommand sqlQuery = dbConn.CreateCommand()) {
@@ -33,8 +33,7 @@ namespace TaltaDex
 			}
 			
 			start.Stop();
-			long res = start.ElapsedMilliseconds;
-			SKLog.debug("getGenericItem executed in "+res + " ms");
+			SKLog.debug("getGenericItem executed in "+start.ElapsedMilliseconds + " ms");
 			return result;
 		}
 		/// <summary>
@@ -45,7 +44,7 @@ namespace TaltaDex
 			Stopwatch start = Stopwatch.StartNew();
 			Stopwatch sw = Stopwatch.StartNew();
 			List<SKBeanInterface> result = new List<SKBeanInterface>();
-			DbConnection dbConn = (DbConnection)conn.getSysConn();
+			DbConnection dbConn = conn.getSysConn();
 			lock (dbConn) {
 				using (DbCommand sqlQuery = getCommand(dbConn, sql_str, values)) {
 					sw.Stop();
@@ -66,8 +65,7 @@ namespace TaltaDex
 			}
 			
 			start.Stop();
-			long res = start.ElapsedMilliseconds;
-			SKLog.debug("getGenericList executed in "+res + " ms");
+			SKLog.debug("getGenericList executed in "+start.ElapsedMilliseconds + " ms");
 			return result;
 		}
 
@@ -87,7 +85,7 @@ namespace TaltaDex
 			return sqlQuery;
 		}
 		static public int executeUpdate (SKDBManagerInterface conn, String sql_str, params object[] values){
-			DbConnection dbConn = (DbConnection)conn.getSysConn();
+			DbConnection dbConn = conn.getSysConn();
 			lock (dbConn) {
 				using (DbCommand sqlQuery = getCommand(dbConn, sql_str, values)) {
 					return sqlQuery.ExecuteNonQuery();

@@ -206,7 +206,7 @@ namespace TaltaDex
             var inputBytes = System.Text.Encoding.UTF8.GetBytes(input);
             var hashBytes = hash.ComputeHash(inputBytes);
 
-            // step 2, convert byte array to hex string
+            // convert byte array to hex string
             var sb = new StringBuilder();
             for (var i = 0; i < hashBytes.Length; i++)
             {
@@ -229,7 +229,7 @@ namespace TaltaDex
             byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(input);
             byte[] hashBytes = sha256.ComputeHash(inputBytes);
 
-            // step 2, convert byte array to hex string
+            // convert byte array to hex string
             var sb = new StringBuilder();
             for (var i = 0; i < hashBytes.Length; i++)
             {
@@ -360,7 +360,7 @@ namespace TaltaDex
 		public static Double getDBDouble(DbDataReader rs, string key, Double defaultValue)
   		{
   			try {
-				return (Double)rs.GetDouble(rs.GetOrdinal(key));
+				return rs.GetDouble(rs.GetOrdinal(key));
   			} catch(Exception ex) {
 				SKLog.warning(ex);
 				return defaultValue;
@@ -442,7 +442,7 @@ namespace TaltaDex
 			try {
 				// Commas are treated as decimal points, so "3,5" gives 3.5. A null string or a
 				// parse failure gives 0.
-				d = (Double)Double.Parse(str.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+				d = Double.Parse(str.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 			} catch(Exception) {
 			}
 			return d;
@@ -465,10 +465,10 @@ namespace TaltaDex
   	        {
 		        if(str.Contains("?"))
 			        str = str.Substring(0, str.LastIndexOf('?'));
-	          	string []qOuery = str.Split('/');
-	          	str = qOuery.LastOrDefault();
-	          	if(str=="" && qOuery.Length>1)
-		          	str = qOuery[qOuery.Length-2];
+	          	string []urlParts = str.Split('/');
+	          	str = urlParts.LastOrDefault();
+	          	if(str=="" && urlParts.Length>1)
+		          	str = urlParts[urlParts.Length-2];
   	        }
   	        return str;
         }
