@@ -143,7 +143,7 @@ namespace Wellenor.Droid
 		public void initRibbonLayer()
 		{
 			ribbonView = new RibbonView(this);
-			ribbonView.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			ribbonView.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 			ribbonLayer.AddView(ribbonView);
 
 		}
@@ -220,7 +220,7 @@ namespace Wellenor.Droid
 		public void initSwitchViewLeft()
 		{
 			switchViewLeft = new SwitchView(this, EnumForSwitchView.Left);
-			switchViewLeft.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			switchViewLeft.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 			switchViewLeft.switchTextRight.Click += SwitchViewLeft_TextRight_Click;
 			switchViewLeft.switchImageContainer.Click += SwitchViewLeft_ImageContainer_Click;
 			switchViewLeft.switchTextLeft.Click += SwitchViewLeft_TextLeft_Click;
@@ -228,7 +228,7 @@ namespace Wellenor.Droid
 		public void initSwitchViewRight()
 		{
 			switchViewRight = new SwitchView(this, EnumForSwitchView.Right);
-			switchViewRight.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			switchViewRight.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 			switchViewRight.switchTextRight.Click += SwitchViewRight_TextRight_Click;
 			switchViewRight.switchImageContainer.Click += SwitchViewRight_ImageContainer_Click;
 			switchViewRight.switchTextLeft.Click += SwitchViewRight_TextLeft_Click;
@@ -237,10 +237,10 @@ namespace Wellenor.Droid
 		public void initNavigatorView()
 		{
 			navigatorView = new NavigatorView(this);
-			navigatorView.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			navigatorView.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 			navigatorView.indexBackground.SetOnTouchListener(this);
 			navigatorTextView = new NavigatorTextView(this);
-			navigatorTextView.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			navigatorTextView.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 
 		}
 
@@ -681,7 +681,7 @@ namespace Wellenor.Droid
 		{
 			previewView = new PreviewView(this);
 			// No margin: the preview fills its 120dp frame, and the frame is what moves.
-			LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(120, -1);
+			LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(120, LinearLayout.LayoutParams.MatchParent);
 			previewView.LayoutParameters = layoutParams;
 			previewView.textView.SetTextColor(Color.Red);
 			previewView.textView.TextSize = 10;
