@@ -585,7 +585,7 @@ namespace Wellenor.Droid
 				// The slider page and the printed page number are two apart: slider page 3 is
 				// labelled as page 1, and pages 1 and 2 show an empty label because chapterPage is
 				// zero or negative.
-				int chapterPage = page - 2;
+				int chapterPage = page + Global.PdfPageOffset;
 				if (chapterPage <= 0)
 				{
 					previewView.textView.Text = "";
@@ -633,7 +633,7 @@ namespace Wellenor.Droid
 		{
 			// The same two-page offset as the slider label is used here: the ribbon products are
 			// looked up by the printed page number, not by the magazine page.
-			int chapterPage = page - 2;
+			int chapterPage = page + Global.PdfPageOffset;
 
 			int pages = WellenorDroidSingleton.Instance.dataSource.Magazine.TotalPages - Global.PdfPageOffset;
 
