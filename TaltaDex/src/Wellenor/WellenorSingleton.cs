@@ -45,7 +45,7 @@ namespace Wellenor
         {
             // Runs on every construction, so a missing or malformed elements.json fails startup
             // here.
-            using (StreamReader reader = SKFSUtils.OpenStreamFromResource("Config/elements.json"))
+            using (StreamReader reader = SKFSUtils.OpenStreamFromResource(Global.DataSourceResourcePath))
             {
                 JsonSerializer js = new JsonSerializer();
                 dataSource = (WellenorDataSource) js.Deserialize(reader, typeof(WellenorDataSource));
