@@ -374,7 +374,7 @@ namespace Wellenor.Droid
 
 			if (orientation == Android.Content.Res.Orientation.Portrait)
 			{
-				((Activity)base.Activity).RunOnUiThread(() =>
+				base.Activity.RunOnUiThread(() =>
 					{
 						((GridLayoutManager)_layoutManager).SpanCount = 3;
 						_adapter.NotifyDataSetChanged();
@@ -383,7 +383,7 @@ namespace Wellenor.Droid
 			}
 
 			if (orientation == Android.Content.Res.Orientation.Landscape) {
-				((Activity)base.Activity).RunOnUiThread(() =>
+				base.Activity.RunOnUiThread(() =>
 					{
 						((GridLayoutManager)_layoutManager).SpanCount = 4;
 						_adapter.NotifyDataSetChanged();

@@ -618,7 +618,7 @@ namespace Wellenor.Droid
 			// round(100 * 0.5) + 1 = 51. pX 0 gives page 1 and pX equal to the width gives the
 			// last page. A zero line width turns the division into infinity or NaN before the
 			// clamp.
-			return TaltaDex.NumericExtensions.Clamp((int)Math.Round((double)((tp - 1f) * (pX / navigatorView.navigatorLine.Width))) + 1, 1, tp);
+			return TaltaDex.NumericExtensions.Clamp((int)Math.Round((tp - 1f) * (pX / navigatorView.navigatorLine.Width)) + 1, 1, tp);
 		}
 
 		protected void GoToMagazinePage(int page, bool realPage)
