@@ -681,8 +681,7 @@ namespace Wellenor.Droid
 		{
 			previewView = new PreviewView(this);
 			// No margin: the preview fills its 120dp frame, and the frame is what moves.
-			LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(120, LinearLayout.LayoutParams.MatchParent);
-			previewView.LayoutParameters = layoutParams;
+			previewView.LayoutParameters = new LinearLayout.LayoutParams(120, LinearLayout.LayoutParams.MatchParent);
 			previewView.textView.SetTextColor(Color.Red);
 			previewView.textView.TextSize = 10;
 			previewFrameLayout.AddView(previewView);

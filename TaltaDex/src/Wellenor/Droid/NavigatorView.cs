@@ -129,8 +129,7 @@ namespace Wellenor.Droid
         private void setupIndexFrameLayout()
         {
             indexLine = new LinearLayout(this.context);
-            LinearLayout.LayoutParams paramsLine = new LinearLayout.LayoutParams(2, LinearLayout.LayoutParams.MatchParent);
-            indexLine.LayoutParameters = paramsLine;
+            indexLine.LayoutParameters = new LinearLayout.LayoutParams(2, LinearLayout.LayoutParams.MatchParent);
             indexLine.SetBackgroundColor(Android.Graphics.Color.Black);
             indexLineContainer.AddView(indexLine);
 
