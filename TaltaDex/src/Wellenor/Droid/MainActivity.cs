@@ -603,10 +603,10 @@ namespace Wellenor.Droid
 
 		public void applyIndexLineToPoint(float pX)
 		{
-			int indexNavigator = getPageForPoint(pX);
+			int page = getPageForPoint(pX);
 			previewFrameLayout.Visibility = ViewStates.Invisible;
 
-			GoToMagazinePage(indexNavigator, true);
+			GoToMagazinePage(page, true);
 		}
 
 
