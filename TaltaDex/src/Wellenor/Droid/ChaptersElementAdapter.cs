@@ -45,21 +45,21 @@ namespace Wellenor.Droid
 			View view = LayoutInflater.From (parent.Context).Inflate (Resource.Layout.element_chapter_item_big, parent, false);
 			var vh = new ChaptersElementViewHolder (view, OnClick);
 
-			var l = view.LayoutParameters;
+			var layoutParams = view.LayoutParameters;
 
 			// Phones show about 2.6 cells per screen, tablets 6 rows in portrait and 4 in
 			// landscape; with a height of 1200 px and 0 vertical space a phone cell is 461 px.
 			if(WellenorSingleton.isIdiomPhone)
-				l.Height = (int)Math.Floor( (recyclerView.Height - verticalSpace)/2.6);
+				layoutParams.Height = (int)Math.Floor( (recyclerView.Height - verticalSpace)/2.6);
 			else{
 				Android.Content.Res.Orientation orientation = WellenorDroidSingleton.Instance.orientation;
 				if (orientation == Android.Content.Res.Orientation.Portrait)
-					l.Height = (int)Math.Floor( (double)((recyclerView.Height - verticalSpace)/6));
+					layoutParams.Height = (int)Math.Floor( (double)((recyclerView.Height - verticalSpace)/6));
 				else if (orientation == Android.Content.Res.Orientation.Landscape) {
-					l.Height = (int)Math.Floor( (double)((recyclerView.Height - verticalSpace)/4));
+					layoutParams.Height = (int)Math.Floor( (double)((recyclerView.Height - verticalSpace)/4));
 				}
 			}
-			view.LayoutParameters = l;
+			view.LayoutParameters = layoutParams;
 			// The download tap passes the holder so the fragment reads its current adapter
 			// position.
 			vh.downloadContainer.Click += (sender, e) => {
