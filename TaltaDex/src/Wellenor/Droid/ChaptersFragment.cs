@@ -282,12 +282,12 @@ namespace Wellenor.Droid
 				ch.DownloadErrors = 0;
 				if(!ch.PageDownloaded.Contains(page)){
 					hasAnyPDFtoDownload = true;
-					String pageName = singleton.getUrlForPdfPage(page - Global.PdfPageOffset);
+					String pageUrl = singleton.getUrlForPdfPage(page - Global.PdfPageOffset);
 					// Copied into a local so each callback keeps its own page number.
 					int index = page;
 					ch.IsInDownload = true;
 					singleton.GetPicasso(Context)
-						.Load(pageName)
+						.Load(pageUrl)
 						.Tag(WellenorDroidSingleton.WellenorTag + "_" + chapterIndex)
 						.MemoryPolicy(MemoryPolicy.NoCache)
 						.Fetch(new PicassoCallback((sender, e) => PageDownloadFinished(index, ch, chapterIndex, !e)));
