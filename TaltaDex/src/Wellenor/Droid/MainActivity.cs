@@ -143,7 +143,7 @@ namespace Wellenor.Droid
 		public void initRibbonLayer()
 		{
 			ribbonView = new RibbonView(this);
-			ribbonView.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			ribbonView.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 			ribbonLayer.AddView(ribbonView);
 
 		}
@@ -220,7 +220,7 @@ namespace Wellenor.Droid
 		public void initSwitchViewLeft()
 		{
 			switchViewLeft = new SwitchView(this, EnumForSwitchView.Left);
-			switchViewLeft.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			switchViewLeft.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 			switchViewLeft.switchTextRight.Click += SwitchViewLeft_TextRight_Click;
 			switchViewLeft.switchImageContainer.Click += SwitchViewLeft_ImageContainer_Click;
 			switchViewLeft.switchTextLeft.Click += SwitchViewLeft_TextLeft_Click;
@@ -228,7 +228,7 @@ namespace Wellenor.Droid
 		public void initSwitchViewRight()
 		{
 			switchViewRight = new SwitchView(this, EnumForSwitchView.Right);
-			switchViewRight.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			switchViewRight.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 			switchViewRight.switchTextRight.Click += SwitchViewRight_TextRight_Click;
 			switchViewRight.switchImageContainer.Click += SwitchViewRight_ImageContainer_Click;
 			switchViewRight.switchTextLeft.Click += SwitchViewRight_TextLeft_Click;
@@ -237,10 +237,10 @@ namespace Wellenor.Droid
 		public void initNavigatorView()
 		{
 			navigatorView = new NavigatorView(this);
-			navigatorView.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			navigatorView.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 			navigatorView.indexBackground.SetOnTouchListener(this);
 			navigatorTextView = new NavigatorTextView(this);
-			navigatorTextView.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+			navigatorTextView.LayoutParameters = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
 
 		}
 
@@ -585,7 +585,7 @@ namespace Wellenor.Droid
 				// The slider page and the printed page number are two apart: slider page 3 is
 				// labelled as page 1, and pages 1 and 2 show an empty label because chapterPage is
 				// zero or negative.
-				int chapterPage = page - 2;
+				int chapterPage = page + Global.PdfPageOffset;
 				if (chapterPage <= 0)
 				{
 					previewView.textView.Text = "";
@@ -603,10 +603,10 @@ namespace Wellenor.Droid
 
 		public void applyIndexLineToPoint(float pX)
 		{
-			int indexNavigator = getPageForPoint(pX);
+			int page = getPageForPoint(pX);
 			previewFrameLayout.Visibility = ViewStates.Invisible;
 
-			GoToMagazinePage(indexNavigator, true);
+			GoToMagazinePage(page, true);
 		}
 
 
@@ -618,7 +618,7 @@ namespace Wellenor.Droid
 			// round(100 * 0.5) + 1 = 51. pX 0 gives page 1 and pX equal to the width gives the
 			// last page. A zero line width turns the division into infinity or NaN before the
 			// clamp.
-			return TaltaDex.NumericExtensions.Clamp((int)Math.Round((double)((tp - 1f) * (pX / navigatorView.navigatorLine.Width))) + 1, 1, tp);
+			return TaltaDex.NumericExtensions.Clamp((int)Math.Round((tp - 1f) * (pX / navigatorView.navigatorLine.Width)) + 1, 1, tp);
 		}
 
 		protected void GoToMagazinePage(int page, bool realPage)
@@ -633,7 +633,7 @@ namespace Wellenor.Droid
 		{
 			// The same two-page offset as the slider label is used here: the ribbon products are
 			// looked up by the printed page number, not by the magazine page.
-			int chapterPage = page - 2;
+			int chapterPage = page + Global.PdfPageOffset;
 
 			int pages = WellenorDroidSingleton.Instance.dataSource.Magazine.TotalPages - Global.PdfPageOffset;
 
@@ -681,8 +681,7 @@ namespace Wellenor.Droid
 		{
 			previewView = new PreviewView(this);
 			// No margin: the preview fills its 120dp frame, and the frame is what moves.
-			LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(120, -1);
-			previewView.LayoutParameters = layoutParams;
+			previewView.LayoutParameters = new LinearLayout.LayoutParams(120, LinearLayout.LayoutParams.MatchParent);
 			previewView.textView.SetTextColor(Color.Red);
 			previewView.textView.TextSize = 10;
 			previewFrameLayout.AddView(previewView);
