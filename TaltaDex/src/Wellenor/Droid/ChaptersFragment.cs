@@ -102,7 +102,6 @@ namespace Wellenor.Droid
 				_adapter.ItemDownloadClick += OnItemDownloadClick;
 				_recyclerView.SetAdapter (_adapter);
 				_recyclerView.OverScrollMode = OverScrollMode.Never;
-				_recyclerView.OverScrollMode = OverScrollMode.Never;
 			}
 			return mainView;
 		}
@@ -120,7 +119,7 @@ namespace Wellenor.Droid
 		private void setVerticalSpace(){
 			// Spacing times twice the number of rows of four products; with 1 px spacing and 9
 			// products: (9/4+1)*2 = 6, so 6 px. On phones the spacing is 0, giving 0.
-			verticalSpace = spacingInPixels*(((singleton.dataSource.MagazineProducts.Count +1-1)/4+1)*2);
+			verticalSpace = spacingInPixels*((singleton.dataSource.MagazineProducts.Count/4+1)*2);
 		}
     
 		/// <summary>
