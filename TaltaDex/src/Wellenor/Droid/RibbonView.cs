@@ -88,22 +88,22 @@ namespace Wellenor.Droid
                 container.LayoutParameters = paramsContainer;
                 ribbonContainer.AddView(container);
 
-                LinearLayout container2 = new LinearLayout(context);
-                LinearLayout.LayoutParams params2 = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
-                container2.LayoutParameters = params2;
-                container2.Orientation = Android.Widget.Orientation.Horizontal;
-                container.AddView(container2);
+                LinearLayout ribbonBack = new LinearLayout(context);
+                LinearLayout.LayoutParams paramsBack = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
+                ribbonBack.LayoutParameters = paramsBack;
+                ribbonBack.Orientation = Android.Widget.Orientation.Horizontal;
+                container.AddView(ribbonBack);
 
                 ImageView ribbonCapIcon = new ImageView(context);
-                LinearLayout.LayoutParams paramscap = new LinearLayout.LayoutParams(80, LinearLayout.LayoutParams.MatchParent);
-                ribbonCapIcon.LayoutParameters = paramscap;
+                LinearLayout.LayoutParams paramsCapIcon = new LinearLayout.LayoutParams(80, LinearLayout.LayoutParams.MatchParent);
+                ribbonCapIcon.LayoutParameters = paramsCapIcon;
                 ribbonCapIcon.SetScaleType(ImageView.ScaleType.FitXy);
-                container2.AddView(ribbonCapIcon);
+                ribbonBack.AddView(ribbonCapIcon);
 
-                LinearLayout container3 = new LinearLayout(context);
-                LinearLayout.LayoutParams params3 = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
-                container3.LayoutParameters = params3;
-                container2.AddView(container3);
+                LinearLayout ribbonBody = new LinearLayout(context);
+                LinearLayout.LayoutParams paramsBody = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
+                ribbonBody.LayoutParameters = paramsBody;
+                ribbonBack.AddView(ribbonBody);
 
                 LinearLayout textContainer = new LinearLayout(context);
                 textContainer.Orientation = Android.Widget.Orientation.Horizontal;
@@ -125,12 +125,12 @@ namespace Wellenor.Droid
                 if (!"cat.bathroom".Equals(item.Category))
                 {
                     WellenorDroidSingleton.Instance.GetPicasso(context).Load(WellenorDroidSingleton.getImageForName("ic_ribbon_right.png")).NoFade().Into(ribbonCapIcon);
-                    container3.SetBackgroundColor(WellenorDroidSingleton.RedColor);
+                    ribbonBody.SetBackgroundColor(WellenorDroidSingleton.RedColor);
                 }
                 else
                 {
                     WellenorDroidSingleton.Instance.GetPicasso(context).Load(WellenorDroidSingleton.getImageForName("ic_ribbon_right_blu.png")).NoFade().Into(ribbonCapIcon);
-                    container3.SetBackgroundColor(WellenorDroidSingleton.BlueColor);
+                    ribbonBody.SetBackgroundColor(WellenorDroidSingleton.BlueColor);
                 }
                 txt.SetTextColor(WellenorDroidSingleton.BackgroundColor);
 
