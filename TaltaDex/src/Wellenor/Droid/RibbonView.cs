@@ -137,7 +137,7 @@ namespace Wellenor.Droid
                 WellenorDroidSingleton.FontMedium32.applyToTextView(txt);
 
                 // Opens WebViewActivity with the product Url in the "urlToOpen" extra.
-                container.Click += (e, sender) =>
+                container.Click += (sender, e) =>
                 {
                     Intent i = new Intent(this.Context, typeof(WebViewActivity));
                     i.PutExtra("urlToOpen", item.Url);
@@ -154,7 +154,7 @@ namespace Wellenor.Droid
                 Interval = 2000,
                 AutoReset = false
             };
-            revealTimer.Elapsed += new ElapsedEventHandler(T_Elapsed);
+            revealTimer.Elapsed += new ElapsedEventHandler(revealTimer_Elapsed);
             revealTimer.Start();
         }
 
@@ -170,7 +170,7 @@ namespace Wellenor.Droid
         /// Timers.Timer fires on a pool thread, so the view change is posted to the UI thread.
         /// Context must be an Activity.
         /// </summary>
-        private void T_Elapsed(object sender, ElapsedEventArgs e)
+        private void revealTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             ((Activity)context).RunOnUiThread(() =>
             {

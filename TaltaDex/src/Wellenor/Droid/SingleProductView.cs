@@ -175,7 +175,7 @@ namespace Wellenor.Droid
 
                         // The handler captures this iteration's item, so each tab opens its own
                         // page. Context must be a MainActivity or the cast throws on tap.
-                        container.Click += (e, sender) => { ((MainActivity)Context).goToMagazinePage(item.PageNumber); };
+                        container.Click += (sender, e) => { ((MainActivity)Context).goToMagazinePage(item.PageNumber); };
                     }
                 }
             }
@@ -273,7 +273,7 @@ namespace Wellenor.Droid
                             WellenorDroidSingleton.FontMedium20.applyToTextView(tv);
                         }
 
-                        container.Click += (e, sender) => { ((MainActivity)Context).goToMagazinePage(item.PageNumber); };
+                        container.Click += (sender, e) => { ((MainActivity)Context).goToMagazinePage(item.PageNumber); };
                     }
                 }
             }
