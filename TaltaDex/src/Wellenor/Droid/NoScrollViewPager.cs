@@ -15,14 +15,14 @@ namespace Wellenor.Droid
 		private NoScrollViewPagerScroller _scroller;
 		public bool ScrollEnabled { get; set; }
 
-        public NoScrollViewPager(Context p0) : base(p0)
+        public NoScrollViewPager(Context context) : base(context)
         {
 			// Swiping is off by default.
 			ScrollEnabled = false;
             SetScrollDuration();
         }
 
-        public NoScrollViewPager(Context p0, IAttributeSet p1) : base(p0, p1)
+        public NoScrollViewPager(Context context, IAttributeSet attrs) : base(context, attrs)
         {
 			ScrollEnabled = false;	
             SetScrollDuration();
@@ -53,12 +53,12 @@ namespace Wellenor.Droid
             var javaClass = JNIEnv.FindClass(GetType());
             // The field is looked up through the subclass's class, which resolves the mScroller
             // field inherited from ViewPager.
-            var mScroller = JNIEnv.GetFieldID(javaClass, "mScroller", "Landroid/widget/Scroller;");
+            var scrollerField = JNIEnv.GetFieldID(javaClass, "mScroller", "Landroid/widget/Scroller;");
 
             _scroller = new NoScrollViewPagerScroller(Context, new DecelerateInterpolator());
             // The scroller is kept in a field so its managed peer stays alive while Java holds the
             // handle.
-            JNIEnv.SetField(Handle, mScroller, _scroller.Handle);
+            JNIEnv.SetField(Handle, scrollerField, _scroller.Handle);
             JNIEnv.DeleteGlobalRef(javaClass);
         }
     }

@@ -14,12 +14,12 @@ namespace Wellenor.Droid
 	{
 		ViewPagerDelayedScroller _scroller;
 
-        public ViewPagerDelayed(Context p0) : base(p0)
+        public ViewPagerDelayed(Context context) : base(context)
         {
             SetScrollDuration();
         }
 
-        public ViewPagerDelayed(Context p0, IAttributeSet p1) : base(p0, p1)
+        public ViewPagerDelayed(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             SetScrollDuration();
         }
@@ -29,12 +29,12 @@ namespace Wellenor.Droid
             // There is no Java API to directly set the scroller for the view pager,
             // so we need to use reflection.
             var javaClass = JNIEnv.FindClass(GetType());
-            var mScroller = JNIEnv.GetFieldID(javaClass, "mScroller", "Landroid/widget/Scroller;");
+            var scrollerField = JNIEnv.GetFieldID(javaClass, "mScroller", "Landroid/widget/Scroller;");
 
 			_scroller = new ViewPagerDelayedScroller(Context, new DecelerateInterpolator());
             // This replaces the private mScroller field. _scroller keeps the managed object
             // referenced for as long as the pager lives.
-            JNIEnv.SetField(Handle, mScroller, _scroller.Handle);
+            JNIEnv.SetField(Handle, scrollerField, _scroller.Handle);
             JNIEnv.DeleteGlobalRef(javaClass);
         }
 	}
