@@ -62,37 +62,35 @@ namespace Wellenor.Droid
 
 				ArrowElementViewHolder vh = new ArrowElementViewHolder(arrowElementView, OnClick);
 
-				ViewGroup.LayoutParams relativeParams = arrowElementView.LayoutParameters;
+				ViewGroup.LayoutParams arrowParams = arrowElementView.LayoutParameters;
 
 				// On phones about 2.6 tiles fill the list height. For example, a height of 1300
 				// with no spacing gives 500px per tile.
 				if (WellenorSingleton.isIdiomPhone)
 				{
-					relativeParams.Height = (int)Math.Floor((recyclerView.Height - verticalSpace) / 2.6);
+					arrowParams.Height = (int)Math.Floor((recyclerView.Height - verticalSpace) / 2.6);
 				}
 				else
 				{
-					var orientation = WellenorDroidSingleton.Instance.orientation;
-
-					switch (orientation)
+					switch (WellenorDroidSingleton.Instance.orientation)
 					{
 						case Orientation.Portrait:
 							{
 								// This is integer division before the floor. For example, (1000 -
 								// 6) / 7 gives 142.
-								relativeParams.Height = (int)Math.Floor((double)((recyclerView.Height - verticalSpace) / 7));
+								arrowParams.Height = (int)Math.Floor((double)((recyclerView.Height - verticalSpace) / 7));
 							}
 							break;
 						case Orientation.Landscape:
 							{
 								// Landscape tablets fit 5 tile rows in the visible height.
-								relativeParams.Height = (int)Math.Floor((double)((recyclerView.Height - verticalSpace) / 5));
+								arrowParams.Height = (int)Math.Floor((double)((recyclerView.Height - verticalSpace) / 5));
 							}
 							break;
 					}
 				}
 
-				arrowElementView.LayoutParameters = relativeParams;
+				arrowElementView.LayoutParameters = arrowParams;
 
 				return vh;
 			}
@@ -105,32 +103,30 @@ namespace Wellenor.Droid
 
 			ProductsElementViewHolder vhr = new ProductsElementViewHolder(productElementView, OnClick);
 			
-			ViewGroup.LayoutParams relativeParamsR = productElementView.LayoutParameters;
+			ViewGroup.LayoutParams productParams = productElementView.LayoutParameters;
 
 			if (WellenorSingleton.isIdiomPhone)
 			{
-				relativeParamsR.Height = (int)Math.Floor((recyclerView.Height - verticalSpace) / 2.6);
+				productParams.Height = (int)Math.Floor((recyclerView.Height - verticalSpace) / 2.6);
 			}
 			else
 			{
-				var orientation = WellenorDroidSingleton.Instance.orientation;
-				
-				switch (orientation)
+				switch (WellenorDroidSingleton.Instance.orientation)
 				{
 					case Orientation.Portrait:
 						{
-						   relativeParamsR.Height = (int)Math.Floor((double)((recyclerView.Height - verticalSpace) / 7));
+						   productParams.Height = (int)Math.Floor((double)((recyclerView.Height - verticalSpace) / 7));
 						}
 						break;
 					case Orientation.Landscape:
 						{
-                            relativeParamsR.Height = (int)Math.Floor((double)((recyclerView.Height - verticalSpace) / 5));
+                            productParams.Height = (int)Math.Floor((double)((recyclerView.Height - verticalSpace) / 5));
 						}
 						break;
 				}
 			}
 
-			productElementView.LayoutParameters = relativeParamsR;
+			productElementView.LayoutParameters = productParams;
 
 			return vhr;
 		}
