@@ -179,12 +179,12 @@ namespace Wellenor.Droid
 				 // The distance of the pager's ScrollX from each page's start, in page widths,
 				 // gives how close that page is to centred: 1 when fully shown, 0 one page away,
 				 // negative further off.
-				 float currentScrollRow = _productsViewPager.ScrollX;
-				float _pageIndicatorWidth = _productsViewPager.Width;
+				 float currentScrollX = _productsViewPager.ScrollX;
+				float pageWidth = _productsViewPager.Width;
 				List<float> proportionScrolled = new List<float>();
 				for (int i = 0; i < singleton.dataSource.ProductCategories.Count; i++)
 				{
-					float diffProportion = 1.0f - System.Math.Abs((currentScrollRow - _pageIndicatorWidth * i) / _pageIndicatorWidth);
+					float diffProportion = 1.0f - System.Math.Abs((currentScrollX - pageWidth * i) / pageWidth);
 					proportionScrolled.Add(diffProportion);
 
 					if (diffProportion >= 0)
