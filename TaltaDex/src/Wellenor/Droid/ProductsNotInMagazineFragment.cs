@@ -27,12 +27,12 @@ namespace Wellenor.Droid
 			return "ProductsNotInMagazineFragment";
 		}
 
-		public ProductsNotInMagazineFragment(System.Collections.Generic.List<WellenorProduct> _dataSource)
+		public ProductsNotInMagazineFragment(System.Collections.Generic.List<WellenorProduct> dataSource)
 		{
 			
 			// The list is copied so that the placeholder added in OnCreate does not change the
 			// caller's list.
-			this._dataSource = new System.Collections.Generic.List<WellenorProduct>(_dataSource);
+			this._dataSource = new System.Collections.Generic.List<WellenorProduct>(dataSource);
 		}
 
 		public override void OnCreate(Bundle savedInstanceState)
@@ -41,8 +41,7 @@ namespace Wellenor.Droid
 
 			// This empty product is the last item; OnItemClick treats the last position as the
 			// switch to the search tab.
-			WellenorProduct p = new WellenorProduct();
-			this._dataSource.Add(p);
+			this._dataSource.Add(new WellenorProduct());
 		}
 
 
