@@ -8,8 +8,8 @@ namespace Wellenor.Droid
 {
 
 	/// <summary>
-	/// Lists the products missing from the magazine, then one last item that switches to the search
-	/// tab.
+	/// Lists the products missing from the magazine, then one last item that switches to the
+	/// magazine products tab.
 	/// </summary>
 	public class ProductsNotInMagazineFragment : BaseFragment
 	{
@@ -40,7 +40,7 @@ namespace Wellenor.Droid
 			base.OnCreate(savedInstanceState);
 
 			// This empty product is the last item; OnItemClick treats the last position as the
-			// switch to the search tab.
+			// switch to the magazine products tab.
 			this._dataSource.Add(new WellenorProduct());
 		}
 
