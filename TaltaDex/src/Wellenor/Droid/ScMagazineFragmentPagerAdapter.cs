@@ -70,7 +70,7 @@ namespace Wellenor.Droid
 		{
 			// Inverse of magazinePageForPage: with two per item page 1 maps to 0 and pages 4 and 5
 			// to 2; with one per item page 7 maps to item 6.
-			return  (int)Math.Floor((float)(magazinePage - ((PagesPerFragment % 2 == 0) ? 0 : 1)) / (float)_pagesPerFragment);
+			return  (int)Math.Floor((float)(magazinePage - ((PagesPerFragment % 2 == 0) ? 0 : 1)) / _pagesPerFragment);
 		}
 
 		public int magazinePageForPage(int page)
