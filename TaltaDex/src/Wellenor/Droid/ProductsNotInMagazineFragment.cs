@@ -8,8 +8,8 @@ namespace Wellenor.Droid
 {
 
 	/// <summary>
-	/// Lists the products missing from the magazine, then one last item that switches to the search
-	/// tab.
+	/// Lists the products missing from the magazine, then one last item that switches to the
+	/// magazine products tab.
 	/// </summary>
 	public class ProductsNotInMagazineFragment : BaseFragment
 	{
@@ -27,12 +27,12 @@ namespace Wellenor.Droid
 			return "ProductsNotInMagazineFragment";
 		}
 
-		public ProductsNotInMagazineFragment(System.Collections.Generic.List<WellenorProduct> _dataSource)
+		public ProductsNotInMagazineFragment(System.Collections.Generic.List<WellenorProduct> dataSource)
 		{
 			
 			// The list is copied so that the placeholder added in OnCreate does not change the
 			// caller's list.
-			this._dataSource = new System.Collections.Generic.List<WellenorProduct>(_dataSource);
+			this._dataSource = new System.Collections.Generic.List<WellenorProduct>(dataSource);
 		}
 
 		public override void OnCreate(Bundle savedInstanceState)
@@ -40,9 +40,8 @@ namespace Wellenor.Droid
 			base.OnCreate(savedInstanceState);
 
 			// This empty product is the last item; OnItemClick treats the last position as the
-			// switch to the search tab.
-			WellenorProduct p = new WellenorProduct();
-			this._dataSource.Add(p);
+			// switch to the magazine products tab.
+			this._dataSource.Add(new WellenorProduct());
 		}
 
 

@@ -88,22 +88,22 @@ namespace Wellenor.Droid
                 container.LayoutParameters = paramsContainer;
                 ribbonContainer.AddView(container);
 
-                LinearLayout container2 = new LinearLayout(context);
-                LinearLayout.LayoutParams params2 = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
-                container2.LayoutParameters = params2;
-                container2.Orientation = Android.Widget.Orientation.Horizontal;
-                container.AddView(container2);
+                LinearLayout ribbonBack = new LinearLayout(context);
+                LinearLayout.LayoutParams paramsBack = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
+                ribbonBack.LayoutParameters = paramsBack;
+                ribbonBack.Orientation = Android.Widget.Orientation.Horizontal;
+                container.AddView(ribbonBack);
 
                 ImageView ribbonCapIcon = new ImageView(context);
-                LinearLayout.LayoutParams paramscap = new LinearLayout.LayoutParams(80, LinearLayout.LayoutParams.MatchParent);
-                ribbonCapIcon.LayoutParameters = paramscap;
+                LinearLayout.LayoutParams paramsCapIcon = new LinearLayout.LayoutParams(80, LinearLayout.LayoutParams.MatchParent);
+                ribbonCapIcon.LayoutParameters = paramsCapIcon;
                 ribbonCapIcon.SetScaleType(ImageView.ScaleType.FitXy);
-                container2.AddView(ribbonCapIcon);
+                ribbonBack.AddView(ribbonCapIcon);
 
-                LinearLayout container3 = new LinearLayout(context);
-                LinearLayout.LayoutParams params3 = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
-                container3.LayoutParameters = params3;
-                container2.AddView(container3);
+                LinearLayout ribbonBody = new LinearLayout(context);
+                LinearLayout.LayoutParams paramsBody = new LinearLayout.LayoutParams(LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.MatchParent);
+                ribbonBody.LayoutParameters = paramsBody;
+                ribbonBack.AddView(ribbonBody);
 
                 LinearLayout textContainer = new LinearLayout(context);
                 textContainer.Orientation = Android.Widget.Orientation.Horizontal;
@@ -125,19 +125,19 @@ namespace Wellenor.Droid
                 if (!"cat.bathroom".Equals(item.Category))
                 {
                     WellenorDroidSingleton.Instance.GetPicasso(context).Load(WellenorDroidSingleton.getImageForName("ic_ribbon_right.png")).NoFade().Into(ribbonCapIcon);
-                    container3.SetBackgroundColor(WellenorDroidSingleton.RedColor);
+                    ribbonBody.SetBackgroundColor(WellenorDroidSingleton.RedColor);
                 }
                 else
                 {
                     WellenorDroidSingleton.Instance.GetPicasso(context).Load(WellenorDroidSingleton.getImageForName("ic_ribbon_right_blu.png")).NoFade().Into(ribbonCapIcon);
-                    container3.SetBackgroundColor(WellenorDroidSingleton.BlueColor);
+                    ribbonBody.SetBackgroundColor(WellenorDroidSingleton.BlueColor);
                 }
                 txt.SetTextColor(WellenorDroidSingleton.BackgroundColor);
 
                 WellenorDroidSingleton.FontMedium32.applyToTextView(txt);
 
                 // Opens WebViewActivity with the product Url in the "urlToOpen" extra.
-                container.Click += (e, sender) =>
+                container.Click += (sender, e) =>
                 {
                     Intent i = new Intent(this.Context, typeof(WebViewActivity));
                     i.PutExtra("urlToOpen", item.Url);
@@ -154,7 +154,7 @@ namespace Wellenor.Droid
                 Interval = 2000,
                 AutoReset = false
             };
-            revealTimer.Elapsed += new ElapsedEventHandler(T_Elapsed);
+            revealTimer.Elapsed += new ElapsedEventHandler(revealTimer_Elapsed);
             revealTimer.Start();
         }
 
@@ -170,7 +170,7 @@ namespace Wellenor.Droid
         /// Timers.Timer fires on a pool thread, so the view change is posted to the UI thread.
         /// Context must be an Activity.
         /// </summary>
-        private void T_Elapsed(object sender, ElapsedEventArgs e)
+        private void revealTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             ((Activity)context).RunOnUiThread(() =>
             {
