@@ -263,7 +263,7 @@ id
             cmd.CommandText = sql;
             DbDataReader rs = cmd.ExecuteReader();
             if (rs.Read()) {
-                ultimo = (int) SKUtils.getDBInteger(rs, "ultimo", ultimo);
+                ultimo = SKUtils.getDBInteger(rs, "ultimo", ultimo);
             }
             rs.Close();
             rs = null;

@@ -74,7 +74,7 @@ public class Cms_menu_translation_Action:SKActionBase {
     private Cms_menu_translation_Response delete(Cms_menu_translation_Request req)
     {
         Cms_menu_translation_Response resp = new Cms_menu_translation_Response();
-        resp.setSqlResult(this.delete(conn, (Cms_menu_translation)req.getItemTable()));
+        resp.setSqlResult(this.delete(conn, req.getItemTable()));
         return resp;
     }
     
@@ -93,7 +93,7 @@ public class Cms_menu_translation_Action:SKActionBase {
              int nextId = Cms_menu_translationDAO.getNextId(conn, req.getItemTable().getTableName());
              req.getItemTable().id = nextId;
         }
-        this.insert(conn, (Cms_menu_translation)req.getItemTable());
+        this.insert(conn, req.getItemTable());
         // The response carries the same item object, so the caller sees any id assigned above.
         resp.setItemTable(req.getItemTable());
         return resp;
@@ -139,7 +139,7 @@ public class Cms_menu_translation_Action:SKActionBase {
     private Cms_menu_translation_Response update(Cms_menu_translation_Request req)
     {
         Cms_menu_translation_Response resp = new Cms_menu_translation_Response();
-        resp.setSqlResult(this.update(conn, (Cms_menu_translation)req.getItemTable()));
+        resp.setSqlResult(this.update(conn, req.getItemTable()));
         return resp;
     }
     
@@ -150,7 +150,7 @@ public class Cms_menu_translation_Action:SKActionBase {
 
     private Cms_menu_translation_Response check(Cms_menu_translation_Request req)
     {
-        return this.check(conn, (Cms_menu_translation_form)req.getForm());
+        return this.check(conn, req.getForm());
     }
 
     /// <summary>

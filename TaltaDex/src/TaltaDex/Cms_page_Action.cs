@@ -97,7 +97,7 @@ namespace TaltaDex
         private Cms_page_Response delete(Cms_page_Request req)
         {
             Cms_page_Response resp = new Cms_page_Response();
-            resp.setSqlResult(this.delete(conn, (Cms_page)req.getItemTable()));
+            resp.setSqlResult(this.delete(conn, req.getItemTable()));
             return resp;
         }
 
@@ -116,7 +116,7 @@ namespace TaltaDex
                 int nextId = Cms_pageDAO.getNextId(conn, req.getItemTable().getTableName());
                 req.getItemTable().id = nextId;
             }
-            this.insert(conn, (Cms_page)req.getItemTable());
+            this.insert(conn, req.getItemTable());
             resp.setItemTable(req.getItemTable());
             return resp;
         }
@@ -159,7 +159,7 @@ namespace TaltaDex
         private Cms_page_Response update(Cms_page_Request req)
         {
             Cms_page_Response resp = new Cms_page_Response();
-            resp.setSqlResult(this.update(conn, (Cms_page)req.getItemTable()));
+            resp.setSqlResult(this.update(conn, req.getItemTable()));
             return resp;
         }
 
@@ -170,7 +170,7 @@ namespace TaltaDex
 
         private Cms_page_Response check(Cms_page_Request req)
         {
-            return this.check(conn, (Cms_page_form)req.getForm());
+            return this.check(conn, req.getForm());
         }
 
         public Cms_page_Response check(SKDBManagerInterface conn, Cms_page_form form)

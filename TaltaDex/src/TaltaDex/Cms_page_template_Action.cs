@@ -75,7 +75,7 @@ public class Cms_page_template_Action:SKActionBase {
     private Cms_page_template_Response delete(Cms_page_template_Request req)
     {
         Cms_page_template_Response resp = new Cms_page_template_Response();
-        resp.setSqlResult(this.delete(conn, (Cms_page_template)req.getItemTable()));
+        resp.setSqlResult(this.delete(conn, req.getItemTable()));
         return resp;
     }
     
@@ -94,7 +94,7 @@ public class Cms_page_template_Action:SKActionBase {
              int nextId = Cms_page_templateDAO.getNextId(conn, req.getItemTable().getTableName());
              req.getItemTable().id = nextId;
         }
-        this.insert(conn, (Cms_page_template)req.getItemTable());
+        this.insert(conn, req.getItemTable());
         resp.setItemTable(req.getItemTable());
         return resp;
     }
@@ -138,7 +138,7 @@ public class Cms_page_template_Action:SKActionBase {
     private Cms_page_template_Response update(Cms_page_template_Request req)
     {
         Cms_page_template_Response resp = new Cms_page_template_Response();
-        resp.setSqlResult(this.update(conn, (Cms_page_template)req.getItemTable()));
+        resp.setSqlResult(this.update(conn, req.getItemTable()));
         return resp;
     }
     
@@ -149,7 +149,7 @@ public class Cms_page_template_Action:SKActionBase {
 
     private Cms_page_template_Response check(Cms_page_template_Request req)
     {
-        return this.check(conn, (Cms_page_template_form)req.getForm());
+        return this.check(conn, req.getForm());
     }
 
     /// <summary>

@@ -89,7 +89,7 @@ namespace TaltaDex
             Dms_links_Response response = new Dms_links_Response();
             if (req.getItemTable().id == 0)
             {
-                int id = (int) Dms_linksDAO.getNextId(conn, req.getItemTable().getTableName());
+                int id = Dms_linksDAO.getNextId(conn, req.getItemTable().getTableName());
                 req.getItemTable().id = id;
             }
             insert(conn, req.getItemTable());

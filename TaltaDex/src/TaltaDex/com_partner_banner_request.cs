@@ -12,7 +12,7 @@ namespace TaltaDex {
 		private static string dftClass_path = "TaltaDex";
 		private static string dftClass_name = "Com_partner_banner_Action";
 		private Com_partner_banner com_partner_banner = new Com_partner_banner();
-		private Com_partner_banner_pkey com_partner_banner_pkey = new Com_partner_banner_pkey((int)0);
+		private Com_partner_banner_pkey com_partner_banner_pkey = new Com_partner_banner_pkey(0);
 		private Com_partner_banner_form com_partner_banner_form = new Com_partner_banner_form();
 
 		public Com_partner_banner_request() {
