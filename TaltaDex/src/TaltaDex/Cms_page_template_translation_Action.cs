@@ -122,8 +122,7 @@ namespace TaltaDex
 
 		private Cms_page_template_translation_Response check(Cms_page_template_translation_Request req)
 		{
-			Cms_page_template_translation_Response res = check( this.conn, req.getForm());
-			return res;
+			return check( this.conn, req.getForm());
 		}
 		
 		public Cms_page_template_translation_Response check(SKDBManagerInterface conn, Cms_page_template_translation_form form)

@@ -85,8 +85,7 @@ namespace TaltaDex
         public static List<Dms_documents> getList(SKDBManagerInterface conn, SKSqlOptions sqlOptions)
         {
             String sql = getTableSelectString(sqlOptions);
-            List<Dms_documents> result = getGenericList(conn, new Dms_documents(), sql).ConvertAll<Dms_documents>(x=>(Dms_documents)x);
-            return result;
+            return getGenericList(conn, new Dms_documents(), sql).ConvertAll<Dms_documents>(x=>(Dms_documents)x);
         }
 
         public static int delete(SKDBManagerInterface conn, Dms_documents table)
@@ -96,8 +95,7 @@ namespace TaltaDex
                 "\n where 1=1"+
                 "\n and id = " + table.id;
 
-            int result = conn.executeUpdate(sql);
-            return result;
+            return conn.executeUpdate(sql);
 
         }
 
@@ -152,8 +150,7 @@ namespace TaltaDex
                        "\n)";
 
 
-            int result = conn.executeUpdate(sql);
-            return result;
+            return conn.executeUpdate(sql);
 
         }
 
@@ -185,8 +182,7 @@ namespace TaltaDex
                 "\n where 1=1" +
                 "\n and id = " + table.id;
 
-            int result = conn.executeUpdate(sql);
-            return result;
+            return conn.executeUpdate(sql);
 
         }
 
@@ -196,8 +192,7 @@ namespace TaltaDex
             String sql =
                 "delete from " + tableName +
                 "\n where 1=1";
-            int result = conn.executeUpdate(sql);
-            return result;
+            return conn.executeUpdate(sql);
 
         }
 
@@ -205,8 +200,7 @@ namespace TaltaDex
         {
             if (tableName == null) { tableName = "dms_documents"; }
             String sql = "DROP TABLE " + tableName + ";";
-            int result = conn.executeUpdate(sql);
-            return result;
+            return conn.executeUpdate(sql);
 
         }
         public static int insertAll(SKDBManagerInterface conn, List<Dms_documents> itemList, String tableName = null, int startIndex = 1)

@@ -55,8 +55,7 @@ namespace TaltaDex
 
         public Dms_links getItem(SKDBManagerInterface conn, Dms_links_pkey pkey)
         {
-            Dms_links result = Dms_linksDAO.getItem(conn, pkey);
-            return result;
+            return Dms_linksDAO.getItem(conn, pkey);
         }
 
         private Dms_links_Response getList(Dms_links_Request req)
@@ -68,8 +67,7 @@ namespace TaltaDex
 
         public System.Collections.Generic.List<Dms_links> getList(SKDBManagerInterface conn, SKSqlOptions options)
         {
-            System.Collections.Generic.List<Dms_links> result = Dms_linksDAO.getList(conn, options);
-            return result;
+            return Dms_linksDAO.getList(conn, options);
         }
 
         private Dms_links_Response delete(Dms_links_Request req)
@@ -81,8 +79,7 @@ namespace TaltaDex
 
         public int delete(SKDBManagerInterface conn, Dms_links obj)
         {
-            int res = Dms_linksDAO.delete(conn, obj);
-            return res;
+            return Dms_linksDAO.delete(conn, obj);
         }
         private Dms_links_Response insert(Dms_links_Request req)
         {
@@ -99,8 +96,7 @@ namespace TaltaDex
 
         public int insert(SKDBManagerInterface conn, Dms_links obj)
         {
-            int res = Dms_linksDAO.insert(conn, obj);
-            return res;
+            return Dms_linksDAO.insert(conn, obj);
         }
 
         private Dms_links_Response fastInsert(Dms_links_Request req)
@@ -113,10 +109,8 @@ namespace TaltaDex
 
         public int fastInsert(SKDBManagerInterface conn, System.Collections.Generic.List<Dms_links> objList)
         {
-            int count = 0;
             Dms_linksDAO.deleteAll(conn, null);
-            count += Dms_linksDAO.insertAll(conn, objList, null, 1);
-            return count;
+            return Dms_linksDAO.insertAll(conn, objList, null, 1);
         }
         private Dms_links_Response fastAppend(Dms_links_Request req)
         {
@@ -127,10 +121,8 @@ namespace TaltaDex
         }
         public int fastAppend(SKDBManagerInterface conn, System.Collections.Generic.List<Dms_links> objList)
         {
-            int count = 0;
             int id = Dms_linksDAO.getNextId(conn, null);
-            count += Dms_linksDAO.insertAll(conn, objList, null, id);
-            return count;
+            return Dms_linksDAO.insertAll(conn, objList, null, id);
         }
 
         private Dms_links_Response update(Dms_links_Request req)
@@ -142,8 +134,7 @@ namespace TaltaDex
 
         public int update(SKDBManagerInterface conn, Dms_links obj)
         {
-            int res = Dms_linksDAO.update(conn, obj);
-            return res;
+            return Dms_linksDAO.update(conn, obj);
         }
         private Dms_links_Response check(Dms_links_Request req)
         {
@@ -165,8 +156,7 @@ namespace TaltaDex
 
         public int create(SKDBManagerInterface conn)
         {
-            int id = Dms_linksDAO.createTable(conn);
-            return id;
+            return Dms_linksDAO.createTable(conn);
         }
         public Dms_links_Action()
         {

@@ -87,8 +87,7 @@ namespace TaltaDex
 
 		private Shlcli_Response check(Shlcli_Request req)
 		{
-			Shlcli_Response res = check( this.conn, req.getForm());
-			return res;
+			return check( this.conn, req.getForm());
 		}
 		
 		public Shlcli_Response check(SKDBManagerInterface conn, Shlcli_form form)
