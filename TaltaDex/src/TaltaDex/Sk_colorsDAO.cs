@@ -38,21 +38,21 @@ id integer primary key not null
 			if (!sqlOptions.sqlFilter.Trim().Equals("")) {
 				string sqlFilter = sqlOptions.sqlFilter;
 				// interpreting placeholders
-				 sqlFilter = sqlFilter.Replace("["+("tb")+":"+("sk_colors")+"]","tbl.");
+				 sqlFilter = sqlFilter.Replace("[tb:sk_colors]","tbl.");
 				 sqlFilter = SKUtils.fieldPlaceholdersToSql(sqlFilter);
 				 sql += "\n" + sqlFilter;
 			} // if
 			if (!sqlOptions.sqlGroupBy.Trim().Equals("")) {
 				string sqlGroupBy = sqlOptions.sqlGroupBy;
 				// interpreting placeholders
-				 sqlGroupBy = sqlGroupBy.Replace("["+("tb")+":"+("sk_colors")+"]","tbl.");
+				 sqlGroupBy = sqlGroupBy.Replace("[tb:sk_colors]","tbl.");
 				 sqlGroupBy = SKUtils.fieldPlaceholdersToSql(sqlGroupBy);
 				 sql += "\ngroup by " + sqlGroupBy;
 			} // if
 			if (!sqlOptions.sqlOrderBy.Trim().Equals("")) {
 				string sqlOrderBy = sqlOptions.sqlOrderBy;
 				// interpreting placeholders
-				 sqlOrderBy = sqlOrderBy.Replace("["+("tb")+":"+("sk_colors")+"]","tbl.");
+				 sqlOrderBy = sqlOrderBy.Replace("[tb:sk_colors]","tbl.");
 				 sqlOrderBy = SKUtils.fieldPlaceholdersToSql(sqlOrderBy);
 				 sql += "\norder by " + sqlOrderBy;
 			} else {
