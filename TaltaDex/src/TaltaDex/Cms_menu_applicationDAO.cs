@@ -205,13 +205,13 @@ id
 			
 			StringBuilder buff = new StringBuilder();
 		  
-			int options = 0;
+			int index = 0;
 			int results = 0;
 			foreach(Cms_menu_application beanItem in itemList){
 				// The id is always overwritten with startIndex plus the item's position, as in the other DAOs
-				beanItem.id = startIndex + options;
+				beanItem.id = startIndex + index;
 				
-				if (options % 500 == 0) {
+				if (index % 500 == 0) {
 					if (buff.Length > 0) {
 						String querySql = buff.ToString();
 						results += conn.executeUpdate(querySql);
@@ -236,7 +236,7 @@ id
 					buff.AppendFormat("{0}, ",SKUtils.booleanToSql(beanItem.enabled));
 					buff.AppendFormat("{0}\n ",SKUtils.booleanToSql(beanItem.keyed));
 				}
-				options++;
+				index++;
 			}
 			
 			if(buff.Length >0){

@@ -659,15 +659,15 @@ id
             string selectStr = "select max(id) as ultimo from " + tableName + ";";
             // The reader and command are closed by hand, so an exception from ExecuteReader or
             // Read skips that cleanup.
-            DbCommand dbRecords = conn.getSysConn().CreateCommand();
-            dbRecords.CommandText = selectStr;
-            DbDataReader dbReader = dbRecords.ExecuteReader();
+            DbCommand dbCommand = conn.getSysConn().CreateCommand();
+            dbCommand.CommandText = selectStr;
+            DbDataReader dbReader = dbCommand.ExecuteReader();
             if (dbReader.Read()) {
                 result = SKUtils.getDBInteger(dbReader, "ultimo", result);
             }
             dbReader.Close();
             dbReader = null;
-            dbRecords.Dispose();
+            dbCommand.Dispose();
             // An empty table gives a null max(id), so result keeps its default of 0 and the first
             // id is 1. Any maximum of zero or below also restarts at 1; otherwise the result is
             // max plus one, for example 41 gives 42.

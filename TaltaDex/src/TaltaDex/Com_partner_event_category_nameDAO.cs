@@ -235,7 +235,7 @@ id
 			{
 				tableName = "com_partner_event_category_name";
 			}
-		  int miglioreId = 0;
+		  int maxId = 0;
 		  string selectSql = "select max(id) as ultimo from " + tableName + @";";
 		  DbCommand selCmd = conn.getSysConn().CreateCommand();
 		  selCmd.CommandText = selectSql;
@@ -243,7 +243,7 @@ id
 
 		  if (rdr.Read())
 		  {
-				miglioreId = SKUtils.getDBInteger(rdr, "ultimo", miglioreId);
+				maxId = SKUtils.getDBInteger(rdr, "ultimo", maxId);
 		  }
 
 		  rdr.Close();
@@ -251,13 +251,13 @@ id
 		  selCmd.Dispose();
 		  // Any result of 0 or below, including the default when max(id) is null, restarts
 		  // numbering at 1.
-		  if (miglioreId <= 0)
+		  if (maxId <= 0)
 		  {
 				return 1;
 		  }
 		  else
 		  {
-				return miglioreId + 1;
+				return maxId + 1;
 		  }
 
       }

@@ -533,16 +533,16 @@ public class Com_partner_event_mobileDAO : SKDAOBase, SKDAOInterface
     if(tableName==null) tableName = "com_partner_event_mobile";
 
     StringBuilder sqlInsert = new StringBuilder();
-    int w = 0;
+    int index = 0;
     int rowsInserted = 0;
 
     foreach(var table in itemList)
     {
-      table.id = startIndex+w;
+      table.id = startIndex+index;
       // Rows are grouped 500 per statement. Item 0, 500, 1000... starts a new "insert ... select"
       // after the previous batch is run, so 1200 items make three statements of 500, 500 and 200
       // rows.
-      if (w % 500 == 0)
+      if (index % 500 == 0)
       {
         if(sqlInsert.Length>0) { //Esegue la stringa di insert aggregata contenuta in sqlInsert.
           string s = sqlInsert.ToString();
@@ -705,7 +705,7 @@ public class Com_partner_event_mobileDAO : SKDAOBase, SKDAOInterface
         sqlInsert.AppendFormat("{0}\n ",SKUtils.stringToQuotedSql(table.twitter));
         
       }
-      w++;
+      index++;
     }
     
     // Runs the last, partly filled batch. An empty list runs nothing and returns 0.
@@ -721,7 +721,7 @@ public class Com_partner_event_mobileDAO : SKDAOBase, SKDAOInterface
   public static int getNextId(SKDBManagerInterface conn,string tableName = null)
   {
     if(tableName==null) tableName = "com_partner_event_mobile";
-    int nextId = 0;
+    int maxId = 0;
     // The next id is max(id)+1, or 1 for an empty table, where max is null and the reader default
     // 0 stays. Example: ids 1..7 give 8.
     string selectMax = "select max(id) as ultimo from "+tableName+";";
@@ -733,13 +733,13 @@ public class Com_partner_event_mobileDAO : SKDAOBase, SKDAOInterface
     DbDataReader reader = cmd.ExecuteReader();
     if (reader.Read())
     {
-        nextId = SKUtils.getDBInteger(reader,"ultimo",nextId);
+        maxId = SKUtils.getDBInteger(reader,"ultimo",maxId);
     }
     reader.Close();
     reader = null;
     cmd.Dispose();
-    if(nextId<=0) return(1);
-    return(nextId+1);
+    if(maxId<=0) return(1);
+    return(maxId+1);
   }
   /** UTILITY */
   /* ___ _dao_getItem ___ */

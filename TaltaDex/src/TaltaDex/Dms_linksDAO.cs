@@ -91,9 +91,9 @@ id integer primary key not null
 
 		public static int getNextId(SKDBManagerInterface conn, string tableName=null) {
 			if (tableName == null) { tableName = "dms_links";}
-			int nextId = 0;
-			conn.executeQuery("select coalesce(max(id), 0) as ultimo from " + tableName + ";", rs => nextId = SKUtils.getDBInteger(rs, "ultimo", nextId));
-			return nextId <= 0 ? 1 : nextId + 1;
+			int maxId = 0;
+			conn.executeQuery("select coalesce(max(id), 0) as ultimo from " + tableName + ";", rs => maxId = SKUtils.getDBInteger(rs, "ultimo", maxId));
+			return maxId <= 0 ? 1 : maxId + 1;
 		} // getNextId
 	} // end class
 }// end namespace
