@@ -20,8 +20,8 @@ public class Com_partner_event_category_name_form : SKFormBase,SKFormInterface
   {
     // The argument is cast to the bean type, not the form type, so a form passed here throws
     // InvalidCastException.
-    Com_partner_event_category_name copyForm = (Com_partner_event_category_name) copy;
-    com_partner_event_category_name.copyValue(copyForm);
+    Com_partner_event_category_name copyItem = (Com_partner_event_category_name) copy;
+    com_partner_event_category_name.copyValue(copyItem);
   }
 
   public override SKBeanInterface getItem()

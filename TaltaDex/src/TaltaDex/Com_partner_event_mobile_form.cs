@@ -19,8 +19,8 @@ public class Com_partner_event_mobile_form : SKFormBase,SKFormInterface
   public override void copyValue(TaltaDex.SKFormInterface copy)
   {
     // The argument is cast to the bean type, so only a Com_partner_event_mobile passes.
-    Com_partner_event_mobile copyForm = (Com_partner_event_mobile) copy;
-    com_partner_event_mobile.copyValue(copyForm);
+    Com_partner_event_mobile copyItem = (Com_partner_event_mobile) copy;
+    com_partner_event_mobile.copyValue(copyItem);
   }
 
   public override SKBeanInterface getItem()

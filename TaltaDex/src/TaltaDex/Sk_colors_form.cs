@@ -9,8 +9,8 @@ namespace TaltaDex {
 		}
 
 		public override void copyValue(SKFormInterface copy) {
-			Sk_colors f = (Sk_colors)copy;
-			 sk_colors.copyValue(f);
+			Sk_colors copy_item = (Sk_colors)copy;
+			 sk_colors.copyValue(copy_item);
 		}
 
 		public override SKBeanInterface getItem() {
